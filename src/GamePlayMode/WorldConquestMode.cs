@@ -8,7 +8,7 @@ namespace GamePlayMode
     /// </summary>
     public class WorldConquestMode : BaseMode
     {
-        public STC_GAMECMD_GET_WORLD_CONQUEST_T worldConquestInfo;
+        public STC_GAMECMD_GET_WORLD_CONQUEST_STATUS_T worldConquestInfo;
         public STC_GAMECMD_GET_WORLD_CONQUEST_DEPLOY_ID_T deploy;
         /// <summary>
         /// Sized by stage_award_state.NUM, so adding an award kind before NUM grows this array too.
@@ -21,7 +21,7 @@ namespace GamePlayMode
         /// </summary>
         public void Clear()
         {
-            worldConquestInfo = new STC_GAMECMD_GET_WORLD_CONQUEST_T();
+            worldConquestInfo = new STC_GAMECMD_GET_WORLD_CONQUEST_STATUS_T();
             deploy = new STC_GAMECMD_GET_WORLD_CONQUEST_DEPLOY_ID_T();
             for (int i = 0; i < (int)stage_award_state.NUM; ++i)
             {

@@ -1,0 +1,6 @@
+namespace GamePlayMode
+{
+    public class BaseMode
+    {
+    }
+}

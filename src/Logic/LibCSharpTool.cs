@@ -1,0 +1,4 @@
+// Imported by the GamePlayMode files; nothing is reached through it.
+namespace LibCSharpTool
+{
+}

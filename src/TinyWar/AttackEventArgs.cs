@@ -1,0 +1,8 @@
+using System;
+
+namespace TinyWar
+{
+    public class AttackEventArgs : EventArgs
+    {
+    }
+}

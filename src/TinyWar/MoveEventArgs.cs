@@ -1,0 +1,8 @@
+using System;
+
+namespace TinyWar
+{
+    public class MoveEventArgs : EventArgs
+    {
+    }
+}
