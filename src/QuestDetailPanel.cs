@@ -555,10 +555,10 @@ public class QuestItem : MonoBehaviour
 		// command can tell which quest was finished.
 		QuestManager.Instance.claim_daily_quest = daily_quest;
 		GAMECMD.CTS_GAMECMD_DIRECT_FINISH_DAILY_QUEST_T cmd;
-		cmd.nCmd1 = (byte)CommonCMD.COMMON_GAMECMD_T.CMD_GAME;
-		cmd.nGameCmd2 = (ushort)GAMECMD.GameCMD_T.GAMECMD_DIRECT_FINISH_DAILY_QUEST;
+		cmd.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		cmd.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST;
 		TcpMsger.SendLogicData (cmd);
 		//请求协议块
-		LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GameCMD_T.GAMECMD_DIRECT_FINISH_DAILY_QUEST);
+		LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST);
 	}
 }

@@ -1,0 +1,7 @@
+/// <summary>
+/// One row of the equipment description table (EquipDesc).
+/// </summary>
+public struct EquipDescInfo
+{
+	public string IconName;
+}
