@@ -46,4 +46,92 @@ public static class CommonMB
 		}
 		return rows;
 	}
+
+	#region 任务 (issue 11): quest, newbie quest, item, equipment and soldier description tables
+	static System.Collections.Hashtable char_quest_map, build_quest_map, daily_quest_map, newbie_quest_map, item_map, equip_desc_map, soldier_desc_map;
+	static DailyQuestDescInfo[] daily_quest_desc;
+
+	// "Type_Target_AddTarget" -> CharQuestInfo
+	public static System.Collections.Hashtable CharQuestInfo_Map
+	{
+		get { return char_quest_map ?? (char_quest_map = LoadMap<CharQuestInfo>("CharQuest", "Type", "Target", "AddTarget")); }
+	}
+
+	// "BuildID_Target" -> BuildQuestInfo
+	public static System.Collections.Hashtable BuildQuestInfo_Map
+	{
+		get { return build_quest_map ?? (build_quest_map = LoadMap<BuildQuestInfo>("BuildQuest", "BuildID", "Target")); }
+	}
+
+	// "Type_Star" -> DailyQuestInfo
+	public static System.Collections.Hashtable DailyQuestInfo_Map
+	{
+		get { return daily_quest_map ?? (daily_quest_map = LoadMap<DailyQuestInfo>("DailyQuest", "Type", "Star")); }
+	}
+
+	// int ID -> NewBieQuestInfo
+	public static System.Collections.Hashtable NewBieQuestInfo_Map
+	{
+		get
+		{
+			if (newbie_quest_map == null)
+			{
+				newbie_quest_map = new System.Collections.Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("NewBieQuest"))
+					newbie_quest_map[int.Parse(row["ID"])] = ReadRow<NewBieQuestInfo>(row);
+			}
+			return newbie_quest_map;
+		}
+	}
+
+	public static DailyQuestDescInfo DailyQuestDesc_Info
+	{
+		get
+		{
+			if (daily_quest_desc == null)
+				daily_quest_desc = LoadTable("DailyQuestDesc").ConvertAll(row => ReadRow<DailyQuestDescInfo>(row)).ToArray();
+			return daily_quest_desc[0];
+		}
+	}
+
+	// "ExcelID" -> ItemInfo
+	public static System.Collections.Hashtable ItemInfo_Map
+	{
+		get { return item_map ?? (item_map = LoadMap<ItemInfo>("Item", "ExcelID")); }
+	}
+
+	// "ExcelID" -> EquipDescInfo
+	public static System.Collections.Hashtable EquipDesc_Map
+	{
+		get { return equip_desc_map ?? (equip_desc_map = LoadMap<EquipDescInfo>("EquipDesc", "ExcelID")); }
+	}
+
+	// "ExcelID_Level" -> SoldierDescInfo
+	public static System.Collections.Hashtable SoldierDesc_Map
+	{
+		get { return soldier_desc_map ?? (soldier_desc_map = LoadMap<SoldierDescInfo>("SoldierDesc", "ExcelID", "Level")); }
+	}
+
+	// rows keyed by their key columns joined with '_'
+	static System.Collections.Hashtable LoadMap<T>(string name, params string[] keys) where T : struct
+	{
+		System.Collections.Hashtable map = new System.Collections.Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[string.Join("_", System.Array.ConvertAll(keys, k => row[k]))] = ReadRow<T>(row);
+		return map;
+	}
+
+	// each public field named like a column takes its value; empty cells leave the field as it is
+	static T ReadRow<T>(Dictionary<string, string> row) where T : struct
+	{
+		object info = new T();
+		foreach (System.Reflection.FieldInfo field in typeof(T).GetFields())
+		{
+			string value;
+			if (row.TryGetValue(field.Name, out value) && value.Length > 0)
+				field.SetValue(info, System.Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+		}
+		return (T)info;
+	}
+	#endregion
 }

@@ -10,6 +10,17 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		// quests (issue 11)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_QUEST, b => QuestManager.Instance.CharQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, b => QuestManager.Instance.BuildQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_DAILY_QUEST, b => QuestManager.Instance.DailyQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, b => QuestManager.Instance.ClaimCharQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, b => QuestManager.Instance.ClaimBuildQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_DAILY_QUEST, b => QuestManager.Instance.ClaimDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, b => QuestManager.Instance.AcceptDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -148,4 +148,56 @@ public static class U3dCmn
 			sec = 0;
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
+
+	#region 任务 (issue 11): quest rows, reward icons
+	// A missing row gives a blank info (empty texts, no rewards)
+	static T GetRow<T>(System.Collections.Hashtable map, params object[] keys) where T : struct
+	{
+		string key = string.Join("_", keys);
+		return map.Contains(key) ? (T)map[key] : new T();
+	}
+
+	public static CharQuestInfo GetCharQuestFromMb(int type, int val, int ext_val)
+	{
+		return GetRow<CharQuestInfo>(CommonMB.CharQuestInfo_Map, type, val, ext_val);
+	}
+
+	public static BuildQuestInfo GetBuildingQuestFromMb(int building_id, int val)
+	{
+		return GetRow<BuildQuestInfo>(CommonMB.BuildQuestInfo_Map, building_id, val);
+	}
+
+	public static DailyQuestInfo GetDailyQuestFromMb(int type, int star)
+	{
+		return GetRow<DailyQuestInfo>(CommonMB.DailyQuestInfo_Map, type, star);
+	}
+
+	public static ItemInfo GetItemInfo(uint excel_id)
+	{
+		return GetRow<ItemInfo>(CommonMB.ItemInfo_Map, excel_id);
+	}
+
+	public static EquipDescInfo GetEquipDesc(uint excel_id)
+	{
+		return GetRow<EquipDescInfo>(CommonMB.EquipDesc_Map, excel_id);
+	}
+
+	public static SoldierDescInfo GetSoldierDescFromMb(int excel_id, int level)
+	{
+		return GetRow<SoldierDescInfo>(CommonMB.SoldierDesc_Map, excel_id, level);
+	}
+
+	// soldier icons are named by type and level: "soldier1_3"
+	public static string GetIconFromSoldierID(int excel_id, int level)
+	{
+		return "soldier" + excel_id + "_" + level;
+	}
+
+	public static string GetExpIconName() { return "icon_exp"; }
+	public static string GetFoodIconName() { return "icon_food"; }
+	public static string GetWoodIconName() { return "icon_wood"; }
+	public static string GetOreIconName() { return "icon_ore"; }
+	public static string GetGoldIconName() { return "icon_gold"; }
+	public static string GetDiamondIconName() { return "icon_diamond"; }
+	#endregion
 }
