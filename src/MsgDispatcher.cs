@@ -44,6 +44,7 @@ public class MsgDispatcher : MonoBehaviour
 			byte[] data = new byte[body.Length - head];
 			Array.Copy(body, head, data, 0, data.Length);
 			handler(data);
+			LoadingManager.instance.ClearLoadingCmd((int)cmd.nGameCmd2);
 		}
 	}
 }

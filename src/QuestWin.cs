@@ -26,8 +26,11 @@ public class QuestWin : MonoBehaviour
 
 	void Awake()
 	{
-		// What the prefab wires: the detail panel reports to this window and hides its list
-		// panels; it starts hidden, on the character tab.
+		// What the prefab wires: the tabs are one group and each rebuilds the list when ticked;
+		// the detail panel reports to this window and hides its list panels; it starts hidden,
+		// on the character tab.
+		char_tab.radioButtonRoot = build_tab.radioButtonRoot = daily_tab.radioButtonRoot = transform;
+		char_tab.onStateChange = build_tab.onStateChange = daily_tab.onStateChange = delegate(bool state) { if (state) InitialData(); };
 		quest_detail = detail_panel.GetComponent<QuestDetailPanel>();
 		quest_detail.quest_win = this;
 		quest_detail.quest_detail_panel = detail_panel;
