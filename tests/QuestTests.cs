@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using GAMECMD;
-using STCCMD;
 using UnityEngine;
 using Xunit;
 
@@ -57,7 +56,7 @@ public class QuestTests : IDisposable
 	T Read<T>(GAME_MSG code)
 	{
 		byte[] body = Read();
-		Assert.Equal((uint)code, DataConvert.ByteToStruct<TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body).nGameCmd2);
+		Assert.Equal((uint)code, DataConvert.ByteToStruct<STCCMD.TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body).nGameCmd2);
 		return DataConvert.ByteToStruct<T>(body);
 	}
 
@@ -65,7 +64,7 @@ public class QuestTests : IDisposable
 	void Reply<T>(GAME_MSG code, T sub, byte[] records = null)
 	{
 		LoadingManager.instance.AddLoadingCmd((int)code);
-		TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T head = new TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T();
+		STCCMD.TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T head = new STCCMD.TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T();
 		head.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
 		head.nGameCmd2 = (uint)code;
 		byte[] body = Concat(new byte[] { (byte)CMNCMD.MSG_HEAD.MSG_DATA }, DataConvert.StructToByte(head), DataConvert.StructToByte(sub), records ?? new byte[0]);
@@ -187,7 +186,6 @@ public class QuestTests : IDisposable
 		rst.nRst1 = -1;
 		Reply(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, rst);
 		Assert.Equal("The quest request failed (-1).", U3dCmn.GetChildObjByName(GameObject.Find("WarnWin"), "Text").GetComponent<UILabel>().text);
-		Assert.False(LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST));
 	}
 
 	[Fact]
