@@ -10,6 +10,8 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		Register(GAME_MSG.GAMECMD_GET_CHAR_ATB, b => PlayerInfoManager.instance.ReqCharAtbRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ITEM, b => ItemsManager.instance.ReqItemListRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)
@@ -24,6 +26,7 @@ public class MsgDispatcher : MonoBehaviour
 		while (TcpMsger.TryReceive(out body))
 		{
 			TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T cmd = DataConvert.ByteToStruct<TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body);
+			LoadingManager.instance.ClearLoadingCmd((int)cmd.nGameCmd2);
 			Action<byte[]> handler;
 			if (!mHandlers.TryGetValue(cmd.nGameCmd2, out handler))
 			{

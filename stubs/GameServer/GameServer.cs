@@ -8,9 +8,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 
-static class Program
+public static class GameServer
 {
+	// Every request seen, as "CODE: HEX", for a caller in the same process (the tests)
+	public static readonly List<string> Requests = new List<string>();
+
 	const byte MSG_EXCHANGE_KEY = 1;
 	const byte MSG_DATA = 4;
 	const byte GAME_CMD_HEAD = 6;
@@ -22,10 +26,32 @@ static class Program
 			Console.Error.WriteLine("usage: GameServer PORT REPLYFILE");
 			return 2;
 		}
-		Dictionary<string, List<byte[]>> replies = ReadReplies(args[1]);
-		TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
-		listener.Start();
+		TcpListener listener = Listen(int.Parse(args[0]));
 		Console.WriteLine("listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+		AcceptLoop(listener, ReadReplies(File.ReadAllLines(args[1])));
+		return 0;
+	}
+
+	// Starts serving the reply lines on a free loopback port in the background; gives the port.
+	public static int Start(IEnumerable<string> reply_lines)
+	{
+		TcpListener listener = Listen(0);
+		Dictionary<string, List<byte[]>> replies = ReadReplies(reply_lines);
+		Thread thread = new Thread(() => AcceptLoop(listener, replies));
+		thread.IsBackground = true;
+		thread.Start();
+		return ((IPEndPoint)listener.LocalEndpoint).Port;
+	}
+
+	static TcpListener Listen(int port)
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+		listener.Start();
+		return listener;
+	}
+
+	static void AcceptLoop(TcpListener listener, Dictionary<string, List<byte[]>> replies)
+	{
 		while (true)
 		{
 			using (TcpClient client = listener.AcceptTcpClient())
@@ -61,7 +87,10 @@ static class Program
 				continue;
 			}
 			uint code = BitConverter.ToUInt32(frame, 2);
-			Console.WriteLine("request " + code + ": " + Convert.ToHexString(frame, 1, frame.Length - 1));
+			string request = code + ": " + Convert.ToHexString(frame, 1, frame.Length - 1);
+			lock (Requests)
+				Requests.Add(request);
+			Console.WriteLine("request " + request);
 			SendReplies(stream, replies, code.ToString());
 		}
 	}
@@ -106,10 +135,10 @@ static class Program
 	}
 
 	// Request key ("*" or the decimal code) -> reply bodies: byte 6, uint32 LE reply code, HEX_BODY.
-	static Dictionary<string, List<byte[]>> ReadReplies(string path)
+	static Dictionary<string, List<byte[]>> ReadReplies(IEnumerable<string> lines)
 	{
 		Dictionary<string, List<byte[]>> replies = new Dictionary<string, List<byte[]>>();
-		foreach (string raw in File.ReadAllLines(path))
+		foreach (string raw in lines)
 		{
 			string line = raw.Trim();
 			if (line.Length == 0 || line.StartsWith("#"))
