@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// Runs the program as the start does, against the server stand-in in this process.
 /// </summary>
-public static class TestGame
+internal static class TestGame
 {
 	public static void Start(params string[] reply_lines)
 	{
