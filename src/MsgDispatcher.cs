@@ -10,6 +10,8 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		Register(GAME_MSG.GAMECMD_GET_CHAR_ATB, b => PlayerInfoManager.instance.ReqCharAtbRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ITEM, b => ItemsManager.instance.ReqItemListRst(b));
 		// quests (issue 11)
 		Register(GAME_MSG.GAMECMD_GET_CHAR_QUEST, b => QuestManager.Instance.CharQuestListRst(b));
 		Register(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, b => QuestManager.Instance.BuildQuestListRst(b));
@@ -35,6 +37,7 @@ public class MsgDispatcher : MonoBehaviour
 		while (TcpMsger.TryReceive(out body))
 		{
 			TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T cmd = DataConvert.ByteToStruct<TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body);
+			LoadingManager.instance.ClearLoadingCmd((int)cmd.nGameCmd2);
 			Action<byte[]> handler;
 			if (!mHandlers.TryGetValue(cmd.nGameCmd2, out handler))
 			{
@@ -44,7 +47,6 @@ public class MsgDispatcher : MonoBehaviour
 			byte[] data = new byte[body.Length - head];
 			Array.Copy(body, head, data, 0, data.Length);
 			handler(data);
-			LoadingManager.instance.ClearLoadingCmd((int)cmd.nGameCmd2);
 		}
 	}
 }
