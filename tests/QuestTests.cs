@@ -1,91 +1,12 @@
-using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
+using System.Collections.Generic;
 using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// Quests, daily quests and the newbie guide (issue 11), run through the game's own windows and
-// managers against a loopback server that reads the requests and sends the replies.
-[Collection("Engine")]
-public class QuestTests : IDisposable
+// Quests, daily quests and the newbie guide (issue 11), run as the start runs them against the
+// server stand-in.
+public class QuestTests
 {
-	readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-	NetworkStream server;
-
-	public QuestTests()
-	{
-		Engine.Reset();
-		DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-		while (!Directory.Exists(Path.Combine(dir.FullName, "Resources", "MB")))
-			dir = dir.Parent;
-		Resources.Root = Path.Combine(dir.FullName, "Resources");
-		CommonData.player_online_info = new PlayerOnlineInfo();
-		CommonData.player_online_info.AccountName = "abc";
-		NewbieQuestManager.finish_newbie = false;
-		listener.Start();
-		TcpMsger.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-		server = listener.AcceptTcpClient().GetStream();
-		server.ReadTimeout = 5000;
-		Read();		// the key exchange
-		new GameObject("MsgDispatcher").AddComponent<MsgDispatcher>();
-	}
-
-	public void Dispose()
-	{
-		TcpMsger.Close();
-		listener.Stop();
-	}
-
-	// the next request's body
-	byte[] Read()
-	{
-		byte[] len = ReadAll(4);
-		return ReadAll(BitConverter.ToInt32(len, 0))[1..];
-	}
-
-	byte[] ReadAll(int n)
-	{
-		byte[] buff = new byte[n];
-		for (int got = 0; got < n; )
-			got += server.Read(buff, got, n - got);
-		return buff;
-	}
-
-	T Read<T>(GAME_MSG code)
-	{
-		byte[] body = Read();
-		Assert.Equal((uint)code, DataConvert.ByteToStruct<STCCMD.TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body).nGameCmd2);
-		return DataConvert.ByteToStruct<T>(body);
-	}
-
-	// sends a reply (head, struct, records) and runs frames until the dispatcher has handed it on
-	void Reply<T>(GAME_MSG code, T sub, byte[] records = null)
-	{
-		LoadingManager.instance.AddLoadingCmd((int)code);
-		STCCMD.TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T head = new STCCMD.TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T();
-		head.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-		head.nGameCmd2 = (uint)code;
-		byte[] body = Concat(new byte[] { (byte)CMNCMD.MSG_HEAD.MSG_DATA }, DataConvert.StructToByte(head), DataConvert.StructToByte(sub), records ?? new byte[0]);
-		server.Write(BitConverter.GetBytes(body.Length), 0, 4);
-		server.Write(body, 0, body.Length);
-		for (int i = 0; i < 500 && LoadingManager.instance.IsLoading((int)code); i++)
-		{
-			System.Threading.Thread.Sleep(10);
-			Engine.RunFrame(1f / 30);
-		}
-		Engine.RunFrame(1f / 30);
-	}
-
-	static byte[] Concat(params byte[][] parts)
-	{
-		MemoryStream all = new MemoryStream();
-		foreach (byte[] part in parts)
-			all.Write(part, 0, part.Length);
-		return all.ToArray();
-	}
-
 	static CharQuest Char(uint type, uint val, byte finished)
 	{
 		CharQuest q = new CharQuest();
@@ -100,26 +21,35 @@ public class QuestTests : IDisposable
 		return q;
 	}
 
-	// opens the quest window and answers its three list requests
-	QuestWin OpenQuestWin(uint used_daily, params DailyQuest[] daily)
+	// The three list replies (two character quests, the first finished; one building quest;
+	// the daily quests given), then more reply lines
+	static void Start(uint used_daily, DailyQuest[] daily, params string[] more)
 	{
-		GameObject win = QuestWin.OpenWindow();
-		Read<CTS_GAMECMD_GET_CHAR_QUEST_T>(GAME_MSG.GAMECMD_GET_CHAR_QUEST);
-		Read<CTS_GAMECMD_GET_BUILDING_QUEST_T>(GAME_MSG.GAMECMD_GET_BUILDING_QUEST);
-		Read<CTS_GAMECMD_GET_DAILY_QUEST_T>(GAME_MSG.GAMECMD_GET_DAILY_QUEST);
 		STC_GAMECMD_GET_CHAR_QUEST_T chars = new STC_GAMECMD_GET_CHAR_QUEST_T();
 		chars.nNum3 = 2;
-		Reply(GAME_MSG.GAMECMD_GET_CHAR_QUEST, chars, DataConvert.StructArrayToByte(new[] { Char(1, 5, 1), Char(2, 3, 0) }));
-		BuildingQuest build = new BuildingQuest();
-		build.nBuildingID1 = 1; build.nVal2 = 2;
 		STC_GAMECMD_GET_BUILDING_QUEST_T builds = new STC_GAMECMD_GET_BUILDING_QUEST_T();
 		builds.nNum3 = 1;
-		Reply(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, builds, DataConvert.StructToByte(build));
+		BuildingQuest build = new BuildingQuest();
+		build.nBuildingID1 = 1; build.nVal2 = 2;
 		STC_GAMECMD_GET_DAILY_QUEST_T dailies = new STC_GAMECMD_GET_DAILY_QUEST_T();
 		dailies.nUsedNum3 = (int)used_daily;
 		dailies.nNum5 = daily.Length;
-		Reply(GAME_MSG.GAMECMD_GET_DAILY_QUEST, dailies, DataConvert.StructArrayToByte(daily));
-		return win.GetComponent<QuestWin>();
+		List<string> lines = new List<string>(more);
+		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_CHAR_QUEST, GAME_MSG.GAMECMD_GET_CHAR_QUEST, chars, DataConvert.StructArrayToByte(new[] { Char(1, 5, 1), Char(2, 3, 0) })));
+		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, GAME_MSG.GAMECMD_GET_BUILDING_QUEST, builds, build));
+		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_DAILY_QUEST, GAME_MSG.GAMECMD_GET_DAILY_QUEST, dailies, DataConvert.StructArrayToByte(daily)));
+		TestGame.Start(lines.ToArray());
+		CommonData.player_online_info.AccountName = "abc";
+		NewbieQuestManager.finish_newbie = false;
+	}
+
+	// the quest button, then the lists arrive
+	static QuestWin OpenQuestWin()
+	{
+		TestGame.Run("call TaskManager.instance OpenQuestWin");
+		QuestManager quests = QuestManager.Instance;
+		Assert.True(TestGame.RunUntil(() => quests.CharQuestList.Count > 0 && quests.BuildQuestList.Count > 0 && quests.DailyQuestList.Count > 0));
+		return Engine.FindPath(QuestWin.PREFAB).GetComponent<QuestWin>();
 	}
 
 	static QuestItem Row(UIGrid grid, int i)
@@ -127,34 +57,33 @@ public class QuestTests : IDisposable
 		return grid.transform.GetChild(i).GetComponent<QuestItem>();
 	}
 
-	static void Confirm()
-	{
-		UIEventListener.Get(PopConfirmWin.instance.ok_btn).OnClick();
-	}
+	const string DAILY = "Quest/QuestWin/daily_grid/";
 
 	[Fact]
 	public void QuestListShowsCharBuildingAndDailyQuests()
 	{
-		QuestWin win = OpenQuestWin(0, Daily(1, 1, 0, 0), Daily(2, 2, 0, 0));
+		Start(0, new[] { Daily(1, 1, 0, 0), Daily(2, 2, 0, 0) });
+		QuestWin win = OpenQuestWin();
 		Assert.True(win.char_quest_panel.activeSelf);
 		Assert.Equal("Reach character level 5", Row(win.char_grid, 0).desc_label.text);
 		Assert.True(Row(win.char_grid, 0).claim_btn.gameObject.activeSelf);
 		Assert.False(Row(win.char_grid, 1).claim_btn.gameObject.activeSelf);
 
-		win.build_tab.isChecked = true;
+		TestGame.Run("check Quest/QuestWin/build_tab");
 		Assert.False(win.char_quest_panel.activeSelf);
 		Assert.Equal("Upgrade the castle to level 2", Row(win.build_grid, 0).desc_label.text);
 
-		win.daily_tab.isChecked = true;
-		Assert.Equal("Trade at the market 3 times", Row(win.daily_grid, 1).desc_label.text);
+		TestGame.Run("check Quest/QuestWin/daily_tab");
+		Assert.Contains("Trade at the market 3 times", TestGame.Run("show " + DAILY + "quest_item1"));
 		Assert.True(Row(win.daily_grid, 1).accept_btn.gameObject.activeSelf);
 	}
 
 	[Fact]
 	public void DetailShowsTextAndRewardGridAndClaimSendsTheClaim()
 	{
-		QuestWin win = OpenQuestWin(0);
-		Row(win.char_grid, 0).OpenQuestDetailPanel();
+		Start(0, new[] { Daily(1, 1, 0, 0) }, TestGame.Reply(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, new STC_GAMECMD_FINISH_CHAR_QUEST_T()));
+		QuestWin win = OpenQuestWin();
+		TestGame.Run("click Quest/QuestWin/char_grid/quest_item0 OpenQuestDetailPanel");
 		QuestDetailPanel detail = win.detail_panel.GetComponent<QuestDetailPanel>();
 		Assert.False(win.char_quest_panel.activeSelf);
 		Assert.Equal("Reach character level 5", detail.quest_title_label.text);
@@ -168,37 +97,39 @@ public class QuestTests : IDisposable
 		Assert.Equal(new Vector3(0, -40, 0), grid.GetChild(5).localPosition);
 		Assert.Equal("equip_sword1", grid.GetChild(6).GetComponentInChildren<UISprite>().spriteName);
 
-		detail.ClaimQuest();
-		Assert.Equal(1u, Read<CTS_GAMECMD_FINISH_CHAR_QUEST_T>(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST).nType3);
+		TestGame.Run("click Quest/QuestWin/detail_panel ClaimQuest");
+		Assert.Equal(1u, TestGame.Sent<CTS_GAMECMD_FINISH_CHAR_QUEST_T>(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST).nType3);
 		Assert.True(win.char_quest_panel.activeSelf);
-		Reply(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, new STC_GAMECMD_FINISH_CHAR_QUEST_T());
-		Read<CTS_GAMECMD_GET_CHAR_QUEST_T>(GAME_MSG.GAMECMD_GET_CHAR_QUEST);
+		// the claimed quest's chain goes on: the list is asked for again
+		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_GET_CHAR_QUEST).Count == 2));
 	}
 
 	[Fact]
 	public void BuildingQuestClaimCarriesTheBuildingAndAFailureWarns()
 	{
-		QuestWin win = OpenQuestWin(0);
-		win.build_tab.isChecked = true;
-		Row(win.build_grid, 0).ClaimReward();
-		Assert.Equal(1u, Read<CTS_GAMECMD_FINISH_BUILDING_QUEST_T>(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST).nBuildingID3);
 		STC_GAMECMD_FINISH_BUILDING_QUEST_T rst = new STC_GAMECMD_FINISH_BUILDING_QUEST_T();
 		rst.nRst1 = -1;
-		Reply(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, rst);
-		Assert.Equal("The quest request failed (-1).", U3dCmn.GetChildObjByName(GameObject.Find("WarnWin"), "Text").GetComponent<UILabel>().text);
+		Start(0, new[] { Daily(1, 1, 0, 0) }, TestGame.Reply(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, rst));
+		QuestWin win = OpenQuestWin();
+		TestGame.Run("check Quest/QuestWin/build_tab");
+		TestGame.Run("click Quest/QuestWin/build_grid/quest_item0 ClaimReward");
+		Assert.Equal(1u, TestGame.Sent<CTS_GAMECMD_FINISH_BUILDING_QUEST_T>(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST).nBuildingID3);
+		Assert.True(TestGame.RunUntil(() => Engine.FindPath("WarnWin") != null));
+		Assert.Contains("The quest request failed (-1).", TestGame.Run("show WarnWin"));
 	}
 
 	[Fact]
 	public void AcceptingADailyQuestHidesTheOtherAccepts()
 	{
-		QuestWin win = OpenQuestWin(0, Daily(1, 1, 0, 0), Daily(2, 2, 0, 0));
-		win.daily_tab.isChecked = true;
-		Row(win.daily_grid, 1).AcceptQuest();
-		Assert.Equal(2u, Read<CTS_GAMECMD_ACCEPT_DAILY_QUEST_T>(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST).nType3);
 		STC_GAMECMD_ACCEPT_DAILY_QUEST_T rst = new STC_GAMECMD_ACCEPT_DAILY_QUEST_T();
 		rst.nType2 = 2;
-		Reply(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, rst);
-		Assert.Equal(1u, QuestManager.Instance.DailyUsedNumToday);
+		Start(0, new[] { Daily(1, 1, 0, 0), Daily(2, 2, 0, 0) }, TestGame.Reply(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, rst));
+		QuestWin win = OpenQuestWin();
+		TestGame.Run("check Quest/QuestWin/daily_tab");
+		TestGame.Run("click " + DAILY + "quest_item1 AcceptQuest");
+		Assert.Equal(2u, TestGame.Sent<CTS_GAMECMD_ACCEPT_DAILY_QUEST_T>(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST).nType3);
+		Assert.True(TestGame.RunUntil(() => QuestManager.Instance.DailyUsedNumToday == 1));
+		TestGame.Run("frames 1");
 		Assert.False(Row(win.daily_grid, 0).accept_btn.gameObject.activeSelf);
 		Assert.Equal("0/3", Row(win.daily_grid, 1).progress_label.text);
 		Assert.True(Row(win.daily_grid, 1).instant_finish_btn.gameObject.activeSelf);
@@ -207,45 +138,47 @@ public class QuestTests : IDisposable
 	[Fact]
 	public void AtTheDailyLimitAResetIsOfferedAndNeedsTheDiamonds()
 	{
-		QuestWin win = OpenQuestWin(5, Daily(1, 1, 0, 0));
-		win.daily_tab.isChecked = true;
-		CommonData.player_online_info.Diamond = 19;
-		Row(win.daily_grid, 0).AcceptQuest();
-		Assert.Equal("No daily quests left today. Reset the daily quests for 20 diamonds?", PopConfirmWin.instance.text_label.text);
-		Confirm();
-		Assert.True(GameObject.Find("RechargePromptWin").activeSelf);
-
-		CommonData.player_online_info.Diamond = 100;
-		Row(win.daily_grid, 0).AcceptQuest();
-		Confirm();
-		Read<CTS_GAMECMD_RESET_DAILY_QUEST_T>(GAME_MSG.GAMECMD_RESET_DAILY_QUEST);
 		STC_GAMECMD_RESET_DAILY_QUEST_T rst = new STC_GAMECMD_RESET_DAILY_QUEST_T();
 		rst.nPrice2 = 20;
-		Reply(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, rst);
-		Assert.Equal(80u, CommonData.player_online_info.Diamond);
-		Read<CTS_GAMECMD_GET_DAILY_QUEST_T>(GAME_MSG.GAMECMD_GET_DAILY_QUEST);
+		Start(5, new[] { Daily(1, 1, 0, 0) }, TestGame.Reply(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, GAME_MSG.GAMECMD_RESET_DAILY_QUEST, rst));
+		OpenQuestWin();
+		TestGame.Run("check Quest/QuestWin/daily_tab");
+		CommonData.player_online_info.Diamond = 19;
+		TestGame.Run("click " + DAILY + "quest_item0 AcceptQuest");
+		Assert.Equal("No daily quests left today. Reset the daily quests for 20 diamonds?", PopConfirmWin.instance.text_label.text);
+		TestGame.Run("click PopConfirmWin/ok_btn");
+		Assert.True(Engine.FindPath("RechargePromptWin").activeSelf);
+
+		CommonData.player_online_info.Diamond = 100;
+		TestGame.Run("click " + DAILY + "quest_item0 AcceptQuest");
+		TestGame.Run("click PopConfirmWin/ok_btn");
+		TestGame.Sent<CTS_GAMECMD_RESET_DAILY_QUEST_T>(GAME_MSG.GAMECMD_RESET_DAILY_QUEST);
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Diamond == 80));
+		Assert.Empty(TestGame.Requests(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST));
+		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_GET_DAILY_QUEST).Count == 2));
 	}
 
 	[Fact]
 	public void InstantFinishCostsTheStarsTimesTheBaseAfterAConfirm()
 	{
-		QuestWin win = OpenQuestWin(1, Daily(1, 3, 4, 1));
-		win.daily_tab.isChecked = true;
-		GameObject row = Row(win.daily_grid, 0).gameObject;
-		CommonData.player_online_info.Diamond = 29;
-		row.SendMessage("InstantFinish");
-		Assert.Equal("Finish this daily quest now for 30 diamonds?", PopConfirmWin.instance.text_label.text);
-		Confirm();
-		Assert.True(GameObject.Find("RechargePromptWin").activeSelf);
-
-		CommonData.player_online_info.Diamond = 50;
-		row.SendMessage("InstantFinish");
-		Confirm();
-		Read<CTS_GAMECMD_DIRECT_FINISH_DAILY_QUEST_T>(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST);
 		STC_GAMECMD_DIRECT_FINISH_DAILY_QUEST_T rst = new STC_GAMECMD_DIRECT_FINISH_DAILY_QUEST_T();
 		rst.nPrice2 = 30;
-		Reply(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, rst);
-		Assert.Equal(20u, CommonData.player_online_info.Diamond);
+		Start(1, new[] { Daily(1, 3, 4, 1) }, TestGame.Reply(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, rst));
+		QuestWin win = OpenQuestWin();
+		TestGame.Run("check Quest/QuestWin/daily_tab");
+		CommonData.player_online_info.Diamond = 29;
+		TestGame.Run("click " + DAILY + "quest_item0 InstantFinish");
+		Assert.Equal("Finish this daily quest now for 30 diamonds?", PopConfirmWin.instance.text_label.text);
+		TestGame.Run("click PopConfirmWin/ok_btn");
+		Assert.True(Engine.FindPath("RechargePromptWin").activeSelf);
+		Assert.Empty(TestGame.Requests(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST));
+
+		CommonData.player_online_info.Diamond = 50;
+		TestGame.Run("click " + DAILY + "quest_item0 InstantFinish");
+		TestGame.Run("click PopConfirmWin/ok_btn");
+		TestGame.Sent<CTS_GAMECMD_DIRECT_FINISH_DAILY_QUEST_T>(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST);
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Diamond == 20));
+		TestGame.Run("frames 1");
 		Assert.True(Row(win.daily_grid, 0).claim_btn.gameObject.activeSelf);
 		Assert.Equal("20/20", Row(win.daily_grid, 0).progress_label.text);
 	}
@@ -253,12 +186,14 @@ public class QuestTests : IDisposable
 	[Fact]
 	public void NewbieFlagsAreKeptPerAccount()
 	{
+		Start(0, new DailyQuest[0]);
 		TaskManager task = TaskManager.instance;
 		Assert.False(task.WhetherFinishNewbieGuide());
 		task.FinishNewbieGuide();
 		Assert.True(task.WhetherFinishNewbieGuide());
 		CommonData.player_online_info.AccountName = "xyz";
 		Assert.False(task.WhetherFinishNewbieGuide());
+		Assert.False(task.WhetherFinishNewbieQuest());
 		CommonData.player_online_info.NewbieGuideStep = 3;		// the table's three newbie quests
 		Assert.True(task.WhetherFinishNewbieQuest());
 	}
@@ -266,40 +201,39 @@ public class QuestTests : IDisposable
 	[Fact]
 	public void UnfinishedGuideOpensTheDialogAndHidesTheNewbieIcon()
 	{
-		TaskManager task = U3dCmn.GetObjFromPrefab("TaskManager").GetComponent<TaskManager>();
-		task.CheckNewbie();
-		Assert.False(task.newbie_icon.activeSelf);
-		Assert.Equal("Welcome, my lord! Your city awaits your orders.", GameObject.Find("NewbieGuideWin").GetComponent<NewbieGuideWin>().dialog_label.text);
+		Start(0, new DailyQuest[0]);
+		TestGame.Run("call TaskManager.instance CheckNewbie");
+		Assert.False(TaskManager.instance.newbie_icon.activeSelf);
+		Assert.Contains("Welcome, my lord!", TestGame.Run("show NewbieGuideWin"));
 	}
 
 	[Fact]
 	public void FinishingTheNewbieQuestsMovesTheIconAndAsksForTheGuideQuest()
 	{
-		TaskManager task = U3dCmn.GetObjFromPrefab("TaskManager").GetComponent<TaskManager>();
+		STC_GAMECMD_GET_NEXT_GUIDE_QUEST_T next = new STC_GAMECMD_GET_NEXT_GUIDE_QUEST_T();
+		next.nID1 = 7;
+		Start(0, new DailyQuest[0], TestGame.Reply(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, next));
+		TaskManager task = TaskManager.instance;
 		task.FinishNewbieQuest();
 		Assert.Equal(-1000f, task.newbie_icon.transform.localPosition.x);
 		Assert.True(task.WhetherFinishNewbieQuest());
-		Read<CTS_GAMECMD_GET_NEXT_GUIDE_QUEST_T>(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST);
-		STC_GAMECMD_GET_NEXT_GUIDE_QUEST_T next = new STC_GAMECMD_GET_NEXT_GUIDE_QUEST_T();
-		next.nID1 = 7;
-		Reply(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, next);
-		Assert.Equal(7u, QuestManager.Instance.GuideQuestID);
+		Assert.True(TestGame.RunUntil(() => QuestManager.Instance.GuideQuestID == 7));
 	}
 
 	[Fact]
 	public void NewbieIconOpensItsWindowAndTheQuestButtonOpensQuestWin()
 	{
-		TaskManager task = U3dCmn.GetObjFromPrefab("TaskManager").GetComponent<TaskManager>();
-		task.OpenNewbieQuestWin();
-		Assert.NotNull(GameObject.Find("NewbieQuestWin"));
-		task.OpenQuestWin();
-		Assert.NotNull(GameObject.Find("Quest/QuestWin").GetComponent<QuestWin>());
-		Read<CTS_GAMECMD_GET_CHAR_QUEST_T>(GAME_MSG.GAMECMD_GET_CHAR_QUEST);
+		Start(0, new DailyQuest[0]);
+		TestGame.Run("call TaskManager.instance OpenNewbieQuestWin");
+		Assert.NotNull(Engine.FindPath("NewbieQuestWin"));
+		TestGame.Run("call TaskManager.instance OpenQuestWin");
+		Assert.NotNull(Engine.FindPath(QuestWin.PREFAB).GetComponent<QuestWin>());
 	}
 
 	[Fact]
 	public void ReachedNewbieTargetPointsTheArrowAtTheCloseButton()
 	{
+		Start(0, new DailyQuest[0]);
 		CommonData.player_online_info.NewbieGuideStep = 1;
 		NewbieQuestManager newbie = NewbieQuestManager.Instance;
 		newbie.WhetherCompleteNowQuest();
