@@ -49,6 +49,15 @@ public class BarrackWin : MonoBehaviour
 
 		// Server control 3 caps which soldier levels the soldier tab lists.
 		now_server_control = U3dCmn.GetServerControl(3);
+		// What the prefab wires: the tabs are one group, each showing its panel and rebuilding when
+		// ticked; the panels' scripts.
+		building_info_panel = buidling_obj.GetComponent<BuildingInfoPanel>();
+		soldier_item.GetComponent<SoldierClass>().train_soldier_panel = train_soldier_panel.GetComponent<TrainSoldierPanel>();
+		detail_tab.radioButtonRoot = soldier_tab.radioButtonRoot = training_tab.radioButtonRoot = transform;
+		detail_tab.onStateChange = delegate(bool state) { buidling_obj.SetActive(state); if (state) RefreshData(); };
+		soldier_tab.onStateChange = delegate(bool state) { soldier_obj.SetActive(state); if (state) RefreshData(); };
+		training_tab.onStateChange = delegate(bool state) { training_obj.SetActive(state); if (state) RefreshData(); };
+		detail_tab.isChecked = true;
 	}
 
 	void Start()

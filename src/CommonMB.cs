@@ -134,4 +134,27 @@ public static class CommonMB
 		return (T)info;
 	}
 	#endregion
+
+	#region barracks and market (issue 6): soldier, server control and market tables
+	static List<SoldierMBInfo> soldier_list;
+	static System.Collections.Hashtable server_control_map, market_info_map;
+
+	// soldier rows in table order
+	public static List<SoldierMBInfo> SoldierMB_List
+	{
+		get { return soldier_list ?? (soldier_list = LoadTable("Soldier").ConvertAll(row => ReadRow<SoldierMBInfo>(row))); }
+	}
+
+	// "ID" -> ServerControl
+	public static System.Collections.Hashtable ServerControl_Map
+	{
+		get { return server_control_map ?? (server_control_map = LoadMap<ServerControl>("ServerControl", "ID")); }
+	}
+
+	// "Level" -> MarketInfo
+	public static System.Collections.Hashtable MarketInfo_Map
+	{
+		get { return market_info_map ?? (market_info_map = LoadMap<MarketInfo>("Market", "Level")); }
+	}
+	#endregion
 }

@@ -74,10 +74,25 @@ public class MarketWin : MonoBehaviour
 		trade_obj.SetActive(false);
 		caravan_obj.SetActive(false);
 		buidling_obj.SetActive(false);
+		// What the prefab wires: the tabs are one group, each showing its panel and rebuilding when
+		// ticked ("my offers" too); the resource menus' items pick a filter; the detail panel's script.
+		building_info_panel = buidling_obj.GetComponent<BuildingInfoPanel>();
+		detail_tab.radioButtonRoot = trade_tab.radioButtonRoot = caravan_tab.radioButtonRoot = transform;
+		detail_tab.onStateChange = delegate(bool state) { buidling_obj.SetActive(state); if (state) ChangePanel(); };
+		trade_tab.onStateChange = delegate(bool state) { trade_obj.SetActive(false); if (state) ChangePanel(); };
+		caravan_tab.onStateChange = delegate(bool state) { caravan_obj.SetActive(false); if (state) ChangePanel(); };
+		check_my_offer.onStateChange = delegate(bool state) { ChangePanel(); };
+		foreach (string res in new string[] { "All", "Food", "Wood", "Ore", "Gold" })
+		{
+			UIEventListener.Get(offering_obj.transform.Find(res).gameObject).onClick = SelectOffering;
+			UIEventListener.Get(lookingfor_obj.transform.Find(res).gameObject).onClick = SelectLookingFor;
+		}
+		detail_tab.isChecked = true;
 	}
 	
 	void Start()
 	{
+		PlayerInfoManager.instance.RefreshPlayerDataCallBack += RefreshTopRes;
 	}
 	
 	// Update is called once per frame

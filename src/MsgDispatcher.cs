@@ -23,6 +23,14 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
+		// barracks and market (issue 6)
+		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
+		Register(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE, b => SoldierManager.instance.GetTrainSoldierInfoRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_BROWSE, b => MarketManager.Instance.GetTradeResourceDataRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_GET_TRADE, b => MarketManager.Instance.GetResourceTradingDataRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_TRADE, b => MarketManager.Instance.TradeResourceRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL, b => MarketManager.Instance.CancelResourceDealRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_ADD_DEAL, b => MarketManager.Instance.AddResourceDealRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

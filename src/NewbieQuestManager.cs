@@ -70,4 +70,33 @@ public class NewbieQuestManager : MonoBehaviour
 	{
 		ui_prompt_arrow.SetActive(false);
 	}
+
+	#region barracks (issue 6): the arrows of the barracks' newbie steps
+	// hides the arrow that points at a building (4: the barracks) once its window is open
+	public void HidePromptArrow(int building)
+	{
+		ui_prompt_arrow.SetActive(false);
+	}
+
+	// the arrow points at the soldier tab, then at a soldier, while the running newbie quest is
+	// the training one and its target is not reached
+	public void GuideTrainSoldierTab()
+	{
+		GuideTrain();
+	}
+
+	public void GuideSelectSoldier()
+	{
+		GuideTrain();
+	}
+
+	void GuideTrain()
+	{
+		int step = (int)CommonData.player_online_info.NewbieGuideStep;
+		WhetherCompleteNowQuest();
+		if (!finish_newbie && !now_quest_complete && CommonMB.NewBieQuestInfo_Map.Contains(step)
+			&& ((NewBieQuestInfo)CommonMB.NewBieQuestInfo_Map[step]).Guide == "TRAINSOLDIER")
+			ui_prompt_arrow.SetActive(true);
+	}
+	#endregion
 }

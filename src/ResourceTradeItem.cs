@@ -83,6 +83,7 @@ public class ResourceTradeItem : MonoBehaviour
 			if (CommonData.player_online_info.Food < now_data.nRequireResNum7)
 			{
 				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				return;
 			}
 		}
 		else if (now_data.nRequireResType6 ==(uint)RESOURCE_TYPE.WOOD)
@@ -90,6 +91,7 @@ public class ResourceTradeItem : MonoBehaviour
 			if (CommonData.player_online_info.Wood < now_data.nRequireResNum7)
 			{
 				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				return;
 			}
 		}
 		else if (now_data.nRequireResType6 ==(uint)RESOURCE_TYPE.ORE)
@@ -97,6 +99,7 @@ public class ResourceTradeItem : MonoBehaviour
 			if (CommonData.player_online_info.Ore < now_data.nRequireResNum7)
 			{
 				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				return;
 			}
 		}
 		else if (now_data.nRequireResType6 ==(uint)RESOURCE_TYPE.GOLD)
@@ -104,6 +107,7 @@ public class ResourceTradeItem : MonoBehaviour
 			if (CommonData.player_online_info.Gold < now_data.nRequireResNum7)
 			{
 				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				return;
 			}
 		}
 		

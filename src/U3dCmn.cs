@@ -200,4 +200,50 @@ public static class U3dCmn
 	public static string GetGoldIconName() { return "icon_gold"; }
 	public static string GetDiamondIconName() { return "icon_diamond"; }
 	#endregion
+
+	#region barracks and market (issue 6): soldiers, server control, resources, market levels
+	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
+	{
+		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
+	}
+
+	public static ServerControl GetServerControl(int id)
+	{
+		return GetRow<ServerControl>(CommonMB.ServerControl_Map, id);
+	}
+
+	public static MarketInfo GetMarketInfo(uint level)
+	{
+		return GetRow<MarketInfo>(CommonMB.MarketInfo_Map, level);
+	}
+
+	// the lowest market level above level with more caravans than caravan_num; 0 when none
+	public static uint GetNextMarketLevelForCaravan(uint level, uint caravan_num)
+	{
+		uint next = 0;
+		foreach (MarketInfo info in CommonMB.MarketInfo_Map.Values)
+		{
+			if (info.Level > level && info.CaravanNum > caravan_num && (next == 0 || info.Level < next))
+				next = info.Level;
+		}
+		return next;
+	}
+
+	// ALL, then the names of MB_TEXT.FOOD .. GOLD, in RESOURCE_TYPE order
+	public static string GetResName(uint res_type)
+	{
+		return GetWarnErrTipFromMB(res_type == 0 ? 1601 : (int)CMNCMD.MB_TEXT.FOOD - 1 + (int)res_type);
+	}
+
+	// a resource menu item is named after its RESOURCE_TYPE ("Food")
+	public static CMNCMD.RESOURCE_TYPE GetResType(string name)
+	{
+		return (CMNCMD.RESOURCE_TYPE)Enum.Parse(typeof(CMNCMD.RESOURCE_TYPE), name, true);
+	}
+
+	public static string GetResIconName(uint res_type)
+	{
+		return new string[] { "", GetFoodIconName(), GetWoodIconName(), GetOreIconName(), GetGoldIconName() }[res_type];
+	}
+	#endregion
 }

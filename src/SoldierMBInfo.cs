@@ -1,0 +1,10 @@
+/// <summary>
+/// One row of the soldier table (Soldier), by soldier type and level.
+/// </summary>
+public struct SoldierMBInfo
+{
+	public int ExcelID;
+	public int Level;
+	public string Name;
+	public uint BarrackLevel;
+}
