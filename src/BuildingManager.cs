@@ -149,8 +149,8 @@ public class BuildingManager : MonoBehaviour
     public void GetBuildingList()
     {
         CTS_GAMECMD_GET_BUILDING_LIST_T BuildListMsg;
-        BuildListMsg.nCmd1 = (uint)CommandType.CT_BUILD;
-        BuildListMsg.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_GET_BUILDING_LIST_T;
+        BuildListMsg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        BuildListMsg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_BUILDING_LIST;
 
         TcpMsger.SendLogicData<CTS_GAMECMD_GET_BUILDING_LIST_T>(BuildListMsg);
     }
@@ -159,8 +159,8 @@ public class BuildingManager : MonoBehaviour
     public void GetBuildingTEList()
     {
         CTS_GAMECMD_GET_BUILDING_TE_LIST_T LackWoodUpgrade;
-        LackWoodUpgrade.nCmd1 = (uint)CommandType.CT_BUILD;
-        LackWoodUpgrade.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_GET_BUILDING_TE_LIST_T;
+        LackWoodUpgrade.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        LackWoodUpgrade.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST;
 
         TcpMsger.SendLogicData<CTS_GAMECMD_GET_BUILDING_TE_LIST_T>(LackWoodUpgrade);
     }
@@ -724,12 +724,12 @@ public class BuildingManager : MonoBehaviour
     public void ReqBuild(uint building_type, uint auto_id)
     {
         CTS_GAMECMD_BUILD_BUILDING_T LackWoodUpgrade;
-        LackWoodUpgrade.nCmd1 = (uint)CommandType.CT_BUILD;
-        LackWoodUpgrade.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_BUILD_BUILDING_T;
+        LackWoodUpgrade.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        LackWoodUpgrade.nGameCmd2 = (uint)GAME_MSG.GAMECMD_BUILD_BUILDING;
         LackWoodUpgrade.nExcelID3 = building_type;
         LackWoodUpgrade.nAutoID4 = auto_id;
         TcpMsger.SendLogicData<CTS_GAMECMD_BUILD_BUILDING_T>(LackWoodUpgrade);
-        LoadingManager.instance.AddLoadingCmd((int)SubCmdID.ID_CTS_GAMECMD_BUILD_BUILDING_T);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_BUILD_BUILDING);
     }
     // 建造请求返回
      public void ReqBuidRst(byte[] buff)
@@ -738,7 +738,7 @@ public class BuildingManager : MonoBehaviour
         switch (STCBuildingT.nRst1)
         {
             case 0:
-                // The reply carries the food, wood and ore spent, and these are subtracted from
+                // The reply carries the food, wood and ore left after the cost, and these replace
                 // the local totals before the building starts its countdown.
                 RefreshResource(STCBuildingT.nFood8, STCBuildingT.nWood9, STCBuildingT.nOre10);
                 switch (STCBuildingT.nExcelID4)
@@ -831,12 +831,12 @@ public class BuildingManager : MonoBehaviour
      public void ReqInstantBuild(uint building_type, uint auto_id)
      {
         CTS_GAMECMD_DIRECT_BUILD_BUILDING_T NowDirectBuild;
-        NowDirectBuild.nCmd1 = (uint)CommandType.CT_BUILD;
-        NowDirectBuild.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_DIRECT_BUILD_BUILDING_T;
+        NowDirectBuild.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        NowDirectBuild.nGameCmd2 = (uint)GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING;
         NowDirectBuild.nExcelID3 = building_type;
         NowDirectBuild.nAutoID4 = auto_id;
         TcpMsger.SendLogicData<CTS_GAMECMD_DIRECT_BUILD_BUILDING_T>(NowDirectBuild);
-        LoadingManager.instance.AddLoadingCmd((int)SubCmdID.ID_CTS_GAMECMD_DIRECT_BUILD_BUILDING_T);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING);
      }
      public void ReqInstantBuildRst(byte[] buff)
      {
@@ -945,11 +945,11 @@ public class BuildingManager : MonoBehaviour
     public void CancelBuild(ulong event_id)
     {
         CTS_GAMECMD_CANCEL_BUILD_BUILDING_T LackWoodUpgrade;
-        LackWoodUpgrade.nCmd1 = (uint)CommandType.CT_BUILD;
-        LackWoodUpgrade.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_CANCEL_BUILD_BUILDING_T;
+        LackWoodUpgrade.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        LackWoodUpgrade.nGameCmd2 = (uint)GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING;
         LackWoodUpgrade.nEventID3 = event_id;
         TcpMsger.SendLogicData<CTS_GAMECMD_CANCEL_BUILD_BUILDING_T>(LackWoodUpgrade);
-        LoadingManager.instance.AddLoadingCmd((int)SubCmdID.ID_CTS_GAMECMD_CANCEL_BUILD_BUILDING_T);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING);
     }
      public void CancelBuildRst(byte[] buff)
      {
@@ -1020,11 +1020,11 @@ public class BuildingManager : MonoBehaviour
     public void DestroyBuilding(uint auto_id)
     {
         CTS_GAMECMD_DESTROY_BUILDING_T ReqRemove;
-        ReqRemove.nCmd1 = (uint)CommandType.CT_BUILD;
-        ReqRemove.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_DESTROY_BUILDING_T;
+        ReqRemove.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        ReqRemove.nGameCmd2 = (uint)GAME_MSG.GAMECMD_DESTROY_BUILDING;
         ReqRemove.nAutoID3 = auto_id;
         TcpMsger.SendLogicData<CTS_GAMECMD_DESTROY_BUILDING_T>(ReqRemove);
-        LoadingManager.instance.AddLoadingCmd((int)SubCmdID.ID_CTS_GAMECMD_DESTROY_BUILDING_T);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_DESTROY_BUILDING);
     }
 
     // 拆除返回
@@ -1260,11 +1260,10 @@ public class BuildingManager : MonoBehaviour
     // 刷新资源量
     public void RefreshResource(uint food, uint wood, uint ore)
     {
-        // The values are costs and are subtracted. These are uint fields, so a cost above the
-        // local amount wraps around instead of going negative.
-        CommonData.player_online_info.Food -= food;
-        CommonData.player_online_info.Wood -= wood;
-        CommonData.player_online_info.Ore -= ore;
+        // The values are the stocks left after the cost, so they replace the local amounts.
+        CommonData.player_online_info.Food = food;
+        CommonData.player_online_info.Wood = wood;
+        CommonData.player_online_info.Ore = ore;
 
         PlayerInfoManager.instance.RefreshPlayerDataUI();
     }
@@ -1294,8 +1293,8 @@ public class BuildingManager : MonoBehaviour
     public void GetWorldTime()
     {
         CTS_GAMECMD_GET_SERVER_TIME_T GetServerTime;
-        GetServerTime.nCmd1 = (uint)CommandType.CT_BUILD;
-        GetServerTime.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_GET_SERVER_TIME_T;
+        GetServerTime.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        GetServerTime.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_SERVER_TIME;
 
         TcpMsger.SendLogicData<CTS_GAMECMD_GET_SERVER_TIME_T>(GetServerTime);
     }
@@ -1612,10 +1611,10 @@ public class BuildingManager : MonoBehaviour
     public void SureBuyBuildQueue(GameObject obj)
     {
         CTS_GAMECMD_BUY_BUILD_QUEUE_T BuyBuildQueue;
-        BuyBuildQueue.nCmd1 = (uint)CommandType.CT_BUILD;
-        BuyBuildQueue.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_BUY_BUILD_QUEUE_T;
+        BuyBuildQueue.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        BuyBuildQueue.nGameCmd2 = (uint)GAME_MSG.GAMECMD_BUY_BUILD_QUEUE;
         TcpMsger.SendLogicData<CTS_GAMECMD_BUY_BUILD_QUEUE_T>(BuyBuildQueue);
-        LoadingManager.instance.AddLoadingCmd((int)SubCmdID.ID_CTS_GAMECMD_BUY_BUILD_QUEUE_T);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_BUY_BUILD_QUEUE);
     }
 
     public void BuyBuildQueueRst(byte[] buff)
@@ -1648,12 +1647,12 @@ public class BuildingManager : MonoBehaviour
     public void ChangeResBuildingType(uint auto_id, uint to_res_type)
     {
         CTS_GAMECMD_TRANSFER_RESOURCE_BUILDING_T TransferResBuilding;
-        TransferResBuilding.nCmd1 = (uint)CommandType.CT_BUILD;
-        TransferResBuilding.nGameCmd2 = (uint)SubCmdID.ID_CTS_GAMECMD_TRANSFER_RESOURCE_BUILDING_T;
+        TransferResBuilding.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        TransferResBuilding.nGameCmd2 = (uint)GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING;
         TransferResBuilding.nAutoID3 = auto_id;
         TransferResBuilding.nDstExcelID4 = to_res_type;
         TcpMsger.SendLogicData<CTS_GAMECMD_TRANSFER_RESOURCE_BUILDING_T>(TransferResBuilding);
-        LoadingManager.instance.AddLoadingCmd((int)SubCmdID.ID_CTS_GAMECMD_TRANSFER_RESOURCE_BUILDING_T);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING);
     }
 
     public void ChangeResBuildingTypeRst(byte[] buff)

@@ -1,0 +1,72 @@
+using System;
+using CMNCMD;
+using GAMECMD;
+using UnityEngine;
+
+// 加速: speeds up a timed job with diamonds or items; its replies reach the job's manager
+public class AccelerateWin : MonoBehaviour
+{
+	public static GameObject OpenWindow()
+	{
+		GameObject go = U3dCmn.GetObjFromPrefab("Items/AccelerateWin");
+		if (go != null)
+		{
+			go.transform.localPosition = new Vector3(0f, 0f, CommonData.GetDepth());
+		}
+		return go;
+	}
+
+	void DismissPanel()
+	{
+		CommonData.SubDepth(transform.localPosition.z);
+		Destroy(gameObject);
+	}
+
+	#region city issue
+	// 钻石加速: a paid speed-up ends the job, so all the time it had left is saved
+	public static void AccelerateRst(byte[] buff)
+	{
+		STC_GAMECMD_ACCELERATE_T rst = DataConvert.ByteToStruct<STC_GAMECMD_ACCELERATE_T>(buff);
+		if (rst.nRst1 == (int)STC_GAMECMD_ACCELERATE_T.enum_rst.RST_OK)
+		{
+			PlayerInfoManager.instance.SubDiamonds(rst.nDiamond4);
+			if (rst.nType3 == (uint)enum_accelerate_type.building && BuildingManager.BuildingTeMap.Contains(rst.nEventID2))
+			{
+				BuildingTEUnit unit = (BuildingTEUnit)BuildingManager.BuildingTeMap[rst.nEventID2];
+				int left = (int)unit.nLeftTime2 - DataConvert.DateTimeToInt(DateTime.Now);
+				BuildingManager.instance.ProcessAcceRst(rst.nEventID2, (uint)(left > 0 ? left : 0));
+			}
+			U3dCmn.SendMessage("Items/AccelerateWin", "DismissPanel", null);
+		}
+		else if (rst.nRst1 == (int)STC_GAMECMD_ACCELERATE_T.enum_rst.DIAMOND_NOT_ENOUGH)
+		{
+			U3dCmn.ShowRechargePromptWindow();
+		}
+	}
+
+	// 道具加速: nTime6 is the seconds saved; an item bought first is paid in diamonds
+	public static void UseItemAccelerateRst(byte[] buff)
+	{
+		STC_GAMECMD_USE_ITEM_ACCELERATE_T rst = DataConvert.ByteToStruct<STC_GAMECMD_USE_ITEM_ACCELERATE_T>(buff);
+		if (rst.nRst1 == (int)STC_GAMECMD_USE_ITEM_ACCELERATE_T.enum_rst.RST_OK)
+		{
+			if (rst.bBuyFirst7 != 0)
+			{
+				PlayerInfoManager.instance.SubDiamonds(rst.nDiamond8);
+			}
+			else
+			{
+				ItemsManager.instance.SubItem(rst.nExcelID2, rst.nNum3);
+			}
+			if (rst.nTEType5 == (uint)enum_accelerate_type.building)
+			{
+				BuildingManager.instance.ProcessAcceRst(rst.nEventID4, rst.nTime6);
+			}
+		}
+		else if (rst.nRst1 == (int)STC_GAMECMD_USE_ITEM_ACCELERATE_T.enum_rst.RST_LACK_DIAMOND)
+		{
+			U3dCmn.ShowRechargePromptWindow();
+		}
+	}
+	#endregion
+}

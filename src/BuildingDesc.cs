@@ -1,0 +1,6 @@
+// 建筑描述 (Resources/MB/BuildingDesc.txt)
+public struct BuildingDesc
+{
+    public int ExcelID;
+    public string Name;
+}

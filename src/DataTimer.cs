@@ -1,0 +1,7 @@
+public static class DataTimer
+{
+    public enum CalTimer
+    {
+        SEC_ONE_MINUTE = 60,
+    }
+}

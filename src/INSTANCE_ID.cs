@@ -1,0 +1,5 @@
+// Row ids of the instance table (Resources/MB/Instance.txt)
+public enum INSTANCE_ID
+{
+    INSTANCE_JINKUANG = 1,
+}
