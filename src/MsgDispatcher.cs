@@ -10,6 +10,19 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		// the city
+		Register(GAME_MSG.GAMECMD_BUILDING_TE, b => BuildingManager.instance.ProcessBuidFinish(b));
+		Register(GAME_MSG.GAMECMD_BUILD_BUILDING, b => BuildingManager.instance.ReqBuidRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_LIST, b => BuildingManager.instance.ProcessBuidingList(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST, b => BuildingManager.instance.ProcessBuidTeList(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, b => BuildingManager.instance.ReqInstantBuildRst(b));
+		Register(GAME_MSG.GAMECMD_DESTROY_BUILDING, b => BuildingManager.instance.DestroyBuildingRst(b));
+		Register(GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING, b => BuildingManager.instance.CancelBuildRst(b));
+		Register(GAME_MSG.GAMECMD_BUY_BUILD_QUEUE, b => BuildingManager.instance.BuyBuildQueueRst(b));
+		Register(GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING, b => BuildingManager.instance.ChangeResBuildingTypeRst(b));
+		Register(GAME_MSG.GAMECMD_GET_SERVER_TIME, b => BuildingManager.instance.BeginWorldTimeCutDown(b));
+		Register(GAME_MSG.GAMECMD_ACCELERATE, AccelerateWin.AccelerateRst);
+		Register(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, AccelerateWin.UseItemAccelerateRst);
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -148,4 +150,102 @@ public static class U3dCmn
 			sec = 0;
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
+
+	#region city issue
+	// A blank row (BeginID 0) when the table has no such level
+	public static BuildingInfo GetBuildingInfoFromMb(int excel_id, int level)
+	{
+		Hashtable levels = (Hashtable)CommonMB.BuildingInfo_Map[excel_id];
+		if (levels != null && levels.Contains(level))
+			return (BuildingInfo)levels[level];
+		return new BuildingInfo();
+	}
+
+	public static ResBuildingInfo GetResBuildingInfoFromMb(int excel_id, int level)
+	{
+		Hashtable levels = (Hashtable)CommonMB.ResBuildingInfo_Map[excel_id];
+		if (levels != null && levels.Contains(level))
+			return (ResBuildingInfo)levels[level];
+		return new ResBuildingInfo();
+	}
+
+	public static BuildingDesc GetBuildingDescFromMb(int excel_id)
+	{
+		if (CommonMB.BuildingDesc_Map.Contains(excel_id))
+			return (BuildingDesc)CommonMB.BuildingDesc_Map[excel_id];
+		return new BuildingDesc();
+	}
+
+	public static int GetCmnDefNum(uint id)
+	{
+		if (CommonMB.CommonDefine_Map.Contains(id))
+			return (int)CommonMB.CommonDefine_Map[id];
+		return 0;
+	}
+
+	// The VIP level needed to buy one more queue after add_build_num bought ones (0: no gate)
+	public static int GetNextVipAddBuildQueue(int add_build_num)
+	{
+		foreach (Dictionary<string, string> row in CommonMB.BuildQueue_List)
+		{
+			if (int.Parse(row["Num"]) == add_build_num + 1)
+				return int.Parse(row["Vip"]);
+		}
+		return 0;
+	}
+
+	// The lowest VIP level above vip that buys a queue
+	public static int GetNextVipBuyBuildQueue(int vip)
+	{
+		int next = 0;
+		foreach (Dictionary<string, string> row in CommonMB.BuildQueue_List)
+		{
+			int need = int.Parse(row["Vip"]);
+			if (need > vip && (next == 0 || need < next))
+				next = need;
+		}
+		return next;
+	}
+
+	// The price of the num-th bought queue; 0 when no more can be bought
+	public static uint GetBuildingQueuePrice(uint num)
+	{
+		foreach (Dictionary<string, string> row in CommonMB.BuildQueue_List)
+		{
+			if (uint.Parse(row["Num"]) == num)
+				return uint.Parse(row["Price"]);
+		}
+		return 0;
+	}
+
+	// The next tier above the diamonds bought so far; blank when every tier is passed
+	public static TotalBuyInfo GetTotalBuyInfo(int total_buy)
+	{
+		TotalBuyInfo info = new TotalBuyInfo();
+		foreach (Dictionary<string, string> row in CommonMB.TotalBuy_List)
+		{
+			if (uint.Parse(row["TotalDiamond"]) > total_buy)
+			{
+				info.TotalDiamond = uint.Parse(row["TotalDiamond"]);
+				info.TotalGems = uint.Parse(row["TotalGems"]);
+				break;
+			}
+		}
+		return info;
+	}
+
+	public static ItemInfo GetItemInfo(uint excel_id)
+	{
+		if (CommonMB.ItemInfo_Map.Contains(excel_id))
+			return (ItemInfo)CommonMB.ItemInfo_Map[excel_id];
+		return new ItemInfo();
+	}
+
+	public static EquipDescInfo GetEquipDesc(uint excel_id)
+	{
+		if (CommonMB.EquipDesc_Map.Contains(excel_id))
+			return (EquipDescInfo)CommonMB.EquipDesc_Map[excel_id];
+		return new EquipDescInfo();
+	}
+	#endregion
 }
