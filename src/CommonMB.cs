@@ -281,4 +281,103 @@ public static class CommonMB
 		}
 	}
 	#endregion
+
+	#region research issue
+	static List<TechDesc> tech_desc_list;
+	static Hashtable tech_info_map, university_info_map;
+	static List<uint> riseofempire_open_list;
+
+	static float F(Dictionary<string, string> row, string column)
+	{
+		string value;
+		return row.TryGetValue(column, out value) && value.Length > 0 ? float.Parse(value, System.Globalization.CultureInfo.InvariantCulture) : 0f;
+	}
+
+	// every tech, in the table's order
+	public static List<TechDesc> TechDesc_List
+	{
+		get
+		{
+			if (tech_desc_list == null)
+			{
+				tech_desc_list = new List<TechDesc>();
+				foreach (Dictionary<string, string> row in LoadTable("TechDesc"))
+				{
+					TechDesc desc = new TechDesc();
+					desc.ExcelID = U(row, "ExcelID");
+					desc.Name = row["Name"];
+					desc.Desc = row["Desc"];
+					desc.IconName = row["IconName"];
+					tech_desc_list.Add(desc);
+				}
+			}
+			return tech_desc_list;
+		}
+	}
+
+	// excel id (uint) -> Hashtable of level (uint) -> TechInfo
+	public static Hashtable TechInfo_Map
+	{
+		get
+		{
+			if (tech_info_map == null)
+			{
+				tech_info_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("TechInfo"))
+				{
+					TechInfo info = new TechInfo();
+					info.ExcelID = U(row, "ExcelID");
+					info.TechLevel = U(row, "Level");
+					info.UniversityLevel = U(row, "UniversityLevel");
+					info.ResearchTime = I(row, "ResearchTime");
+					info.Food = U(row, "Food");
+					info.Wood = U(row, "Wood");
+					info.Ore = U(row, "Ore");
+					info.Gold = U(row, "Gold");
+					info.Effect = F(row, "Effect");
+					info.Diamond = U(row, "Diamond");
+					info.DevelopPoint = F(row, "DevelopPoint");
+					if (!tech_info_map.Contains(info.ExcelID))
+						tech_info_map[info.ExcelID] = new Hashtable();
+					((Hashtable)tech_info_map[info.ExcelID])[info.TechLevel] = info;
+				}
+			}
+			return tech_info_map;
+		}
+	}
+
+	// university level (uint) -> UniversityInfo
+	public static Hashtable UniversityInfo_Map
+	{
+		get
+		{
+			if (university_info_map == null)
+			{
+				university_info_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("University"))
+				{
+					UniversityInfo info = new UniversityInfo();
+					info.ResearchAcc = F(row, "ResearchAcc");
+					university_info_map[U(row, "Level")] = info;
+				}
+			}
+			return university_info_map;
+		}
+	}
+
+	// the empire event's types that are open (CMNCMD.RISEOFEMPIRE_EVENT_TYPE)
+	public static List<uint> RiseofEmpireOpen_List
+	{
+		get
+		{
+			if (riseofempire_open_list == null)
+			{
+				riseofempire_open_list = new List<uint>();
+				foreach (Dictionary<string, string> row in LoadTable("RiseofEmpire"))
+					riseofempire_open_list.Add(U(row, "Type"));
+			}
+			return riseofempire_open_list;
+		}
+	}
+	#endregion
 }

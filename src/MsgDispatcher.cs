@@ -25,6 +25,14 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_GET_SERVER_TIME, b => BuildingManager.instance.BeginWorldTimeCutDown(b));
 		Register(GAME_MSG.GAMECMD_ACCELERATE, AccelerateWin.AccelerateRst);
 		Register(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, AccelerateWin.UseItemAccelerateRst);
+		// research
+		Register(GAME_MSG.GAMECMD_GET_TECHNOLOGY, b => TechnologyManager.instance.ReqTechnologyRst(b));
+		Register(GAME_MSG.GAMECMD_GET_RESEARCH_TE, b => TechnologyManager.instance.ReqResearchTeRst(b));
+		Register(GAME_MSG.GAMECMD_RESEARCH, b => TechnologyManager.instance.ReqResearchTechRst(b));
+		Register(GAME_MSG.GAMECMD_RESEARCH_TE, b => TechnologyManager.instance.ProcessResearchFinish(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_RESEARCH, b => TechnologyManager.instance.InstantResearchTechRst(b));
+		Register(GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH, b => TechnologyManager.instance.CancelResearchTechRst(b));
+		Register(GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE, b => TechnologyManager.instance.CancelWaitResearchRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

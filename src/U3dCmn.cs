@@ -248,4 +248,47 @@ public static class U3dCmn
 		return new EquipDescInfo();
 	}
 	#endregion
+
+	#region research issue
+	public static TechDesc GetTechDescFromMb(uint excel_id)
+	{
+		foreach (TechDesc desc in CommonMB.TechDesc_List)
+		{
+			if (desc.ExcelID == excel_id)
+				return desc;
+		}
+		return new TechDesc();
+	}
+
+	// A blank row (ExcelID 0) when the tech has no such level
+	public static TechInfo GetTechInfoFromMb(uint excel_id, uint level)
+	{
+		Hashtable levels = (Hashtable)CommonMB.TechInfo_Map[excel_id];
+		if (levels != null && levels.Contains(level))
+			return (TechInfo)levels[level];
+		return new TechInfo();
+	}
+
+	public static UniversityInfo GetUniversityInfo(uint level)
+	{
+		if (CommonMB.UniversityInfo_Map.Contains(level))
+			return (UniversityInfo)CommonMB.UniversityInfo_Map[level];
+		return new UniversityInfo();
+	}
+
+	public static bool IsEventOpenOfRiseofEmpire(CMNCMD.RISEOFEMPIRE_EVENT_TYPE type)
+	{
+		return CommonMB.RiseofEmpireOpen_List.Contains((uint)type);
+	}
+
+	public static void ShowIsOkIcon(UISprite icon, bool ok)
+	{
+		icon.spriteName = ok ? "ok" : "fail";
+	}
+
+	public static string GetTransparentPic()
+	{
+		return "transparent";
+	}
+	#endregion
 }
