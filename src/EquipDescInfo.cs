@@ -1,6 +1,7 @@
-// 装备描述 (Resources/MB/EquipDesc.txt)
+/// <summary>
+/// One row of the equipment description table (EquipDesc).
+/// </summary>
 public struct EquipDescInfo
 {
-    public uint ExcelID;
-    public string IconName;
+	public string IconName;
 }

@@ -1,7 +1,8 @@
-// 道具 (Resources/MB/Item.txt)
+/// <summary>
+/// One row of the item table (Item).
+/// </summary>
 public struct ItemInfo
 {
-    public uint ExcelID;
-    public string Name;
-    public string IconName;
+	public string Name;
+	public string IconName;
 }

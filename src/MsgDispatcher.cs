@@ -10,6 +10,19 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		Register(GAME_MSG.GAMECMD_GET_CHAR_ATB, b => PlayerInfoManager.instance.ReqCharAtbRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ITEM, b => ItemsManager.instance.ReqItemListRst(b));
+		// quests (issue 11)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_QUEST, b => QuestManager.Instance.CharQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, b => QuestManager.Instance.BuildQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_DAILY_QUEST, b => QuestManager.Instance.DailyQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, b => QuestManager.Instance.ClaimCharQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, b => QuestManager.Instance.ClaimBuildQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_DAILY_QUEST, b => QuestManager.Instance.ClaimDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, b => QuestManager.Instance.AcceptDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
 		// the city
 		Register(GAME_MSG.GAMECMD_BUILDING_TE, b => BuildingManager.instance.ProcessBuidFinish(b));
 		Register(GAME_MSG.GAMECMD_BUILD_BUILDING, b => BuildingManager.instance.ReqBuidRst(b));
@@ -37,6 +50,7 @@ public class MsgDispatcher : MonoBehaviour
 		while (TcpMsger.TryReceive(out body))
 		{
 			TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T cmd = DataConvert.ByteToStruct<TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body);
+			LoadingManager.instance.ClearLoadingCmd((int)cmd.nGameCmd2);
 			Action<byte[]> handler;
 			if (!mHandlers.TryGetValue(cmd.nGameCmd2, out handler))
 			{
