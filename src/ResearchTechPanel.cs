@@ -153,6 +153,12 @@ public class ResearchTechPanel : MonoBehaviour
         // This previews the level after the current top one. For example, top level 4 loads the
         // info for level 5.
         TechInfo info = U3dCmn.GetTechInfoFromMb(unit.nExcelID1, unit.nLevel2 + 1);
+        // At max level there is no such row (ExcelID 0, TechLevel 0); the id is kept, as TechItem
+        // does, so the panel still names the tech and both buttons go off.
+        if (info.ExcelID == 0)
+        {
+            info.ExcelID = unit.nExcelID1;
+        }
         RevealPanel(info);
     }
 

@@ -71,8 +71,8 @@ public class TechItem : MonoBehaviour
         else
         {
             // Effect is a fraction shown as a percentage in the description format. For example,
-            // 0.05 becomes 5.
-            tech_desc.text = string.Format(desc_info.Desc, info.Effect * 100);
+            // 0.05 becomes 5. At max level (no next row) the top level's effect shows.
+            tech_desc.text = string.Format(desc_info.Desc, (info.ExcelID == 0 ? U3dCmn.GetTechInfoFromMb(desc_info.ExcelID, unit.nLevel2) : info).Effect * 100);
             unlock_label.text = string.Empty;
         }
         // 状态背景
@@ -85,10 +85,11 @@ public class TechItem : MonoBehaviour
             tech_status_bg.spriteName = "tech_no";
         }
 
-        lock_icon.SetActive(false);
+        // A tech whose first level needs a higher university is locked and opens no panel.
+        lock_icon.SetActive(first_info.UniversityLevel > BuildingManager.UniversityLevel);
         // OpenResearchTechWin also requires research to be false. This method does not reset
         // research.
-        can_train = true;
+        can_train = first_info.UniversityLevel <= BuildingManager.UniversityLevel;
     }
 
     public void InitialResearchingData(GAMECMD.ResearchTimeEvent time_event)
