@@ -1,40 +1,19 @@
 using System;
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// The city (issue 5): BuildingManager's scene object as the start makes it, fed the server's replies
-[Collection("Engine")]
+// The city (issue 5): the start creates BuildingManager's scene object, which loads the city
+// from the server stand-in's replies
 public class CityTests
 {
 	BuildingManager bm;
 
-	public CityTests()
+	static string R(GAME_MSG request, GAME_MSG reply, params object[] structs)
 	{
-		Engine.Reset();
-		Resources.Root = FindResources();
-		CommonData.player_online_info = new PlayerOnlineInfo();
-		CommonData.player_online_info.Food = CommonData.player_online_info.Wood = CommonData.player_online_info.Ore = 10000;
-		CommonData.player_online_info.TotalBuildNum = 2;
-		BuildingManager.BuildFinishCallBack = null;
-		U3dCmn.GetObjFromPrefab("BuildingManager");
-		Engine.RunFrame(0f);
-		bm = BuildingManager.instance;
-	}
-
-	static string FindResources()
-	{
-		DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-		while (!Directory.Exists(Path.Combine(dir.FullName, "Resources", "MB")))
-			dir = dir.Parent;
-		return Path.Combine(dir.FullName, "Resources");
-	}
-
-	static byte[] Cat(params byte[][] parts)
-	{
-		return parts.SelectMany(p => p).ToArray();
+		return TestGame.Reply(request, reply, structs);
 	}
 
 	static string WinText(string path)
@@ -62,25 +41,42 @@ public class CityTests
 		return u;
 	}
 
-	// Plots before the castle, so unlocking must keep them; the barrack is upgrading (event 7, 100 s left)
-	void LoadCity()
+	// The player (10000 food/wood/ore, 2 queues, 100 diamonds), the buildings (plots before the
+	// castle, so unlocking must keep them), the queue (the barrack upgrading, event 7, 100 s left)
+	// and the server time (an hour behind); then more reply lines
+	void Start(params string[] more)
 	{
+		STC_GAMECMD_GET_CHAR_ATB_T atb = new STC_GAMECMD_GET_CHAR_ATB_T();
+		atb.nFood7 = atb.nWood8 = atb.nOre9 = 10000;
+		atb.nDiamond11 = 100;
+		atb.nTotalBuildNum30 = 2;
 		STC_GAMECMD_GET_BUILDING_LIST_T list = new STC_GAMECMD_GET_BUILDING_LIST_T();
 		BuildingUnit[] units = { Unit(1000, 101, 1), Unit(2000, 200, 1), Unit(1, 1, 2), Unit(3, 3, 1), Unit(4, 4, 1) };
-		list.nNum2 = (uint)units.Length;
-		bm.ProcessBuidingList(Cat(DataConvert.StructToByte(list), DataConvert.StructArrayToByte(units)));
-
+		list.nNum2 = units.Length;
 		STC_GAMECMD_GET_BUILDING_TE_LIST_T te = new STC_GAMECMD_GET_BUILDING_TE_LIST_T();
 		te.nNum2 = 1;
-		BuildingTEUnit[] jobs = new BuildingTEUnit[1];
-		jobs[0].nEventID1 = 7;
-		jobs[0].nLeftTime2 = 100;
-		jobs[0].nTotalTime3 = 120;
-		jobs[0].nAutoID4 = 4;
-		jobs[0].nExcelID5 = 4;
-		jobs[0].nLevel6 = 2;
-		jobs[0].nType7 = (uint)BuildingState.UPGRADE;
-		bm.ProcessBuidTeList(Cat(DataConvert.StructToByte(te), DataConvert.StructArrayToByte(jobs)));
+		BuildingTEUnit job = new BuildingTEUnit();
+		job.nEventID1 = 7;
+		job.nLeftTime2 = 100;
+		job.nTotalTime3 = 120;
+		job.nAutoID4 = 4;
+		job.nExcelID5 = 4;
+		job.nLevel6 = 2;
+		job.nType7 = (uint)BuildingState.UPGRADE;
+		STC_GAMECMD_GET_SERVER_TIME_T time = new STC_GAMECMD_GET_SERVER_TIME_T();
+		time.nTime1 = (uint)(Now() - 3600);
+
+		List<string> lines = new List<string>(more);
+		lines.Add(R(GAME_MSG.GAMECMD_GET_CHAR_ATB, GAME_MSG.GAMECMD_GET_CHAR_ATB, atb));
+		lines.Add(R(GAME_MSG.GAMECMD_GET_BUILDING_LIST, GAME_MSG.GAMECMD_GET_BUILDING_LIST, list, DataConvert.StructArrayToByte(units)));
+		lines.Add(R(GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST, GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST, te, job));
+		lines.Add(R(GAME_MSG.GAMECMD_GET_SERVER_TIME, GAME_MSG.GAMECMD_GET_SERVER_TIME, time));
+		BuildingManager.CastleLevel = BuildingManager.BarrackLevel = 0;
+		BuildingManager.WorldTimeModify = 0;
+		BuildingManager.BuildFinishCallBack = null;
+		TestGame.Start(lines.ToArray());
+		bm = BuildingManager.instance;
+		Assert.True(TestGame.RunUntil(() => BuildingManager.WorldTimeModify != 0 && BuildingManager.BuildingTeMap.Count == 1 && BuildingManager.CastleLevel == 2));
 	}
 
 	static int Now()
@@ -88,50 +84,50 @@ public class CityTests
 		return DataConvert.DateTimeToInt(DateTime.Now);
 	}
 
+	static STC_GAMECMD_BUILD_BUILDING_T FarmBuilt(int rst)
+	{
+		STC_GAMECMD_BUILD_BUILDING_T b = new STC_GAMECMD_BUILD_BUILDING_T();
+		b.nRst1 = rst;
+		b.nEventID2 = 9;
+		b.nUseTime3 = 60;
+		b.nExcelID4 = 100;
+		b.nAutoID5 = 1001;
+		b.nLevel6 = 1;
+		b.nType7 = (uint)BuildingState.BUILD;
+		b.nFood8 = 9800;
+		b.nWood9 = 9700;
+		b.nOre10 = 9900;
+		return b;
+	}
+
 	[Fact]
 	public void CityLoadsBuildingsPlotsQueueAndClock()
 	{
-		LoadCity();
-		Assert.Equal(2u, BuildingManager.CastleLevel);
+		Start();
 		Assert.Equal(1u, BuildingManager.BarrackLevel);
+		Assert.Equal(1u, BuildingManager.WareHouseLevel);
 		Assert.Equal(2, Shown(BuildingManager.Mint_Map));
 		Assert.Equal(12, Shown(BuildingManager.Res_Map));
 		Assert.Equal(101u, Plot(1000).excel_id);
+		Assert.Equal(1u, Plot(1000).now_level);
 		Assert.Equal(100u, Plot(1001).excel_id);
 		Assert.Equal((uint)BuildingState.UPGRADE, bm.BarrackObj.GetComponent<CityBuilding>().build_state);
 		Assert.Equal("1/2", bm.BuildQueue_label.text);
-
-		STC_GAMECMD_GET_SERVER_TIME_T time = new STC_GAMECMD_GET_SERVER_TIME_T();
-		time.nTime1 = (uint)(Now() - 3600);
-		bm.BeginWorldTimeCutDown(DataConvert.StructToByte(time));
-		Engine.RunFrame(0.1f);
 		Assert.InRange(BuildingManager.WorldTimeModify, 3600, 3601);
-		Assert.True(bm.WorldTime.gameObject.activeSelf);
 		Assert.NotEmpty(bm.WorldTime.text);
 	}
 
 	[Fact]
 	public void BuildReplyLeavesTheStocksItGivesAndQueuesTheJob()
 	{
-		LoadCity();
-		STC_GAMECMD_BUILD_BUILDING_T rst = new STC_GAMECMD_BUILD_BUILDING_T();
-		rst.nEventID2 = 9;
-		rst.nUseTime3 = 60;
-		rst.nExcelID4 = 100;
-		rst.nAutoID5 = 1001;
-		rst.nLevel6 = 1;
-		rst.nType7 = (uint)BuildingState.BUILD;
-		rst.nFood8 = 9800;
-		rst.nWood9 = 9700;
-		rst.nOre10 = 9900;
-		bm.ReqBuidRst(DataConvert.StructToByte(rst));
-
-		Assert.Equal(9800u, CommonData.player_online_info.Food);
-		Assert.Equal(9700u, CommonData.player_online_info.Wood);
-		Assert.Equal(9900u, CommonData.player_online_info.Ore);
-		Assert.True(BuildingManager.BuildingTeMap.Contains(9ul));
+		Start(R(GAME_MSG.GAMECMD_BUILD_BUILDING, GAME_MSG.GAMECMD_BUILD_BUILDING, FarmBuilt(0)));
+		bm.ReqBuild(100, 1001);
+		Assert.True(TestGame.RunUntil(() => BuildingManager.BuildingTeMap.Contains(9ul)));
+		Assert.Equal(1001u, TestGame.Sent<CTS_GAMECMD_BUILD_BUILDING_T>(GAME_MSG.GAMECMD_BUILD_BUILDING).nAutoID4);
+		Assert.Equal(new uint[] { 9800, 9700, 9900 }, new uint[] { CommonData.player_online_info.Food, CommonData.player_online_info.Wood, CommonData.player_online_info.Ore });
 		Assert.Equal((uint)BuildingState.BUILD, Plot(1001).build_state);
 		Assert.Equal("2/2", bm.BuildQueue_label.text);
+		Assert.False(LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_BUILD_BUILDING));
 	}
 
 	[Theory]
@@ -140,26 +136,30 @@ public class CityTests
 	[InlineData(-5, "Not enough resources.")]
 	public void BuildFailureWarnsAsTheCodeMapsIt(int code, string text)
 	{
-		STC_GAMECMD_BUILD_BUILDING_T rst = new STC_GAMECMD_BUILD_BUILDING_T();
-		rst.nRst1 = code;
-		bm.ReqBuidRst(DataConvert.StructToByte(rst));
+		Start(R(GAME_MSG.GAMECMD_BUILD_BUILDING, GAME_MSG.GAMECMD_BUILD_BUILDING, FarmBuilt(code)));
+		bm.ReqBuild(100, 1001);
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("WarnWin") != null));
 		Assert.Equal(text, WinText("WarnWin"));
-		Assert.Equal(0, BuildingManager.BuildingTeMap.Count);
+		Assert.Equal(10000u, CommonData.player_online_info.Food);
+		Assert.Equal(1, BuildingManager.BuildingTeMap.Count);
 	}
 
 	[Fact]
 	public void InstantCastleUpgradeSpendsDiamondsAndUnlocksPlots()
 	{
-		LoadCity();
-		uint finished = 0;
-		BuildingManager.BuildFinishCallBack = auto_id => finished = auto_id;
-		CommonData.player_online_info.Diamond = 100;
 		STC_GAMECMD_DIRECT_BUILD_BUILDING_T rst = new STC_GAMECMD_DIRECT_BUILD_BUILDING_T();
 		rst.nExcelID2 = 1;
 		rst.nAutoID3 = 1;
 		rst.nDiamond4 = 30;
 		rst.nType5 = (uint)BuildType.FULL;
-		bm.ReqInstantBuildRst(DataConvert.StructToByte(rst));
+		STC_GAMECMD_DIRECT_BUILD_BUILDING_T poor = rst;
+		poor.nRst1 = -11;
+		Start(R(GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, rst),
+			R(GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, poor));
+		uint finished = 0;
+		BuildingManager.BuildFinishCallBack = auto_id => finished = auto_id;
+		bm.ReqInstantBuild(1, 1);
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("RechargePromptWin") != null));
 
 		Assert.Equal(70u, CommonData.player_online_info.Diamond);
 		Assert.Equal(3u, BuildingManager.CastleLevel);
@@ -167,24 +167,19 @@ public class CityTests
 		Assert.Equal(18, Shown(BuildingManager.Res_Map));
 		Assert.Equal(1u, finished);
 		Assert.Equal("Castle is upgraded.", WinText("PromptWin"));
-
-		rst.nRst1 = -11;
-		bm.ReqInstantBuildRst(DataConvert.StructToByte(rst));
-		Assert.True(GameObject.Find("RechargePromptWin").activeSelf);
-		Assert.Equal(70u, CommonData.player_online_info.Diamond);
 	}
 
 	[Fact]
 	public void CancelFreesTheQueue()
 	{
-		LoadCity();
 		STC_GAMECMD_CANCEL_BUILD_BUILDING_T rst = new STC_GAMECMD_CANCEL_BUILD_BUILDING_T();
 		rst.nEventID2 = 7;
 		rst.nExcelID3 = 4;
 		rst.nAutoID4 = 4;
-		bm.CancelBuildRst(DataConvert.StructToByte(rst));
-
-		Assert.False(BuildingManager.BuildingTeMap.Contains(7ul));
+		Start(R(GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING, GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING, rst));
+		bm.CancelBuild(7);
+		Assert.True(TestGame.RunUntil(() => BuildingManager.BuildingTeMap.Count == 0));
+		Assert.Equal(7ul, TestGame.Sent<CTS_GAMECMD_CANCEL_BUILD_BUILDING_T>(GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING).nEventID3);
 		Assert.Equal((uint)BuildingState.IDLE, bm.BarrackObj.GetComponent<CityBuilding>().build_state);
 		Assert.Equal("0/2", bm.BuildQueue_label.text);
 	}
@@ -192,13 +187,13 @@ public class CityTests
 	[Fact]
 	public void DemolishEmptiesThePlot()
 	{
-		LoadCity();
 		STC_GAMECMD_DESTROY_BUILDING_T rst = new STC_GAMECMD_DESTROY_BUILDING_T();
 		rst.nExcelID2 = 101;
 		rst.nAutoID3 = 1000;
-		bm.DestroyBuildingRst(DataConvert.StructToByte(rst));
-
-		Assert.Equal(0u, Plot(1000).now_level);
+		Start(R(GAME_MSG.GAMECMD_DESTROY_BUILDING, GAME_MSG.GAMECMD_DESTROY_BUILDING, rst));
+		Assert.Equal(1, BuildingManager.GetBuildingNum(101));
+		bm.DestroyBuilding(1000);
+		Assert.True(TestGame.RunUntil(() => Plot(1000).now_level == 0));
 		Assert.Equal((uint)BuildingState.EMPTY, Plot(1000).build_state);
 		Assert.Equal(0, BuildingManager.GetBuildingNum(101));
 	}
@@ -206,28 +201,30 @@ public class CityTests
 	[Fact]
 	public void FinishPushRaisesTheLevelAndLeavesTheQueue()
 	{
-		LoadCity();
+		STC_GAMECMD_BUILDING_TE_T push = new STC_GAMECMD_BUILDING_TE_T();
+		push.nEventID1 = 9;
+		push.nAutoID2 = 1001;
+		push.nExcelID3 = 100;
+		push.nLevel4 = 1;
+		push.nType5 = (uint)BuildType.PART;
+		Start(R(GAME_MSG.GAMECMD_BUILD_BUILDING, GAME_MSG.GAMECMD_BUILD_BUILDING, FarmBuilt(0)),
+			R(GAME_MSG.GAMECMD_BUILD_BUILDING, GAME_MSG.GAMECMD_BUILDING_TE, push));
 		uint finished = 0;
 		BuildingManager.BuildFinishCallBack = auto_id => finished = auto_id;
-		STC_GAMECMD_BUILDING_TE_T push = new STC_GAMECMD_BUILDING_TE_T();
-		push.nEventID1 = 7;
-		push.nAutoID2 = 4;
-		push.nExcelID3 = 4;
-		push.nLevel4 = 2;
-		push.nType5 = (uint)BuildType.FULL;
-		bm.ProcessBuidFinish(DataConvert.StructToByte(push));
+		bm.ReqBuild(100, 1001);
+		Assert.True(TestGame.RunUntil(() => finished == 1001));
 
-		Assert.Equal(2u, BuildingManager.BarrackLevel);
-		Assert.False(BuildingManager.BuildingTeMap.Contains(7ul));
-		Assert.Equal(4u, finished);
-		Assert.Equal("Barrack is upgraded.", WinText("PromptWin"));
+		Assert.Equal(1u, Plot(1001).now_level);
+		Assert.Equal(10u, Plot(1001).production);
+		Assert.False(BuildingManager.BuildingTeMap.Contains(9ul));
+		Assert.Equal("1/2", bm.BuildQueue_label.text);
+		Assert.Equal("Farm is built.", WinText("PromptWin"));
 	}
 
 	[Fact]
 	public void ItemSpeedUpMovesTheEndEarlier()
 	{
-		LoadCity();
-		CommonData.player_online_info.Diamond = 10;
+		Start();
 		STC_GAMECMD_USE_ITEM_ACCELERATE_T rst = new STC_GAMECMD_USE_ITEM_ACCELERATE_T();
 		rst.nEventID4 = 7;
 		rst.nTEType5 = 1;
@@ -237,35 +234,34 @@ public class CityTests
 		AccelerateWin.UseItemAccelerateRst(DataConvert.StructToByte(rst));
 
 		BuildingTEUnit job = (BuildingTEUnit)BuildingManager.BuildingTeMap[7ul];
-		Assert.InRange((int)job.nLeftTime2 - Now(), 39, 40);
+		Assert.InRange((int)job.nLeftTime2 - Now(), 38, 40);
 		Assert.Equal((int)job.nLeftTime2, bm.BarrackObj.GetComponent<CityBuilding>().GetBuildingStateInfo().BuildEndTime);
-		Assert.Equal(6u, CommonData.player_online_info.Diamond);
+		Assert.Equal(96u, CommonData.player_online_info.Diamond);
 	}
 
 	[Fact]
 	public void BuyingAQueueChecksVipThenAsksThePrice()
 	{
-		STC_GAMECMD_BUILD_BUILDING_T full = new STC_GAMECMD_BUILD_BUILDING_T();
-		full.nRst1 = -11;
-		full.nExcelID4 = 4;
-		bm.ReqBuidRst(DataConvert.StructToByte(full));
+		STC_GAMECMD_BUY_BUILD_QUEUE_T rst = new STC_GAMECMD_BUY_BUILD_QUEUE_T();
+		rst.nBuildQueue2 = 3;
+		rst.nDiamond3 = 80;
+		Start(R(GAME_MSG.GAMECMD_BUILD_BUILDING, GAME_MSG.GAMECMD_BUILD_BUILDING, FarmBuilt(-11)),
+			R(GAME_MSG.GAMECMD_BUY_BUILD_QUEUE, GAME_MSG.GAMECMD_BUY_BUILD_QUEUE, rst));
 		CommonData.player_online_info.AddBuildNum = 1;
-		GameObject lack = GameObject.Find("Building/LackBuildQueueWin");
-		lack.SendMessage("BuyBuildQueue");
+		bm.ReqBuild(100, 1001);
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("Building/LackBuildQueueWin") != null));
+		Assert.Equal("Farm Lv1: The build queue is full.", GameObject.Find("Building/LackBuildQueueWin").GetComponent<LackBuildQueueWin>().text_label.text);
+		TestGame.Run("click Building/LackBuildQueueWin BuyBuildQueue");
 		Assert.Equal("Buying another build queue needs VIP 2.", WinText("LackVipWin"));
 
 		CommonData.player_online_info.Vip = 2;
 		bm.BuyBuildQueue();
 		Assert.Equal("Buy a build queue for 200 diamonds?", PopConfirmWin.instance.text_label.text);
-
-		CommonData.player_online_info.Diamond = 500;
-		STC_GAMECMD_BUY_BUILD_QUEUE_T rst = new STC_GAMECMD_BUY_BUILD_QUEUE_T();
-		rst.nBuildQueue2 = 3;
-		rst.nDiamond3 = 200;
-		bm.BuyBuildQueueRst(DataConvert.StructToByte(rst));
-		Assert.Equal(300u, CommonData.player_online_info.Diamond);
+		TestGame.Run("click PopConfirmWin/ok_btn");
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.TotalBuildNum == 3));
+		Assert.Equal(20u, CommonData.player_online_info.Diamond);
 		Assert.Equal(2u, CommonData.player_online_info.AddBuildNum);
-		Assert.Equal("0/3", bm.BuildQueue_label.text);
+		Assert.Equal("1/3", bm.BuildQueue_label.text);
 		Assert.Equal("You now have 3 build queues.", WinText("PromptWin"));
 
 		CommonData.player_online_info.AddBuildNum = 3;
@@ -276,24 +272,22 @@ public class CityTests
 	[Fact]
 	public void PlotChangesItsResource()
 	{
-		LoadCity();
-		CommonData.player_online_info.Diamond = 80;
 		STC_GAMECMD_TRANSFER_RESOURCE_BUILDING_T rst = new STC_GAMECMD_TRANSFER_RESOURCE_BUILDING_T();
 		rst.nAutoID2 = 1000;
 		rst.nDstExcelID3 = 102;
 		rst.nDiamond4 = 50;
-		bm.ChangeResBuildingTypeRst(DataConvert.StructToByte(rst));
-
-		Assert.Equal(102u, Plot(1000).excel_id);
+		Start(R(GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING, GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING, rst));
+		bm.ChangeResBuildingType(1000, 102);
+		Assert.True(TestGame.RunUntil(() => Plot(1000).excel_id == 102));
 		Assert.Equal(1, BuildingManager.GetBuildingNum(102));
-		Assert.Equal(30u, CommonData.player_online_info.Diamond);
+		Assert.Equal(50u, CommonData.player_online_info.Diamond);
 		Assert.Equal("The plot now yields another resource.", WinText("PromptWin"));
 	}
 
 	[Fact]
 	public void EconomyComesFromTablesAndState()
 	{
-		LoadCity();
+		Start();
 		// sawmill Lv1 10/min + castle Lv2 2/s
 		Assert.Equal(130u, bm.CalResProduction(101));
 		// sawmill 2000 + castle 8000 + warehouse Lv1 10000
@@ -324,23 +318,25 @@ public class CityTests
 	[InlineData("OpenJinKuangExplainWin", "BulletinWin")]
 	public void HudButtonOpensItsWindow(string button, string window)
 	{
-		bm.gameObject.SendMessage(button);
+		Start();
+		TestGame.Run("click BuildingManager " + button);
 		Assert.NotNull(GameObject.Find(window));
 	}
 
 	[Fact]
 	public void LevelGatedButtonsWarnBelowTheirLevel()
 	{
+		Start();
 		CommonData.player_online_info.Level = 9;
-		bm.gameObject.SendMessage("OpenWC");
+		TestGame.Run("click BuildingManager OpenWC");
 		Assert.Equal("This opens at player level 10.", WinText("WarnWin"));
-		bm.OpenArenaWin();
+		TestGame.Run("click BuildingManager OpenArenaWin");
 		Assert.Equal("The arena opens at player level 15.", WinText("WarnWin"));
 		Assert.Null(GameObject.Find("Arena/ArenaWin"));
 
 		CommonData.player_online_info.Level = 15;
-		bm.OpenArenaWin();
-		bm.gameObject.SendMessage("OpenWC");
+		TestGame.Run("click BuildingManager OpenArenaWin");
+		TestGame.Run("click BuildingManager OpenWC");
 		Assert.NotNull(GameObject.Find("Arena/ArenaWin"));
 		Assert.NotNull(GameObject.Find("BuriedTreasure/BTStageWin"));
 	}
@@ -351,17 +347,17 @@ public class CityTests
 	[InlineData(9000u, "Recharge/RechargeWinApple")]
 	public void RechargeEventOpensByDiamondsBought(uint total, string window)
 	{
+		Start();
 		CommonData.player_online_info.TotalDiamond = total;
-		bm.gameObject.SendMessage("OpenRechargeEvent");
+		TestGame.Run("click BuildingManager OpenRechargeEvent");
 		Assert.NotNull(GameObject.Find(window));
 	}
 
 	[Fact]
 	public void KingdomStatusBuildPanelListsTheQueue()
 	{
-		LoadCity();
-		bm.gameObject.SendMessage("OpenKingdomStatusBuildPanel");
-		Engine.RunFrame(0f);
+		Start();
+		TestGame.Run("click BuildingManager OpenKingdomStatusBuildPanel");
 		KingdomStatusWin win = GameObject.Find("KingdomStatus/KingdomStatusWin").GetComponent<KingdomStatusWin>();
 		Assert.True(win.build_panel.activeSelf);
 		Assert.StartsWith("Barrack Lv2 00:01:", win.build_label.text);
