@@ -14,6 +14,7 @@ public static class GameStart
 		new GameObject("MsgDispatcher").AddComponent<MsgDispatcher>();
 		PlayerInfoManager info = PlayerInfoManager.instance;
 		ItemsManager items = ItemsManager.instance;
+		EquipManager equips = EquipManager.Instance;
 		Engine.RunFrame(0f);
 	}
 

@@ -75,4 +75,27 @@ public class ItemsManager : MonoBehaviour
 		unit.nNum2 = unit.nNum2 > num ? unit.nNum2 - num : 0;
 		item_map[excel_id] = unit;
 	}
+
+	#region issue 12: equipment
+	public static System.Collections.Hashtable EquipMap = new System.Collections.Hashtable();	// equipment id -> EquipUnit: the spare items
+
+	// The spare item of the slot that EquipCompare puts first (best quality); top_quality 0 when there is none
+	public EquipUnit GetTopEquip(uint slot, ref uint top_quality)
+	{
+		System.Collections.ArrayList keys = new System.Collections.ArrayList(EquipMap.Keys);
+		keys.Sort(new EquipCompare());
+		top_quality = 0;
+		foreach (object key in keys)
+		{
+			EquipUnit unit = (EquipUnit)EquipMap[key];
+			EquipInfo info = U3dCmn.GetEquipInfo(unit.nExcelID2, unit.nLevel3);
+			if (info.Slot == slot)
+			{
+				top_quality = info.Quality;
+				return unit;
+			}
+		}
+		return new EquipUnit();
+	}
+	#endregion
 }

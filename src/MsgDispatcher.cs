@@ -10,6 +10,10 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		Register(GAME_MSG.GAMECMD_GET_CHAR_EQUIPMENT, b => EquipManager.Instance.ReqCharEquipRst(b));
+		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
+		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
+		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -148,4 +148,46 @@ public static class U3dCmn
 			sec = 0;
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
+
+	#region issue 12: equipment
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static EquipInfo GetEquipInfo(uint excel_id, uint level)
+	{
+		EquipInfo info;
+		CommonMB.EquipInfo_Map.TryGetValue(excel_id + "_" + level, out info);
+		return info;
+	}
+
+	public static EquipDescInfo GetEquipDesc(uint excel_id)
+	{
+		EquipDescInfo desc;
+		CommonMB.EquipDesc_Map.TryGetValue(excel_id, out desc);
+		return desc;
+	}
+
+	// The item's non-zero bonuses in CMNCMD.PropertyType order, with their icon and title
+	public static System.Collections.Generic.List<CMNCMD.PropertyIconInfo> GetEquipValidProperty(EquipInfo info)
+	{
+		System.Collections.Generic.List<CMNCMD.PropertyIconInfo> list = new System.Collections.Generic.List<CMNCMD.PropertyIconInfo>();
+		for (int i = 0; info.Property != null && i < info.Property.Length; i++)
+		{
+			if (info.Property[i] == 0)
+				continue;
+			CMNCMD.PropertyIconInfo property = new CMNCMD.PropertyIconInfo();
+			property.icon_name = "property" + (i + 1);
+			property.title = GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ATK_TITLE + i);
+			property.num = info.Property[i];
+			list.Add(property);
+		}
+		return list;
+	}
+
+	// star copies of star_item in a row under parent, in place of the ones shown before
+	public static void ShowEquipStar(GameObject parent, GameObject star_item, int star)
+	{
+		DeleteChildObj(parent);
+		for (int i = 0; i < star; i++)
+			NGUITools.AddChild(parent, star_item).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
+	}
+	#endregion
 }
