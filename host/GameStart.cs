@@ -15,6 +15,7 @@ public static class GameStart
 		PlayerInfoManager info = PlayerInfoManager.instance;
 		ItemsManager items = ItemsManager.instance;
 		EquipManager equips = EquipManager.Instance;
+		U3dCmn.GetObjFromPrefab("TaskManager");
 		Engine.RunFrame(0f);
 	}
 

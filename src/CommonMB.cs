@@ -47,58 +47,101 @@ public static class CommonMB
 		return rows;
 	}
 
-	#region issue 12: equipment tables
-	static Dictionary<string, EquipInfo> equip_info_map;
-	static Dictionary<uint, EquipDescInfo> equip_desc_map;
+	#region 任务 (issue 11): quest, newbie quest, item, equipment and soldier description tables
+	static System.Collections.Hashtable char_quest_map, build_quest_map, daily_quest_map, newbie_quest_map, item_map, equip_desc_map, soldier_desc_map;
+	static DailyQuestDescInfo[] daily_quest_desc;
 
-	// Resources/MB/EquipInfo.txt by "ExcelID_Level"; the bonus columns are named as CMNCMD.PropertyType
-	public static Dictionary<string, EquipInfo> EquipInfo_Map
+	// "Type_Target_AddTarget" -> CharQuestInfo
+	public static System.Collections.Hashtable CharQuestInfo_Map
+	{
+		get { return char_quest_map ?? (char_quest_map = LoadMap<CharQuestInfo>("CharQuest", "Type", "Target", "AddTarget")); }
+	}
+
+	// "BuildID_Target" -> BuildQuestInfo
+	public static System.Collections.Hashtable BuildQuestInfo_Map
+	{
+		get { return build_quest_map ?? (build_quest_map = LoadMap<BuildQuestInfo>("BuildQuest", "BuildID", "Target")); }
+	}
+
+	// "Type_Star" -> DailyQuestInfo
+	public static System.Collections.Hashtable DailyQuestInfo_Map
+	{
+		get { return daily_quest_map ?? (daily_quest_map = LoadMap<DailyQuestInfo>("DailyQuest", "Type", "Star")); }
+	}
+
+	// int ID -> NewBieQuestInfo
+	public static System.Collections.Hashtable NewBieQuestInfo_Map
 	{
 		get
 		{
-			if (equip_info_map == null)
+			if (newbie_quest_map == null)
 			{
-				equip_info_map = new Dictionary<string, EquipInfo>();
-				string[] property = System.Enum.GetNames(typeof(CMNCMD.PropertyType));
-				foreach (Dictionary<string, string> row in LoadTable("EquipInfo"))
-				{
-					EquipInfo info = new EquipInfo();
-					info.ExcelID = uint.Parse(row["ExcelID"]);
-					info.Level = uint.Parse(row["Level"]);
-					info.Name = row["Name"];
-					info.Slot = uint.Parse(row["Slot"]);
-					info.Quality = uint.Parse(row["Quality"]);
-					info.Exp = uint.Parse(row["Exp"]);
-					info.SynthExp = uint.Parse(row["SynthExp"]);
-					info.Property = new uint[property.Length];
-					for (int i = 0; i < property.Length; i++)
-						info.Property[i] = uint.Parse(row[property[i]]);
-					equip_info_map[info.ExcelID + "_" + info.Level] = info;
-				}
+				newbie_quest_map = new System.Collections.Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("NewBieQuest"))
+					newbie_quest_map[int.Parse(row["ID"])] = ReadRow<NewBieQuestInfo>(row);
 			}
-			return equip_info_map;
+			return newbie_quest_map;
 		}
 	}
 
-	// Resources/MB/EquipDesc.txt by ExcelID
-	public static Dictionary<uint, EquipDescInfo> EquipDesc_Map
+	public static DailyQuestDescInfo DailyQuestDesc_Info
 	{
 		get
 		{
-			if (equip_desc_map == null)
-			{
-				equip_desc_map = new Dictionary<uint, EquipDescInfo>();
-				foreach (Dictionary<string, string> row in LoadTable("EquipDesc"))
-				{
-					EquipDescInfo desc = new EquipDescInfo();
-					desc.ExcelID = uint.Parse(row["ExcelID"]);
-					desc.Name = row["Name"];
-					desc.IconName = row["IconName"];
-					equip_desc_map[desc.ExcelID] = desc;
-				}
-			}
-			return equip_desc_map;
+			if (daily_quest_desc == null)
+				daily_quest_desc = LoadTable("DailyQuestDesc").ConvertAll(row => ReadRow<DailyQuestDescInfo>(row)).ToArray();
+			return daily_quest_desc[0];
 		}
+	}
+
+	// "ExcelID" -> ItemInfo
+	public static System.Collections.Hashtable ItemInfo_Map
+	{
+		get { return item_map ?? (item_map = LoadMap<ItemInfo>("Item", "ExcelID")); }
+	}
+
+	// "ExcelID" -> EquipDescInfo
+	public static System.Collections.Hashtable EquipDesc_Map
+	{
+		get { return equip_desc_map ?? (equip_desc_map = LoadMap<EquipDescInfo>("EquipDesc", "ExcelID")); }
+	}
+
+	// "ExcelID_Level" -> SoldierDescInfo
+	public static System.Collections.Hashtable SoldierDesc_Map
+	{
+		get { return soldier_desc_map ?? (soldier_desc_map = LoadMap<SoldierDescInfo>("SoldierDesc", "ExcelID", "Level")); }
+	}
+
+	// rows keyed by their key columns joined with '_'
+	static System.Collections.Hashtable LoadMap<T>(string name, params string[] keys) where T : struct
+	{
+		System.Collections.Hashtable map = new System.Collections.Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[string.Join("_", System.Array.ConvertAll(keys, k => row[k]))] = ReadRow<T>(row);
+		return map;
+	}
+
+	// each public field named like a column takes its value; empty cells leave the field as it is
+	static T ReadRow<T>(Dictionary<string, string> row) where T : struct
+	{
+		object info = new T();
+		foreach (System.Reflection.FieldInfo field in typeof(T).GetFields())
+		{
+			string value;
+			if (row.TryGetValue(field.Name, out value) && value.Length > 0)
+				field.SetValue(info, System.Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+		}
+		return (T)info;
+	}
+	#endregion
+
+	#region issue 12: equipment level table
+	static System.Collections.Hashtable equip_info_map;
+
+	// "ExcelID_Level" -> EquipInfo
+	public static System.Collections.Hashtable EquipInfo_Map
+	{
+		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
 	}
 	#endregion
 }

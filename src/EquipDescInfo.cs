@@ -1,9 +1,7 @@
 /// <summary>
-/// One row of the equipment description table (Resources/MB/EquipDesc.txt), by excel id.
+/// One row of the equipment description table (EquipDesc).
 /// </summary>
 public struct EquipDescInfo
 {
-    public uint ExcelID;
-    public string Name;
-    public string IconName;
+	public string IconName;
 }
