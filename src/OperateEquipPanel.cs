@@ -69,13 +69,14 @@ public class OperateEquipPanel : MonoBehaviour
 
     public void InitialData(HeroEquipItem equip_item)
     {
-        // Labels are cleared and the button collider re-enabled on every call. InitialSelfEquip
-        // may disable the collider for a max-level item, and text from the previous slot must not
-        // linger.
+        // Labels are cleared and the button collider and sprite re-enabled on every call.
+        // InitialSelfEquip may disable them for a max-level item, and text from the previous slot
+        // must not linger.
         synth_equip_panel.gameObject.SetActive(true);
 
         now_equip_item = equip_item;
         operate_btn.collider.enabled = true;
+        operate_btn.GetComponent<UIImageButton>().target.spriteName = "button1";
         no_equip_label.text = string.Empty;
         total_synth_exp_label.text = string.Empty;
 

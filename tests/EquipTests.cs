@@ -154,13 +154,18 @@ public class EquipTests
 	[Fact]
 	public void MaxLevelItemWithNoBetterOneDisablesTheButton()
 	{
-		CharInfoWin win = Start(new[] { Worn(12, 1, 1002, 3, 0) }, new[] { Spare(21, 1001, 1) });
+		CharInfoWin win = Start(new[] { Worn(12, 1, 1002, 3, 0) }, new[] { Spare(21, 1001, 1), Spare(31, 4001, 1) });
 		OperateEquipPanel panel = win.operate_equip_panel;
 
 		TestGame.Run("click " + WIN + "/head_equip");
 		Assert.Equal("Max level: Lv.3", panel.max_level_label.text);
 		Assert.False(panel.operate_btn.collider.enabled);
 		Assert.Equal("button_disable", panel.operate_btn.GetComponent<UIImageButton>().target.spriteName);
+
+		// the next slot's offer shows the button usable again
+		TestGame.Run("click " + WIN + "/weapon_equip");
+		Assert.True(panel.operate_btn.collider.enabled);
+		Assert.Equal("button1", panel.operate_btn.GetComponent<UIImageButton>().target.spriteName);
 	}
 
 	[Fact]
