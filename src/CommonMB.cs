@@ -134,4 +134,14 @@ public static class CommonMB
 		return (T)info;
 	}
 	#endregion
+
+	#region issue 12: equipment level table
+	static System.Collections.Hashtable equip_info_map;
+
+	// "ExcelID_Level" -> EquipInfo
+	public static System.Collections.Hashtable EquipInfo_Map
+	{
+		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
+	}
+	#endregion
 }

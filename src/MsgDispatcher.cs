@@ -23,6 +23,11 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
+		// equipment (issue 12)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_EQUIPMENT, b => EquipManager.Instance.ReqCharEquipRst(b));
+		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
+		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
+		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -200,4 +200,38 @@ public static class U3dCmn
 	public static string GetGoldIconName() { return "icon_gold"; }
 	public static string GetDiamondIconName() { return "icon_diamond"; }
 	#endregion
+
+	#region issue 12: equipment
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static EquipInfo GetEquipInfo(uint excel_id, uint level)
+	{
+		return GetRow<EquipInfo>(CommonMB.EquipInfo_Map, excel_id, level);
+	}
+
+	// The item's non-zero bonuses in CMNCMD.PropertyType order, with their icon and title
+	public static System.Collections.Generic.List<CMNCMD.PropertyIconInfo> GetEquipValidProperty(EquipInfo info)
+	{
+		uint[] nums = { info.ATK, info.DEF, info.CRIT, info.RESIST, info.AVOID, info.ACCURATE };
+		System.Collections.Generic.List<CMNCMD.PropertyIconInfo> list = new System.Collections.Generic.List<CMNCMD.PropertyIconInfo>();
+		for (int i = 0; i < nums.Length; i++)
+		{
+			if (nums[i] == 0)
+				continue;
+			CMNCMD.PropertyIconInfo property = new CMNCMD.PropertyIconInfo();
+			property.icon_name = "property" + (i + 1);
+			property.title = GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ATK_TITLE + i);
+			property.num = nums[i];
+			list.Add(property);
+		}
+		return list;
+	}
+
+	// star copies of star_item in a row under parent, in place of the ones shown before
+	public static void ShowEquipStar(GameObject parent, GameObject star_item, int star)
+	{
+		DeleteChildObj(parent);
+		for (int i = 0; i < star; i++)
+			NGUITools.AddChild(parent, star_item).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
+	}
+	#endregion
 }
