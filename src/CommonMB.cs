@@ -136,6 +136,16 @@ public static class CommonMB
 	}
 	#endregion
 
+	#region issue 12: equipment level table
+	static System.Collections.Hashtable equip_info_map;
+
+	// "ExcelID_Level" -> EquipInfo
+	public static System.Collections.Hashtable EquipInfo_Map
+	{
+		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
 	#region city issue
 	static Hashtable building_info_map, res_building_info_map, building_desc_map, castle_info_map;
 	static Hashtable warehouse_info_map, instance_info_map, common_define_map;
