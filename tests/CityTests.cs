@@ -362,4 +362,26 @@ public class CityTests
 		Assert.True(win.build_panel.activeSelf);
 		Assert.StartsWith("Barrack Lv2 00:01:", win.build_label.text);
 	}
+
+	[Fact]
+	public void HudWidgetsShowHalfTimeAndTheFlaggedShopItem()
+	{
+		Start();
+		StatusUnit half = new StatusUnit();
+		half.nEventID1 = 5;
+		KingdomStatusManager.Instance.StatusMap[(uint)OBJECTIVE_ID.OBJECTIVE_BUILD_HALF_ONE_HOUR] = half;
+		bm.CheckHalfTime();
+		Assert.True(bm.TimeHalfIcon.activeSelf);
+
+		TimedStoreUnit item = new TimedStoreUnit();
+		item.nType1 = (uint)ITEM_TYPE.ITEM_TYPE;
+		item.nExcelID2 = 101;
+		item.Flag9 = 1;
+		LimitShopManager.Instance.item_list.Add(item);
+		bm.CheckLimitShopAnim(true);
+		Engine.RunFrames(2);
+		Assert.True(bm.LimitShopObj.activeSelf);
+		Assert.Equal("item_speedup5", bm.LimitItemIcon.spriteName);
+		Assert.True(bm.FreeGemBtn.activeSelf);
+	}
 }
