@@ -46,4 +46,28 @@ public static class CommonMB
 		}
 		return rows;
 	}
+
+	#region wall (issue 8)
+	static List<SoldierMBInfo> soldier_mb_list;
+
+	public static List<SoldierMBInfo> SoldierMB_List
+	{
+		get
+		{
+			if (soldier_mb_list == null)
+			{
+				soldier_mb_list = new List<SoldierMBInfo>();
+				foreach (Dictionary<string, string> row in LoadTable("SoldierMB"))
+				{
+					SoldierMBInfo info = new SoldierMBInfo();
+					info.ExcelID = int.Parse(row["ExcelID"]);
+					info.Level = int.Parse(row["Level"]);
+					info.Name = row["Name"];
+					soldier_mb_list.Add(info);
+				}
+			}
+			return soldier_mb_list;
+		}
+	}
+	#endregion
 }

@@ -74,11 +74,11 @@ public class DefenseManager : MonoBehaviour
         show_march_ui = march_detail;
 
         GAMECMD.CTS_GAMECMD_GET_WALL_T tempVar;
-        tempVar.nCmd1 = (byte)CommandID.RESPONSE_GAMECMD;
-        tempVar.nGameCmd2 = (uint)GameCmd.GAMECMD_GET_WALL;
+        tempVar.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        tempVar.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_GET_WALL;
         TcpMsger.SendLogicData(tempVar);
 
-        LoadingManager.instance.AddLoadingCmd((int)GameCmd.GAMECMD_GET_WALL);
+        LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GAME_MSG.GAMECMD_GET_WALL);
 
     }
 
@@ -168,15 +168,15 @@ public class DefenseManager : MonoBehaviour
 		GAMECMD.ArmyDeploy[] deployArray = SoldierManager.instance.ArmyUnitToDeploy(select_soldier_map);
 
         GAMECMD.CTS_GAMECMD_CONFIG_WALL_T tempVar;
-        tempVar.nCmd1 = (byte)CommandID.RESPONSE_GAMECMD;
-        tempVar.nGameCmd2 = (uint)GameCmd.GAMECMD_CONFIG_WALL;
+        tempVar.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        tempVar.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_CONFIG_WALL;
         tempVar.bAutoSupply3 = 0;        
         byte[] tempBuf = DataConvert.StructArrayToByte(deployArray);
         tempVar.nSize4 = tempBuf.Length;
         tempVar.nArmyData5 = tempBuf;
         TcpMsger.SendLogicData(tempVar);
 
-        LoadingManager.instance.AddLoadingCmd((int)GameCmd.GAMECMD_CONFIG_WALL);
+        LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GAME_MSG.GAMECMD_CONFIG_WALL);
     }
 
     public void SaveDefenseRst(byte[] buff)
@@ -209,12 +209,12 @@ public class DefenseManager : MonoBehaviour
     {
 
         GAMECMD.CTS_GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST_T tempVar;
-        tempVar.nCmd1 = (byte)CommandID.RESPONSE_GAMECMD;
-        tempVar.nGameCmd2 = (uint)GameCmd.GAMECMD_SET_USE_ASSIST;
+        tempVar.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        tempVar.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST;
         tempVar.bAutoAssist3 = accept;
         TcpMsger.SendLogicData(tempVar);
 
-        LoadingManager.instance.AddLoadingCmd((int)GameCmd.GAMECMD_SET_USE_ASSIST);
+        LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST);
 
     }
 

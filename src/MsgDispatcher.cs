@@ -12,6 +12,10 @@ public class MsgDispatcher : MonoBehaviour
 	{
 		Register(GAME_MSG.GAMECMD_GET_CHAR_ATB, b => PlayerInfoManager.instance.ReqCharAtbRst(b));
 		Register(GAME_MSG.GAMECMD_GET_ITEM, b => ItemsManager.instance.ReqItemListRst(b));
+		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
+		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
+		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

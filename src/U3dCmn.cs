@@ -148,4 +148,17 @@ public static class U3dCmn
 			sec = 0;
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
+
+	#region wall (issue 8)
+	// soldier icons are named by type and level: "soldier1_3"
+	public static string GetIconFromSoldierID(int excel_id, int level)
+	{
+		return "soldier" + excel_id + "_" + level;
+	}
+
+	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
+	{
+		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
+	}
+	#endregion
 }
