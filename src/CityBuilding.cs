@@ -109,4 +109,12 @@ public class CityBuilding : MonoBehaviour
 			case 8: BuildingManager.CityWallLevel = now_level; break;
 		}
 	}
+
+	#region wall (issue 8)
+	// the wall's window opens when its deployment arrives
+	public void OpenCityWallWin()
+	{
+		DefenseManager.Instance.OpenDefenseWin(GetBuildingStateInfo());
+	}
+	#endregion
 }
