@@ -48,22 +48,108 @@ public static class CommonMB
 		return rows;
 	}
 
+	#region 任务 (issue 11): quest, newbie quest, item, equipment and soldier description tables
+	static System.Collections.Hashtable char_quest_map, build_quest_map, daily_quest_map, newbie_quest_map, item_map, equip_desc_map, soldier_desc_map;
+	static DailyQuestDescInfo[] daily_quest_desc;
+
+	// "Type_Target_AddTarget" -> CharQuestInfo
+	public static System.Collections.Hashtable CharQuestInfo_Map
+	{
+		get { return char_quest_map ?? (char_quest_map = LoadMap<CharQuestInfo>("CharQuest", "Type", "Target", "AddTarget")); }
+	}
+
+	// "BuildID_Target" -> BuildQuestInfo
+	public static System.Collections.Hashtable BuildQuestInfo_Map
+	{
+		get { return build_quest_map ?? (build_quest_map = LoadMap<BuildQuestInfo>("BuildQuest", "BuildID", "Target")); }
+	}
+
+	// "Type_Star" -> DailyQuestInfo
+	public static System.Collections.Hashtable DailyQuestInfo_Map
+	{
+		get { return daily_quest_map ?? (daily_quest_map = LoadMap<DailyQuestInfo>("DailyQuest", "Type", "Star")); }
+	}
+
+	// int ID -> NewBieQuestInfo
+	public static System.Collections.Hashtable NewBieQuestInfo_Map
+	{
+		get
+		{
+			if (newbie_quest_map == null)
+			{
+				newbie_quest_map = new System.Collections.Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("NewBieQuest"))
+					newbie_quest_map[int.Parse(row["ID"])] = ReadRow<NewBieQuestInfo>(row);
+			}
+			return newbie_quest_map;
+		}
+	}
+
+	public static DailyQuestDescInfo DailyQuestDesc_Info
+	{
+		get
+		{
+			if (daily_quest_desc == null)
+				daily_quest_desc = LoadTable("DailyQuestDesc").ConvertAll(row => ReadRow<DailyQuestDescInfo>(row)).ToArray();
+			return daily_quest_desc[0];
+		}
+	}
+
+	// "ExcelID" -> ItemInfo
+	public static System.Collections.Hashtable ItemInfo_Map
+	{
+		get { return item_map ?? (item_map = LoadMap<ItemInfo>("Item", "ExcelID")); }
+	}
+
+	// "ExcelID" -> EquipDescInfo
+	public static System.Collections.Hashtable EquipDesc_Map
+	{
+		get { return equip_desc_map ?? (equip_desc_map = LoadMap<EquipDescInfo>("EquipDesc", "ExcelID")); }
+	}
+
+	// "ExcelID_Level" -> SoldierDescInfo
+	public static System.Collections.Hashtable SoldierDesc_Map
+	{
+		get { return soldier_desc_map ?? (soldier_desc_map = LoadMap<SoldierDescInfo>("SoldierDesc", "ExcelID", "Level")); }
+	}
+
+	// rows keyed by their key columns joined with '_'
+	static System.Collections.Hashtable LoadMap<T>(string name, params string[] keys) where T : struct
+	{
+		System.Collections.Hashtable map = new System.Collections.Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[string.Join("_", System.Array.ConvertAll(keys, k => row[k]))] = ReadRow<T>(row);
+		return map;
+	}
+
+	// each public field named like a column takes its value; empty cells leave the field as it is
+	static T ReadRow<T>(Dictionary<string, string> row) where T : struct
+	{
+		object info = new T();
+		foreach (System.Reflection.FieldInfo field in typeof(T).GetFields())
+		{
+			string value;
+			if (row.TryGetValue(field.Name, out value) && value.Length > 0)
+				field.SetValue(info, System.Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+		}
+		return (T)info;
+	}
+	#endregion
+
+	#region issue 12: equipment level table
+	static System.Collections.Hashtable equip_info_map;
+
+	// "ExcelID_Level" -> EquipInfo
+	public static System.Collections.Hashtable EquipInfo_Map
+	{
+		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
 	#region city issue
 	static Hashtable building_info_map, res_building_info_map, building_desc_map, castle_info_map;
-	static Hashtable warehouse_info_map, instance_info_map, common_define_map, item_info_map, equip_desc_map;
+	static Hashtable warehouse_info_map, instance_info_map, common_define_map;
 	static List<Dictionary<string, string>> build_queue_list, total_buy_list;
-
-	static uint U(Dictionary<string, string> row, string column)
-	{
-		string value;
-		return row.TryGetValue(column, out value) && value.Length > 0 ? uint.Parse(value) : 0;
-	}
-
-	static int I(Dictionary<string, string> row, string column)
-	{
-		string value;
-		return row.TryGetValue(column, out value) && value.Length > 0 ? int.Parse(value) : 0;
-	}
 
 	// excel id (int) -> Hashtable of level (int) -> BuildingInfo; the plots' Production and
 	// Capacity columns go to ResBuildingInfo_Map, keyed the same way
@@ -77,27 +163,14 @@ public static class CommonMB
 				res_building_info_map = new Hashtable();
 				foreach (Dictionary<string, string> row in LoadTable("BuildingInfo"))
 				{
-					BuildingInfo info = new BuildingInfo();
-					info.ID = I(row, "ID");
-					info.Name = row["Name"];
-					info.Level = I(row, "Level");
-					info.BuildTime = I(row, "BuildTime");
-					info.Food = I(row, "Food");
-					info.Wood = I(row, "Wood");
-					info.Ore = I(row, "Ore");
-					info.BeginID = U(row, "BeginID");
-					info.EndID = U(row, "EndID");
-					info.DiamondPrice = I(row, "DiamondPrice");
-					ResBuildingInfo res = new ResBuildingInfo();
-					res.Production = U(row, "Production");
-					res.Capacity = U(row, "Capacity");
+					BuildingInfo info = ReadRow<BuildingInfo>(row);
 					if (!building_info_map.Contains(info.ID))
 					{
 						building_info_map[info.ID] = new Hashtable();
 						res_building_info_map[info.ID] = new Hashtable();
 					}
 					((Hashtable)building_info_map[info.ID])[info.Level] = info;
-					((Hashtable)res_building_info_map[info.ID])[info.Level] = res;
+					((Hashtable)res_building_info_map[info.ID])[info.Level] = ReadRow<ResBuildingInfo>(row);
 				}
 			}
 			return building_info_map;
@@ -116,91 +189,25 @@ public static class CommonMB
 	// excel id (int) -> BuildingDesc
 	public static Hashtable BuildingDesc_Map
 	{
-		get
-		{
-			if (building_desc_map == null)
-			{
-				building_desc_map = new Hashtable();
-				foreach (Dictionary<string, string> row in LoadTable("BuildingDesc"))
-				{
-					BuildingDesc desc = new BuildingDesc();
-					desc.ExcelID = I(row, "ExcelID");
-					desc.Name = row["Name"];
-					building_desc_map[desc.ExcelID] = desc;
-				}
-			}
-			return building_desc_map;
-		}
+		get { return building_desc_map ?? (building_desc_map = LoadKeyed<BuildingDesc>("BuildingDesc", "ExcelID", false)); }
 	}
 
 	// castle level (uint) -> CastleInfo
 	public static Hashtable CastleInfo_Map
 	{
-		get
-		{
-			if (castle_info_map == null)
-			{
-				castle_info_map = new Hashtable();
-				foreach (Dictionary<string, string> row in LoadTable("Castle"))
-				{
-					CastleInfo info = new CastleInfo();
-					info.Level = U(row, "Level");
-					info.ResNum = U(row, "ResNum");
-					info.MintNum = U(row, "MintNum");
-					info.FoodProduce = U(row, "FoodProduce");
-					info.FoodCap = U(row, "FoodCap");
-					info.WoodProduce = U(row, "WoodProduce");
-					info.WoodCap = U(row, "WoodCap");
-					info.OreProduce = U(row, "OreProduce");
-					info.OreCap = U(row, "OreCap");
-					info.GoldProduce = U(row, "GoldProduce");
-					info.GoldCap = U(row, "GoldCap");
-					castle_info_map[info.Level] = info;
-				}
-			}
-			return castle_info_map;
-		}
+		get { return castle_info_map ?? (castle_info_map = LoadKeyed<CastleInfo>("Castle", "Level", true)); }
 	}
 
 	// warehouse level (uint) -> WareHouseInfo
 	public static Hashtable WareHouseInfo_Map
 	{
-		get
-		{
-			if (warehouse_info_map == null)
-			{
-				warehouse_info_map = new Hashtable();
-				foreach (Dictionary<string, string> row in LoadTable("WareHouse"))
-				{
-					WareHouseInfo info = new WareHouseInfo();
-					info.Level = U(row, "Level");
-					info.Storage = U(row, "Storage");
-					warehouse_info_map[info.Level] = info;
-				}
-			}
-			return warehouse_info_map;
-		}
+		get { return warehouse_info_map ?? (warehouse_info_map = LoadKeyed<WareHouseInfo>("WareHouse", "Level", true)); }
 	}
 
 	// instance id (uint) -> InstanceMBInfo
 	public static Hashtable InstanceMBInfo_Map
 	{
-		get
-		{
-			if (instance_info_map == null)
-			{
-				instance_info_map = new Hashtable();
-				foreach (Dictionary<string, string> row in LoadTable("Instance"))
-				{
-					InstanceMBInfo info = new InstanceMBInfo();
-					info.ID = U(row, "ID");
-					info.mode = row["mode"];
-					info.Rule1 = row["Rule1"];
-					instance_info_map[info.ID] = info;
-				}
-			}
-			return instance_info_map;
-		}
+		get { return instance_info_map ?? (instance_info_map = LoadKeyed<InstanceMBInfo>("Instance", "ID", true)); }
 	}
 
 	// CommonDefineID (uint) -> number
@@ -212,7 +219,7 @@ public static class CommonMB
 			{
 				common_define_map = new Hashtable();
 				foreach (Dictionary<string, string> row in LoadTable("CommonDefine"))
-					common_define_map[U(row, "ID")] = I(row, "Num");
+					common_define_map[uint.Parse(row["ID"])] = int.Parse(row["Num"]);
 			}
 			return common_define_map;
 		}
@@ -221,64 +228,22 @@ public static class CommonMB
 	// rows Num (the nth bought queue), Vip (needed to buy it), Price (diamonds)
 	public static List<Dictionary<string, string>> BuildQueue_List
 	{
-		get
-		{
-			if (build_queue_list == null)
-				build_queue_list = LoadTable("BuildQueue");
-			return build_queue_list;
-		}
+		get { return build_queue_list ?? (build_queue_list = LoadTable("BuildQueue")); }
 	}
 
 	// rows TotalDiamond (a tier of the diamonds bought in all), TotalGems (its reward), ascending
 	public static List<Dictionary<string, string>> TotalBuy_List
 	{
-		get
-		{
-			if (total_buy_list == null)
-				total_buy_list = LoadTable("TotalBuy");
-			return total_buy_list;
-		}
+		get { return total_buy_list ?? (total_buy_list = LoadTable("TotalBuy")); }
 	}
 
-	// item excel id (uint) -> ItemInfo
-	public static Hashtable ItemInfo_Map
+	// rows keyed by one column, as uint or int as the callers look them up
+	static Hashtable LoadKeyed<T>(string name, string key, bool uint_key) where T : struct
 	{
-		get
-		{
-			if (item_info_map == null)
-			{
-				item_info_map = new Hashtable();
-				foreach (Dictionary<string, string> row in LoadTable("Item"))
-				{
-					ItemInfo info = new ItemInfo();
-					info.ExcelID = U(row, "ExcelID");
-					info.Name = row["Name"];
-					info.IconName = row["IconName"];
-					item_info_map[info.ExcelID] = info;
-				}
-			}
-			return item_info_map;
-		}
-	}
-
-	// equipment excel id (uint) -> EquipDescInfo
-	public static Hashtable EquipDesc_Map
-	{
-		get
-		{
-			if (equip_desc_map == null)
-			{
-				equip_desc_map = new Hashtable();
-				foreach (Dictionary<string, string> row in LoadTable("EquipDesc"))
-				{
-					EquipDescInfo info = new EquipDescInfo();
-					info.ExcelID = U(row, "ExcelID");
-					info.IconName = row["IconName"];
-					equip_desc_map[info.ExcelID] = info;
-				}
-			}
-			return equip_desc_map;
-		}
+		Hashtable map = new Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[uint_key ? (object)uint.Parse(row[key]) : int.Parse(row[key])] = ReadRow<T>(row);
+		return map;
 	}
 	#endregion
 

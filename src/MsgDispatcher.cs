@@ -12,6 +12,22 @@ public class MsgDispatcher : MonoBehaviour
 	{
 		Register(GAME_MSG.GAMECMD_GET_CHAR_ATB, b => PlayerInfoManager.instance.ReqCharAtbRst(b));
 		Register(GAME_MSG.GAMECMD_GET_ITEM, b => ItemsManager.instance.ReqItemListRst(b));
+		// quests (issue 11)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_QUEST, b => QuestManager.Instance.CharQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, b => QuestManager.Instance.BuildQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_DAILY_QUEST, b => QuestManager.Instance.DailyQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, b => QuestManager.Instance.ClaimCharQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, b => QuestManager.Instance.ClaimBuildQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_DAILY_QUEST, b => QuestManager.Instance.ClaimDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, b => QuestManager.Instance.AcceptDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
+		// equipment (issue 12)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_EQUIPMENT, b => EquipManager.Instance.ReqCharEquipRst(b));
+		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
+		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
+		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
 		// the city
 		Register(GAME_MSG.GAMECMD_BUILDING_TE, b => BuildingManager.instance.ProcessBuidFinish(b));
 		Register(GAME_MSG.GAMECMD_BUILD_BUILDING, b => BuildingManager.instance.ReqBuidRst(b));

@@ -233,29 +233,95 @@ public static class U3dCmn
 		}
 		return info;
 	}
+	#endregion
+
+	#region 任务 (issue 11): quest rows, reward icons
+	// A missing row gives a blank info (empty texts, no rewards)
+	static T GetRow<T>(System.Collections.Hashtable map, params object[] keys) where T : struct
+	{
+		string key = string.Join("_", keys);
+		return map.Contains(key) ? (T)map[key] : new T();
+	}
+
+	public static CharQuestInfo GetCharQuestFromMb(int type, int val, int ext_val)
+	{
+		return GetRow<CharQuestInfo>(CommonMB.CharQuestInfo_Map, type, val, ext_val);
+	}
+
+	public static BuildQuestInfo GetBuildingQuestFromMb(int building_id, int val)
+	{
+		return GetRow<BuildQuestInfo>(CommonMB.BuildQuestInfo_Map, building_id, val);
+	}
+
+	public static DailyQuestInfo GetDailyQuestFromMb(int type, int star)
+	{
+		return GetRow<DailyQuestInfo>(CommonMB.DailyQuestInfo_Map, type, star);
+	}
 
 	public static ItemInfo GetItemInfo(uint excel_id)
 	{
-		if (CommonMB.ItemInfo_Map.Contains(excel_id))
-			return (ItemInfo)CommonMB.ItemInfo_Map[excel_id];
-		return new ItemInfo();
+		return GetRow<ItemInfo>(CommonMB.ItemInfo_Map, excel_id);
 	}
 
 	public static EquipDescInfo GetEquipDesc(uint excel_id)
 	{
-		if (CommonMB.EquipDesc_Map.Contains(excel_id))
-			return (EquipDescInfo)CommonMB.EquipDesc_Map[excel_id];
-		return new EquipDescInfo();
+		return GetRow<EquipDescInfo>(CommonMB.EquipDesc_Map, excel_id);
 	}
-	#endregion
 
-	#region wall (issue 8)
+	public static SoldierDescInfo GetSoldierDescFromMb(int excel_id, int level)
+	{
+		return GetRow<SoldierDescInfo>(CommonMB.SoldierDesc_Map, excel_id, level);
+	}
+
 	// soldier icons are named by type and level: "soldier1_3"
 	public static string GetIconFromSoldierID(int excel_id, int level)
 	{
 		return "soldier" + excel_id + "_" + level;
 	}
 
+	public static string GetExpIconName() { return "icon_exp"; }
+	public static string GetFoodIconName() { return "icon_food"; }
+	public static string GetWoodIconName() { return "icon_wood"; }
+	public static string GetOreIconName() { return "icon_ore"; }
+	public static string GetGoldIconName() { return "icon_gold"; }
+	public static string GetDiamondIconName() { return "icon_diamond"; }
+	#endregion
+
+	#region issue 12: equipment
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static EquipInfo GetEquipInfo(uint excel_id, uint level)
+	{
+		return GetRow<EquipInfo>(CommonMB.EquipInfo_Map, excel_id, level);
+	}
+
+	// The item's non-zero bonuses in CMNCMD.PropertyType order, with their icon and title
+	public static System.Collections.Generic.List<CMNCMD.PropertyIconInfo> GetEquipValidProperty(EquipInfo info)
+	{
+		uint[] nums = { info.ATK, info.DEF, info.CRIT, info.RESIST, info.AVOID, info.ACCURATE };
+		System.Collections.Generic.List<CMNCMD.PropertyIconInfo> list = new System.Collections.Generic.List<CMNCMD.PropertyIconInfo>();
+		for (int i = 0; i < nums.Length; i++)
+		{
+			if (nums[i] == 0)
+				continue;
+			CMNCMD.PropertyIconInfo property = new CMNCMD.PropertyIconInfo();
+			property.icon_name = "property" + (i + 1);
+			property.title = GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ATK_TITLE + i);
+			property.num = nums[i];
+			list.Add(property);
+		}
+		return list;
+	}
+
+	// star copies of star_item in a row under parent, in place of the ones shown before
+	public static void ShowEquipStar(GameObject parent, GameObject star_item, int star)
+	{
+		DeleteChildObj(parent);
+		for (int i = 0; i < star; i++)
+			NGUITools.AddChild(parent, star_item).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
+	}
+	#endregion
+
+	#region wall (issue 8)
 	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
 	{
 		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
