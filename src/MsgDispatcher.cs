@@ -41,6 +41,11 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_GET_SERVER_TIME, b => BuildingManager.instance.BeginWorldTimeCutDown(b));
 		Register(GAME_MSG.GAMECMD_ACCELERATE, AccelerateWin.AccelerateRst);
 		Register(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, AccelerateWin.UseItemAccelerateRst);
+		// the wall
+		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
+		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
+		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

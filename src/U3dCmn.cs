@@ -320,4 +320,11 @@ public static class U3dCmn
 			NGUITools.AddChild(parent, star_item).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
 	}
 	#endregion
+
+	#region wall (issue 8)
+	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
+	{
+		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
+	}
+	#endregion
 }
