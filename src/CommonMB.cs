@@ -136,6 +136,16 @@ public static class CommonMB
 	}
 	#endregion
 
+	#region issue 12: equipment level table
+	static System.Collections.Hashtable equip_info_map;
+
+	// "ExcelID_Level" -> EquipInfo
+	public static System.Collections.Hashtable EquipInfo_Map
+	{
+		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
 	#region city issue
 	static Hashtable building_info_map, res_building_info_map, building_desc_map, castle_info_map;
 	static Hashtable warehouse_info_map, instance_info_map, common_define_map;
@@ -264,6 +274,30 @@ public static class CommonMB
 	public static List<uint> RiseofEmpireOpen_List
 	{
 		get { return riseofempire_open_list ?? (riseofempire_open_list = LoadTable("RiseofEmpire").ConvertAll(row => uint.Parse(row["Type"]))); }
+	}
+	#endregion
+
+	#region wall (issue 8)
+	static List<SoldierMBInfo> soldier_mb_list;
+
+	public static List<SoldierMBInfo> SoldierMB_List
+	{
+		get
+		{
+			if (soldier_mb_list == null)
+			{
+				soldier_mb_list = new List<SoldierMBInfo>();
+				foreach (Dictionary<string, string> row in LoadTable("SoldierMB"))
+				{
+					SoldierMBInfo info = new SoldierMBInfo();
+					info.ExcelID = int.Parse(row["ExcelID"]);
+					info.Level = int.Parse(row["Level"]);
+					info.Name = row["Name"];
+					soldier_mb_list.Add(info);
+				}
+			}
+			return soldier_mb_list;
+		}
 	}
 	#endregion
 }

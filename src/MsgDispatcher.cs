@@ -23,6 +23,11 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
+		// equipment (issue 12)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_EQUIPMENT, b => EquipManager.Instance.ReqCharEquipRst(b));
+		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
+		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
+		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
 		// the city
 		Register(GAME_MSG.GAMECMD_BUILDING_TE, b => BuildingManager.instance.ProcessBuidFinish(b));
 		Register(GAME_MSG.GAMECMD_BUILD_BUILDING, b => BuildingManager.instance.ReqBuidRst(b));
@@ -44,6 +49,11 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_DIRECT_RESEARCH, b => TechnologyManager.instance.InstantResearchTechRst(b));
 		Register(GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH, b => TechnologyManager.instance.CancelResearchTechRst(b));
 		Register(GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE, b => TechnologyManager.instance.CancelWaitResearchRst(b));
+		// the wall
+		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
+		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
+		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -301,17 +301,12 @@ public static class U3dCmn
 	// A blank row (ExcelID 0) when the tech has no such level
 	public static TechInfo GetTechInfoFromMb(uint excel_id, uint level)
 	{
-		string key = excel_id + "_" + level;
-		if (CommonMB.TechInfo_Map.Contains(key))
-			return (TechInfo)CommonMB.TechInfo_Map[key];
-		return new TechInfo();
+		return GetRow<TechInfo>(CommonMB.TechInfo_Map, excel_id, level);
 	}
 
 	public static UniversityInfo GetUniversityInfo(uint level)
 	{
-		if (CommonMB.UniversityInfo_Map.Contains(level.ToString()))
-			return (UniversityInfo)CommonMB.UniversityInfo_Map[level.ToString()];
-		return new UniversityInfo();
+		return GetRow<UniversityInfo>(CommonMB.UniversityInfo_Map, level);
 	}
 
 	public static bool IsEventOpenOfRiseofEmpire(CMNCMD.RISEOFEMPIRE_EVENT_TYPE type)
@@ -327,6 +322,47 @@ public static class U3dCmn
 	public static string GetTransparentPic()
 	{
 		return "transparent";
+	}
+	#endregion
+
+	#region issue 12: equipment
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static EquipInfo GetEquipInfo(uint excel_id, uint level)
+	{
+		return GetRow<EquipInfo>(CommonMB.EquipInfo_Map, excel_id, level);
+	}
+
+	// The item's non-zero bonuses in CMNCMD.PropertyType order, with their icon and title
+	public static System.Collections.Generic.List<CMNCMD.PropertyIconInfo> GetEquipValidProperty(EquipInfo info)
+	{
+		uint[] nums = { info.ATK, info.DEF, info.CRIT, info.RESIST, info.AVOID, info.ACCURATE };
+		System.Collections.Generic.List<CMNCMD.PropertyIconInfo> list = new System.Collections.Generic.List<CMNCMD.PropertyIconInfo>();
+		for (int i = 0; i < nums.Length; i++)
+		{
+			if (nums[i] == 0)
+				continue;
+			CMNCMD.PropertyIconInfo property = new CMNCMD.PropertyIconInfo();
+			property.icon_name = "property" + (i + 1);
+			property.title = GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ATK_TITLE + i);
+			property.num = nums[i];
+			list.Add(property);
+		}
+		return list;
+	}
+
+	// star copies of star_item in a row under parent, in place of the ones shown before
+	public static void ShowEquipStar(GameObject parent, GameObject star_item, int star)
+	{
+		DeleteChildObj(parent);
+		for (int i = 0; i < star; i++)
+			NGUITools.AddChild(parent, star_item).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
+	}
+	#endregion
+
+	#region wall (issue 8)
+	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
+	{
+		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
 	}
 	#endregion
 }
