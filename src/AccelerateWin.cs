@@ -36,6 +36,10 @@ public class AccelerateWin : MonoBehaviour
 				int left = (int)unit.nLeftTime2 - DataConvert.DateTimeToInt(DateTime.Now);
 				BuildingManager.instance.ProcessAcceRst(rst.nEventID2, (uint)(left > 0 ? left : 0));
 			}
+			else if (rst.nType3 == (uint)enum_accelerate_type.research)
+			{
+				TechnologyManager.instance.ProcessAcceRst(rst.nEventID2, uint.MaxValue);
+			}
 			U3dCmn.SendMessage("Items/AccelerateWin", "DismissPanel", null);
 		}
 		else if (rst.nRst1 == (int)STC_GAMECMD_ACCELERATE_T.enum_rst.DIAMOND_NOT_ENOUGH)
@@ -62,11 +66,41 @@ public class AccelerateWin : MonoBehaviour
 			{
 				BuildingManager.instance.ProcessAcceRst(rst.nEventID4, rst.nTime6);
 			}
+			else if (rst.nTEType5 == (uint)enum_accelerate_type.research)
+			{
+				TechnologyManager.instance.ProcessAcceRst(rst.nEventID4, rst.nTime6);
+			}
 		}
 		else if (rst.nRst1 == (int)STC_GAMECMD_USE_ITEM_ACCELERATE_T.enum_rst.RST_LACK_DIAMOND)
 		{
 			U3dCmn.ShowRechargePromptWindow();
 		}
+	}
+	#endregion
+
+	#region research issue
+	public UILabel time_label;
+	ulong event_id;
+	uint acce_type;
+
+	// end_time is absolute (DataConvert seconds); type is a CMNCMD.enum_accelerate_type
+	public void InitialData(uint end_time, uint total_time, ulong event_id, uint type)
+	{
+		this.event_id = event_id;
+		acce_type = type;
+		time_label.text = U3dCmn.GetFullTimeStrFromSec((int)end_time - DataConvert.DateTimeToInt(DateTime.Now));
+	}
+
+	// 钻石加速 button
+	void DiamondAccelerate()
+	{
+		CTS_GAMECMD_ACCELERATE_T req = new CTS_GAMECMD_ACCELERATE_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_ACCELERATE;
+		req.nEventID3 = event_id;
+		req.nType4 = acce_type;
+		TcpMsger.SendLogicData<CTS_GAMECMD_ACCELERATE_T>(req);
+		LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_ACCELERATE);
 	}
 	#endregion
 }

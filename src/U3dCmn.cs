@@ -287,6 +287,44 @@ public static class U3dCmn
 	public static string GetDiamondIconName() { return "icon_diamond"; }
 	#endregion
 
+	#region research issue
+	public static TechDesc GetTechDescFromMb(uint excel_id)
+	{
+		foreach (TechDesc desc in CommonMB.TechDesc_List)
+		{
+			if (desc.ExcelID == excel_id)
+				return desc;
+		}
+		return new TechDesc();
+	}
+
+	// A blank row (ExcelID 0) when the tech has no such level
+	public static TechInfo GetTechInfoFromMb(uint excel_id, uint level)
+	{
+		return GetRow<TechInfo>(CommonMB.TechInfo_Map, excel_id, level);
+	}
+
+	public static UniversityInfo GetUniversityInfo(uint level)
+	{
+		return GetRow<UniversityInfo>(CommonMB.UniversityInfo_Map, level);
+	}
+
+	public static bool IsEventOpenOfRiseofEmpire(CMNCMD.RISEOFEMPIRE_EVENT_TYPE type)
+	{
+		return CommonMB.RiseofEmpireOpen_List.Contains((uint)type);
+	}
+
+	public static void ShowIsOkIcon(UISprite icon, bool ok)
+	{
+		icon.spriteName = ok ? "ok" : "fail";
+	}
+
+	public static string GetTransparentPic()
+	{
+		return "transparent";
+	}
+	#endregion
+
 	#region issue 12: equipment
 	// ExcelID 0 when the table has no such row (e.g. the level after the last)
 	public static EquipInfo GetEquipInfo(uint excel_id, uint level)
