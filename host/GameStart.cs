@@ -14,8 +14,11 @@ public static class GameStart
 		new GameObject("MsgDispatcher").AddComponent<MsgDispatcher>();
 		PlayerInfoManager info = PlayerInfoManager.instance;
 		ItemsManager items = ItemsManager.instance;
+		TechnologyManager tech = TechnologyManager.instance;
+		EquipManager equips = EquipManager.Instance;
 		SoldierManager soldiers = SoldierManager.instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
+		U3dCmn.GetObjFromPrefab("BuildingManager");
 		Engine.RunFrame(0f);
 	}
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -135,15 +136,174 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region barracks and market (issue 6): soldier, server control and market tables
-	static List<SoldierMBInfo> soldier_list;
-	static System.Collections.Hashtable server_control_map, market_info_map;
+	#region issue 12: equipment level table
+	static System.Collections.Hashtable equip_info_map;
 
-	// soldier rows in table order
+	// "ExcelID_Level" -> EquipInfo
+	public static System.Collections.Hashtable EquipInfo_Map
+	{
+		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
+	#region city issue
+	static Hashtable building_info_map, res_building_info_map, building_desc_map, castle_info_map;
+	static Hashtable warehouse_info_map, instance_info_map, common_define_map;
+	static List<Dictionary<string, string>> build_queue_list, total_buy_list;
+
+	// excel id (int) -> Hashtable of level (int) -> BuildingInfo; the plots' Production and
+	// Capacity columns go to ResBuildingInfo_Map, keyed the same way
+	public static Hashtable BuildingInfo_Map
+	{
+		get
+		{
+			if (building_info_map == null)
+			{
+				building_info_map = new Hashtable();
+				res_building_info_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("BuildingInfo"))
+				{
+					BuildingInfo info = ReadRow<BuildingInfo>(row);
+					if (!building_info_map.Contains(info.ID))
+					{
+						building_info_map[info.ID] = new Hashtable();
+						res_building_info_map[info.ID] = new Hashtable();
+					}
+					((Hashtable)building_info_map[info.ID])[info.Level] = info;
+					((Hashtable)res_building_info_map[info.ID])[info.Level] = ReadRow<ResBuildingInfo>(row);
+				}
+			}
+			return building_info_map;
+		}
+	}
+
+	public static Hashtable ResBuildingInfo_Map
+	{
+		get
+		{
+			Hashtable loaded = BuildingInfo_Map;
+			return res_building_info_map;
+		}
+	}
+
+	// excel id (int) -> BuildingDesc
+	public static Hashtable BuildingDesc_Map
+	{
+		get { return building_desc_map ?? (building_desc_map = LoadKeyed<BuildingDesc>("BuildingDesc", "ExcelID", false)); }
+	}
+
+	// castle level (uint) -> CastleInfo
+	public static Hashtable CastleInfo_Map
+	{
+		get { return castle_info_map ?? (castle_info_map = LoadKeyed<CastleInfo>("Castle", "Level", true)); }
+	}
+
+	// warehouse level (uint) -> WareHouseInfo
+	public static Hashtable WareHouseInfo_Map
+	{
+		get { return warehouse_info_map ?? (warehouse_info_map = LoadKeyed<WareHouseInfo>("WareHouse", "Level", true)); }
+	}
+
+	// instance id (uint) -> InstanceMBInfo
+	public static Hashtable InstanceMBInfo_Map
+	{
+		get { return instance_info_map ?? (instance_info_map = LoadKeyed<InstanceMBInfo>("Instance", "ID", true)); }
+	}
+
+	// CommonDefineID (uint) -> number
+	public static Hashtable CommonDefine_Map
+	{
+		get
+		{
+			if (common_define_map == null)
+			{
+				common_define_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("CommonDefine"))
+					common_define_map[uint.Parse(row["ID"])] = int.Parse(row["Num"]);
+			}
+			return common_define_map;
+		}
+	}
+
+	// rows Num (the nth bought queue), Vip (needed to buy it), Price (diamonds)
+	public static List<Dictionary<string, string>> BuildQueue_List
+	{
+		get { return build_queue_list ?? (build_queue_list = LoadTable("BuildQueue")); }
+	}
+
+	// rows TotalDiamond (a tier of the diamonds bought in all), TotalGems (its reward), ascending
+	public static List<Dictionary<string, string>> TotalBuy_List
+	{
+		get { return total_buy_list ?? (total_buy_list = LoadTable("TotalBuy")); }
+	}
+
+	// rows keyed by one column, as uint or int as the callers look them up
+	static Hashtable LoadKeyed<T>(string name, string key, bool uint_key) where T : struct
+	{
+		Hashtable map = new Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[uint_key ? (object)uint.Parse(row[key]) : int.Parse(row[key])] = ReadRow<T>(row);
+		return map;
+	}
+	#endregion
+
+	#region research issue
+	static List<TechDesc> tech_desc_list;
+	static Hashtable tech_info_map, university_info_map;
+	static List<uint> riseofempire_open_list;
+
+	// every tech, in the table's order
+	public static List<TechDesc> TechDesc_List
+	{
+		get { return tech_desc_list ?? (tech_desc_list = LoadTable("TechDesc").ConvertAll(row => ReadRow<TechDesc>(row))); }
+	}
+
+	// "ExcelID_TechLevel" -> TechInfo
+	public static Hashtable TechInfo_Map
+	{
+		get { return tech_info_map ?? (tech_info_map = LoadMap<TechInfo>("TechInfo", "ExcelID", "TechLevel")); }
+	}
+
+	// "Level" -> UniversityInfo
+	public static Hashtable UniversityInfo_Map
+	{
+		get { return university_info_map ?? (university_info_map = LoadMap<UniversityInfo>("University", "Level")); }
+	}
+
+	// the empire event's types that are open (CMNCMD.RISEOFEMPIRE_EVENT_TYPE)
+	public static List<uint> RiseofEmpireOpen_List
+	{
+		get { return riseofempire_open_list ?? (riseofempire_open_list = LoadTable("RiseofEmpire").ConvertAll(row => uint.Parse(row["Type"]))); }
+	}
+	#endregion
+
+	#region wall (issue 8)
+	static List<SoldierMBInfo> soldier_mb_list;
+
 	public static List<SoldierMBInfo> SoldierMB_List
 	{
-		get { return soldier_list ?? (soldier_list = LoadTable("Soldier").ConvertAll(row => ReadRow<SoldierMBInfo>(row))); }
+		get
+		{
+			if (soldier_mb_list == null)
+			{
+				soldier_mb_list = new List<SoldierMBInfo>();
+				foreach (Dictionary<string, string> row in LoadTable("SoldierMB"))
+				{
+					SoldierMBInfo info = new SoldierMBInfo();
+					info.ExcelID = int.Parse(row["ExcelID"]);
+					info.Level = int.Parse(row["Level"]);
+					info.Name = row["Name"];
+					info.BarrackLevel = uint.Parse(row["BarrackLevel"]);
+					soldier_mb_list.Add(info);
+				}
+			}
+			return soldier_mb_list;
+		}
 	}
+	#endregion
+
+	#region barracks and market (issue 6): server control and market tables
+	static System.Collections.Hashtable server_control_map, market_info_map;
 
 	// "ID" -> ServerControl
 	public static System.Collections.Hashtable ServerControl_Map

@@ -23,8 +23,38 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
 		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
-		// barracks and market (issue 6)
+		// equipment (issue 12)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_EQUIPMENT, b => EquipManager.Instance.ReqCharEquipRst(b));
+		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
+		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
+		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
+		// the city
+		Register(GAME_MSG.GAMECMD_BUILDING_TE, b => BuildingManager.instance.ProcessBuidFinish(b));
+		Register(GAME_MSG.GAMECMD_BUILD_BUILDING, b => BuildingManager.instance.ReqBuidRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_LIST, b => BuildingManager.instance.ProcessBuidingList(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST, b => BuildingManager.instance.ProcessBuidTeList(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, b => BuildingManager.instance.ReqInstantBuildRst(b));
+		Register(GAME_MSG.GAMECMD_DESTROY_BUILDING, b => BuildingManager.instance.DestroyBuildingRst(b));
+		Register(GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING, b => BuildingManager.instance.CancelBuildRst(b));
+		Register(GAME_MSG.GAMECMD_BUY_BUILD_QUEUE, b => BuildingManager.instance.BuyBuildQueueRst(b));
+		Register(GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING, b => BuildingManager.instance.ChangeResBuildingTypeRst(b));
+		Register(GAME_MSG.GAMECMD_GET_SERVER_TIME, b => BuildingManager.instance.BeginWorldTimeCutDown(b));
+		Register(GAME_MSG.GAMECMD_ACCELERATE, AccelerateWin.AccelerateRst);
+		Register(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, AccelerateWin.UseItemAccelerateRst);
+		// research
+		Register(GAME_MSG.GAMECMD_GET_TECHNOLOGY, b => TechnologyManager.instance.ReqTechnologyRst(b));
+		Register(GAME_MSG.GAMECMD_GET_RESEARCH_TE, b => TechnologyManager.instance.ReqResearchTeRst(b));
+		Register(GAME_MSG.GAMECMD_RESEARCH, b => TechnologyManager.instance.ReqResearchTechRst(b));
+		Register(GAME_MSG.GAMECMD_RESEARCH_TE, b => TechnologyManager.instance.ProcessResearchFinish(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_RESEARCH, b => TechnologyManager.instance.InstantResearchTechRst(b));
+		Register(GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH, b => TechnologyManager.instance.CancelResearchTechRst(b));
+		Register(GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE, b => TechnologyManager.instance.CancelWaitResearchRst(b));
+		// the wall
+		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
+		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
+		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
 		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
+		// barracks and market (issue 6)
 		Register(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE, b => SoldierManager.instance.GetTrainSoldierInfoRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_BROWSE, b => MarketManager.Instance.GetTradeResourceDataRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_GET_TRADE, b => MarketManager.Instance.GetResourceTradingDataRst(b));

@@ -71,30 +71,40 @@ public class NewbieQuestManager : MonoBehaviour
 		ui_prompt_arrow.SetActive(false);
 	}
 
-	#region barracks (issue 6): the arrows of the barracks' newbie steps
+	#region research issue
+	// 引导研究: the arrow points at the research button while the newbie quest asks for a research
+	public void GuideTechBtn()
+	{
+		int step = (int)CommonData.player_online_info.NewbieGuideStep;
+		if (!finish_newbie && CommonMB.NewBieQuestInfo_Map.Contains(step)
+			&& ((NewBieQuestInfo)CommonMB.NewBieQuestInfo_Map[step]).Guide == "RESEARCHTECH")
+			ui_prompt_arrow.SetActive(true);
+	}
+	#endregion
+
+	#region barracks (issue 6)
 	// hides the arrow that points at a building (4: the barracks) once its window is open
 	public void HidePromptArrow(int building)
 	{
 		ui_prompt_arrow.SetActive(false);
 	}
 
-	// the arrow points at the soldier tab, then at a soldier, while the running newbie quest is
-	// the training one and its target is not reached
+	// 引导训练: the arrow points at the soldier tab, then at a soldier, while the newbie quest asks
+	// for training
 	public void GuideTrainSoldierTab()
 	{
-		GuideTrain();
+		GuideTrainSoldier();
 	}
 
 	public void GuideSelectSoldier()
 	{
-		GuideTrain();
+		GuideTrainSoldier();
 	}
 
-	void GuideTrain()
+	void GuideTrainSoldier()
 	{
 		int step = (int)CommonData.player_online_info.NewbieGuideStep;
-		WhetherCompleteNowQuest();
-		if (!finish_newbie && !now_quest_complete && CommonMB.NewBieQuestInfo_Map.Contains(step)
+		if (!finish_newbie && CommonMB.NewBieQuestInfo_Map.Contains(step)
 			&& ((NewBieQuestInfo)CommonMB.NewBieQuestInfo_Map[step]).Guide == "TRAINSOLDIER")
 			ui_prompt_arrow.SetActive(true);
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using GAMECMD;
 
 /// <summary>
-/// The player's troops.
+/// The player's troops. The skill replies ask it to upload the army's shadow (its fighting power).
 /// </summary>
 public class SoldierManager : MonoBehaviour
 {
@@ -26,8 +26,55 @@ public class SoldierManager : MonoBehaviour
     }
     private static SoldierManager mInst = null;
 
+	#region wall (issue 8)
+	// 拥有的士兵: "<excel>_<level>" -> ArmyUnit
+	public System.Collections.Hashtable SoldierMap = new System.Collections.Hashtable();
+
+	// 请求士兵列表
+	public void GetSoldierInfo()
+	{
+		CTS_GAMECMD_GET_ARMY_T kCmd = new CTS_GAMECMD_GET_ARMY_T();
+		kCmd.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		kCmd.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_ARMY;
+		TcpMsger.SendLogicData<CTS_GAMECMD_GET_ARMY_T>(kCmd);
+	}
+
+	// nNum2 ArmyUnit records follow the head (the wounded after them are not kept here)
+	public void GetSoldierInfoRst(byte[] buff)
+	{
+		STC_GAMECMD_GET_ARMY_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_GET_ARMY_T>(buff);
+		if (sub_msg.nRst1 != 0)
+			return;
+		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_ARMY_T>();
+		byte[] data = new byte[buff.Length - head_len];
+		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		SoldierMap.Clear();
+		foreach (ArmyUnit unit in DataConvert.ByteToStructArray<ArmyUnit>(data, sub_msg.nNum2))
+			SoldierMap[unit.nExcelID1 + "_" + unit.nLevel2] = unit;
+	}
+
+	// 部署表 (格子 row*3+col -> ArmyUnit) 转成协议的部署数组, 按格子顺序
+	public ArmyDeploy[] ArmyUnitToDeploy(System.Collections.Hashtable soldier_map)
+	{
+		System.Collections.Generic.List<int> keys = new System.Collections.Generic.List<int>();
+		foreach (int key in soldier_map.Keys)
+			keys.Add(key);
+		keys.Sort();
+		ArmyDeploy[] army = new ArmyDeploy[keys.Count];
+		for (int i = 0; i < keys.Count; i++)
+		{
+			ArmyUnit unit = (ArmyUnit)soldier_map[keys[i]];
+			army[i].nRow1 = keys[i] / 3;
+			army[i].nCol2 = keys[i] % 3;
+			army[i].nExcelID3 = unit.nExcelID1;
+			army[i].nLevel4 = unit.nLevel2;
+			army[i].nNum5 = unit.nNum3;
+		}
+		return army;
+	}
+	#endregion
+
 	#region barracks (issue 6)
-	public System.Collections.Hashtable SoldierMap = new System.Collections.Hashtable();		// "ExcelID_Level" -> ArmyUnit
 	public System.Collections.Generic.List<TrainUnit> TrainList = new System.Collections.Generic.List<TrainUnit>();
 	public System.Collections.Generic.List<WaitTrainUnit> WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>();
 
@@ -35,26 +82,6 @@ public class SoldierManager : MonoBehaviour
 	{
 		GetSoldierInfo();
 		GetTrainSoldierInfo();
-	}
-
-	// 获取士兵
-	public void GetSoldierInfo()
-	{
-		CTS_GAMECMD_GET_ARMY_T req = new CTS_GAMECMD_GET_ARMY_T();
-		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_ARMY;
-		TcpMsger.SendLogicData<CTS_GAMECMD_GET_ARMY_T>(req);
-	}
-
-	public void GetSoldierInfoRst(byte[] buff)
-	{
-		STC_GAMECMD_GET_ARMY_T rst = DataConvert.ByteToStruct<STC_GAMECMD_GET_ARMY_T>(buff);
-		if (rst.nRst1 != (int)STC_GAMECMD_GET_ARMY_T.enum_rst.RST_OK)
-			return;
-		SoldierMap.Clear();
-		foreach (ArmyUnit unit in DataConvert.ByteToStructArray<ArmyUnit>(Rest(buff, U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_ARMY_T>()), rst.nNum2))
-			SoldierMap[unit.nExcelID1 + "_" + unit.nLevel2] = unit;
-		U3dCmn.SendMessage("Army/BarrackWin", "RefreshTrainSoldierPanel");
 	}
 
 	// 获取训练队列: the batches in training, then the waiting ones
@@ -66,12 +93,16 @@ public class SoldierManager : MonoBehaviour
 		TcpMsger.SendLogicData<CTS_GAMECMD_GET_TRAIN_ARMY_TE_T>(req);
 	}
 
+	// nLeftTime5 is kept as the absolute end
 	public void GetTrainSoldierInfoRst(byte[] buff)
 	{
 		STC_GAMECMD_GET_TRAIN_ARMY_TE_T rst = DataConvert.ByteToStruct<STC_GAMECMD_GET_TRAIN_ARMY_TE_T>(buff);
 		if (rst.nRst1 != (int)STC_GAMECMD_GET_TRAIN_ARMY_TE_T.enum_rst.RST_OK)
 			return;
-		byte[] data = Rest(buff, U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_TRAIN_ARMY_TE_T>());
+		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_TRAIN_ARMY_TE_T>();
+		int wait_at = head_len + rst.nTrainingNum2 * U3dCmn.GetSizeofSimpleStructure<TrainUnit>();
+		byte[] data = new byte[buff.Length - head_len];
+		System.Array.Copy(buff, head_len, data, 0, data.Length);
 		TrainList.Clear();
 		foreach (TrainUnit unit in DataConvert.ByteToStructArray<TrainUnit>(data, rst.nTrainingNum2))
 		{
@@ -79,16 +110,9 @@ public class SoldierManager : MonoBehaviour
 			train.nLeftTime5 += (uint)DataConvert.DateTimeToInt(System.DateTime.Now);
 			TrainList.Add(train);
 		}
-		data = Rest(data, rst.nTrainingNum2 * U3dCmn.GetSizeofSimpleStructure<TrainUnit>());
+		data = new byte[buff.Length - wait_at];
+		System.Array.Copy(buff, wait_at, data, 0, data.Length);
 		WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>(DataConvert.ByteToStructArray<WaitTrainUnit>(data, rst.nWaitNum3));
-		U3dCmn.SendMessage("Army/BarrackWin", "RefreshTrainSoldierPanel");
-	}
-
-	static byte[] Rest(byte[] buff, int from)
-	{
-		byte[] rest = new byte[buff.Length - from];
-		System.Array.Copy(buff, from, rest, 0, rest.Length);
-		return rest;
 	}
 	#endregion
 }

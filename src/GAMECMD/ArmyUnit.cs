@@ -1,6 +1,6 @@
 namespace GAMECMD
 {
-	// 部队单元: one record of the army-list reply
+	// 部队单元: one kind of soldier and how many, as the army reply sends it
 	public struct ArmyUnit
 	{
 		public uint nExcelID1;					// 兵种ID
