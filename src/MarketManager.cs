@@ -31,7 +31,10 @@ public class MarketManager : MonoBehaviour
     private static MarketManager mInst = null;
 
 	public uint left_caravan_num;					// 空闲商队 (the server's "tools")
-	public MarketInfo now_market_info;				// the market level's caravans and load
+	public MarketInfo now_market_info				// the market level's caravans and load
+	{
+		get { return U3dCmn.GetMarketInfo(BuildingManager.MarketLevel); }
+	}
 	public List<MarketResourceDeal_Browse> resource_deal_list = new List<MarketResourceDeal_Browse>();
 	public uint ressource_deal_total_num;			// offers in all pages
 	public Hashtable resource_trading_map = new Hashtable();	// event id -> ResourceTradingData
@@ -57,7 +60,6 @@ public class MarketManager : MonoBehaviour
 			return;
 		left_caravan_num = rst.nLeftToolNum2;
 		ressource_deal_total_num = rst.nTotalNum3;
-		now_market_info = U3dCmn.GetMarketInfo(BuildingManager.MarketLevel);
 		resource_deal_list = new List<MarketResourceDeal_Browse>(DataConvert.ByteToStructArray<MarketResourceDeal_Browse>(Rest(buff, U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_MARKET_RESOURCE_BROWSE_T>()), rst.nNum4));
 		U3dCmn.SendMessage("Market/MarketWin", "RefreshData");
 	}
