@@ -15,31 +15,31 @@ public class BattleLogicManager
         {
             // The counter table must hold exactly four SoldierCounterData records. Any other
             // length returns -1 before any state is changed.
-            if (DataProcesser.GetSizeofSimpleStructure<SoldierCounterData>() * 4 != counter_data.Length)
+            if (U3dCmn.GetSizeofSimpleStructure<SoldierCounterData>() * 4 != counter_data.Length)
             {
                 return -1;
             }
             CounterList.Clear();
-            var counter_arr = DataProcesser.ByteToStructArray<SoldierCounterData>(counter_data, 4);
+            var counter_arr = DataConvert.ByteToStructArray<SoldierCounterData>(counter_data, 4);
             for (int i = 0; i < counter_arr.Length; i++)
             {
                 CounterList.Add(counter_arr[i]);
             }
-            var server_data = DataProcesser.ByteToStruct<ServerBattleParam>(soldier_data);
-            int data_size = DataProcesser.GetSizeofSimpleStructure<ServerBattleParam>();
+            var server_data = DataConvert.ByteToStruct<ServerBattleParam>(soldier_data);
+            int data_size = U3dCmn.GetSizeofSimpleStructure<ServerBattleParam>();
             // The bytes after the ServerBattleParam header must hold exactly AttackNum11 attacker
             // records followed by DefenseNum12 defender records. If they do not, the result is -2
             // and nothing is initialised.
             int left_len = soldier_data.Length - data_size;
             byte[] battle_param = new byte[left_len];
             Array.Copy(soldier_data, data_size, battle_param, 0, left_len);
-            int attack_size = DataProcesser.GetSizeofSimpleStructure<ServerBattleMatrixData>() * server_data.AttackNum11;
-            int defense_size = DataProcesser.GetSizeofSimpleStructure<ServerBattleMatrixData>() * server_data.DefenseNum12;
+            int attack_size = U3dCmn.GetSizeofSimpleStructure<ServerBattleMatrixData>() * server_data.AttackNum11;
+            int defense_size = U3dCmn.GetSizeofSimpleStructure<ServerBattleMatrixData>() * server_data.DefenseNum12;
             if (attack_size + defense_size == left_len)
             {
                 byte[] attack_temp_data = new byte[attack_size];
                 Array.Copy(battle_param, 0, attack_temp_data, 0, attack_size);
-                var attack_data_server = DataProcesser.ByteToStructArray<ServerBattleMatrixData>(attack_temp_data, server_data.AttackNum11);
+                var attack_data_server = DataConvert.ByteToStructArray<ServerBattleMatrixData>(attack_temp_data, server_data.AttackNum11);
                 BattleMatrixData[] attack_matrix = new BattleMatrixData[attack_data_server.Length];
                 for (int i = 0; i < attack_data_server.Length; i++)
                 {
@@ -66,7 +66,7 @@ public class BattleLogicManager
 
                 byte[] defense_temp_data = new byte[defense_size];
                 Array.Copy(battle_param, attack_size, defense_temp_data, 0, defense_size);
-                var defense_data_server = DataProcesser.ByteToStructArray<ServerBattleMatrixData>(defense_temp_data, server_data.DefenseNum12);
+                var defense_data_server = DataConvert.ByteToStructArray<ServerBattleMatrixData>(defense_temp_data, server_data.DefenseNum12);
                 BattleMatrixData[] defense_matrix = new BattleMatrixData[defense_data_server.Length];
                 for (int i = 0; i < defense_data_server.Length; i++)
                 {
@@ -136,10 +136,10 @@ public class BattleLogicManager
         battle_rst.AttackResultNum2 = attack_soldier_result.Count;
         battle_rst.DefenseResultNum3 = defense_soldier_result.Count;
 
-        var battle_rst_bytes = DataProcesser.StructToByte(battle_rst);        
+        var battle_rst_bytes = DataConvert.StructToByte(battle_rst);        
         
-        var attack_soldier_result_bytes = DataProcesser.StructArrayToByte(attack_soldier_result.ToArray());
-        var defense_soldier_result_bytes = DataProcesser.StructArrayToByte(defense_soldier_result.ToArray());
+        var attack_soldier_result_bytes = DataConvert.StructArrayToByte(attack_soldier_result.ToArray());
+        var defense_soldier_result_bytes = DataConvert.StructArrayToByte(defense_soldier_result.ToArray());
         
         // Packed output layout: the ServerBattleRst header, then the attacker records, then the
         // defender records. The header's two counts tell the reader where the two record lists
@@ -250,16 +250,16 @@ public class BattleLogicManager
 				return true;
 			}
 			switch (attack_fire_unit.SoldierID) {
-			case (int)SoldierDefind.SoldierType.Swordsman:
+			case (int)SoldierType.SWORDSMAN:
 				SwordsManAttack (attack_fire_unit, ref defense_data);
 				break;
-			case (int)SoldierDefind.SoldierType.Archer:
+			case (int)SoldierType.ARCHER:
 				ArcherAttack (attack_fire_unit, ref defense_data);
 				break;
-			case (int)SoldierDefind.SoldierType.Cavalry:
+			case (int)SoldierType.CAVALRY:
 				CavalryAttack (attack_fire_unit, ref defense_data);
 				break;
-			case (int)SoldierDefind.SoldierType.Catapult:
+			case (int)SoldierType.CATAPULT:
 				CatapultAttack (attack_fire_unit, ref defense_data);
 				break;
 			default:
@@ -278,16 +278,16 @@ public class BattleLogicManager
 				return true;
 			}
 			switch (defense_fire_unit.SoldierID) {
-			case (int)SoldierDefind.SoldierType.Swordsman:
+			case (int)SoldierType.SWORDSMAN:
 				SwordsManAttack (defense_fire_unit, ref attack_data);
 				break;
-			case (int)SoldierDefind.SoldierType.Archer:
+			case (int)SoldierType.ARCHER:
 				ArcherAttack (defense_fire_unit, ref attack_data);
 				break;
-			case (int)SoldierDefind.SoldierType.Cavalry:
+			case (int)SoldierType.CAVALRY:
 				CavalryAttack (defense_fire_unit, ref attack_data);
 				break;
-			case (int)SoldierDefind.SoldierType.Catapult:
+			case (int)SoldierType.CATAPULT:
 				CatapultAttack (defense_fire_unit, ref attack_data);
 				break;
 			default:

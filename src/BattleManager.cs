@@ -351,6 +351,7 @@ public class BattleManager : MonoBehaviour {
 
 	public void NewBieBattleResult(CombatData combat_data)
 	{
+		BattleScene.EndBattleCallback = null;
 		U3dCmn.SendMessage("NewbieGuideWin","OnBattleEnd",null);
 	}
 

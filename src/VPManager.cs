@@ -65,8 +65,8 @@ public class VPManager : MonoBehaviour
     public void GetVPStatus()
     {
         CTS_GAMECMD_GET_VICTOR_PATH_STATUS_T msg;
-        msg.nCmd1 = (ushort)GAMECMD.CMDQUEST.CMDQUEST_VICTOR_PATH;
-        msg.nGameCmd2 = (ushort)GAMECMD.CMDQUEST_VICTOR_PATH.CMDQUEST_VICTOR_PATH_GET_STATUS_CMD;
+        msg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        msg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_VICTOR_PATH_STATUS;
         TcpMsger.SendLogicData(msg);
     }
 
@@ -76,13 +76,13 @@ public class VPManager : MonoBehaviour
     public void GetVPLevelStar(uint stage, bool show_loading)
     {
         CTS_GAMECMD_GET_VICTOR_PATH_STAR_T msg;
-        msg.nCmd1 = (ushort)GAMECMD.CMDQUEST.CMDQUEST_VICTOR_PATH;
-        msg.nGameCmd2 = (ushort)GAMECMD.CMDQUEST_VICTOR_PATH.CMDQUEST_VICTOR_PATH_GET_STAR_CMD;
+        msg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        msg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR;
         msg.nStage3 = stage;
         TcpMsger.SendLogicData(msg);
         if (show_loading)
         {
-            LoadingManager.instance.AddLoadingCmd((ushort)GAMECMD.CMDQUEST_VICTOR_PATH.CMDQUEST_VICTOR_PATH_GET_STAR_CMD);
+            LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR);
         }
     }
 
@@ -93,13 +93,13 @@ public class VPManager : MonoBehaviour
     public void ResetTryNum(byte buy_use)
     {
         CTS_GAMECMD_RESET_VICTOR_PATH_T msg;
-        msg.nCmd1 = (ushort)GAMECMD.CMDQUEST.CMDQUEST_VICTOR_PATH;
-        msg.nGameCmd2 = (ushort)GAMECMD.CMDQUEST_VICTOR_PATH.CMDQUEST_VICTOR_PATH_RESET_CMD;
+        msg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        msg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_RESET_VICTOR_PATH;
         // Only 0 and 1 are meaningful here. The reply echoes the choice, and ResetTryNumRst uses
         // it to decide what to deduct.
         msg.bUseDiamond3 = buy_use;//0用道具，1用钻石
         TcpMsger.SendLogicData(msg);
-        LoadingManager.instance.AddLoadingCmd((ushort)GAMECMD.CMDQUEST_VICTOR_PATH.CMDQUEST_VICTOR_PATH_RESET_CMD);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_RESET_VICTOR_PATH);
     }
 
     /// <summary>
@@ -108,8 +108,8 @@ public class VPManager : MonoBehaviour
     public void StartCombat(uint stage, uint level, ArmyDeploy[] army_array)
     {
         CTS_GAMECMD_START_COMBAT_VICTORPATH_T msg;
-        msg.nCmd1 = (ushort)GAMECMD.CMDQUEST.CMDQUEST_VICTOR_PATH;
-        msg.nGameCmd2 = (ushort)GAMECMD.CMDQUEST_VICTOR_PATH.CMDQUEST_VICTOR_PATH_START_COMBAT_CMD;
+        msg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        msg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_START_COMBAT_VICTORPATH;
         msg.nStage3 = stage;
         msg.nLevel4 = level;
 

@@ -1,0 +1,38 @@
+using UnityEngine;
+using GAMECMD;
+
+public class GuildInstanceManager : MonoBehaviour
+{
+	public static GuildInstanceManager Instance 
+	{ 
+		get {
+            if (mInst == null)
+			{
+				mInst = FindObjectOfType(typeof(GuildInstanceManager)) as GuildInstanceManager;
+				if (mInst == null)
+				{
+					GameObject go = new GameObject("GuildInstanceManager");
+					DontDestroyOnLoad(go);
+					mInst = go.AddComponent<GuildInstanceManager>();
+				}
+			}
+			return mInst;
+        }
+    }
+    private static GuildInstanceManager mInst = null;
+
+	#region issue 4: battle results
+	// 刷新军团副本信息
+	public void GetInstanceInfo(bool show_loading)
+	{
+		CTS_GAMECMD_GET_GUILD_COMBAT_STATUS_T req;
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_GUILD_COMBAT_STATUS;
+		TcpMsger.SendLogicData(req);
+		if (show_loading)
+		{
+			LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_GET_GUILD_COMBAT_STATUS);
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,6 @@
+public struct ServerBattleResultData
+{
+	public int PosX1;
+	public int PosY2;
+	public int DeadNum3;
+}
