@@ -10,6 +10,11 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STATUS, b => VPManager.Instance.GetVPStatusRst(b));
+		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR, b => VPManager.Instance.GetVPLevelStarRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_VICTOR_PATH, b => VPManager.Instance.ResetTryNumRst(b));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_VICTORPATH, b => VPManager.Instance.StartBattleRst(b));
+		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_VICTORPATH, b => VPManager.Instance.ComplexCombatLogRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -148,4 +148,41 @@ public static class U3dCmn
 			sec = 0;
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
+
+	#region issue 4: battle
+	// 战斗头像 (小图)
+	public static string GetCharSmpIconName(int head_id)
+	{
+		return "head_smp_" + head_id;
+	}
+
+	public static GuildInstanceInfo GetGuildInstanceInfo(uint stage)
+	{
+		GuildInstanceInfo info;
+		CommonMB.GuildInstanceInfo_Map.TryGetValue(stage, out info);
+		return info;
+	}
+
+	// 胜利或失败的结果窗口
+	public static void ShowBattleResultWin(bool win)
+	{
+		if (win)
+			GetObjFromPrefab("Battle/BattleResultWin").transform.localPosition = new Vector3(0, 0, CommonData.GetDepth());
+		else
+			BattleResultLose.OpenWindow();
+	}
+
+	// 战报: 双方名字
+	public static void OpenBattleResult(CombatData combat_data)
+	{
+		WCBattleResultWin.OpenWindow().GetComponent<WCBattleResultWin>().InitialByCombatData(combat_data);
+	}
+
+	public static ItemInfo GetItemInfo(uint excel_id)
+	{
+		ItemInfo info;
+		CommonMB.ItemInfo_Map.TryGetValue(excel_id, out info);
+		return info;
+	}
+	#endregion
 }
