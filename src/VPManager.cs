@@ -138,7 +138,8 @@ public class VPManager : MonoBehaviour
         Array.Copy(buff, offset, logBuf, 0, logBuf.Length);
         CombatData combat_data = BattleManager.Instance.CombatDataConvert(logBuf);
 
-        BattleManager.Instance.LaunchVPBattleWin(combat_data, message.nStar1);
+        if (combat_data.AttackArmyArray != null)
+            BattleManager.Instance.LaunchVPBattleWin(combat_data, message.nStar1);
         LoadingManager.instance.HideLoading();
     }
 
