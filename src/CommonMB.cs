@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -47,78 +48,248 @@ public static class CommonMB
 		return rows;
 	}
 
+	#region 任务 (issue 11): quest, newbie quest, item, equipment and soldier description tables
+	static System.Collections.Hashtable char_quest_map, build_quest_map, daily_quest_map, newbie_quest_map, item_map, equip_desc_map, soldier_desc_map;
+	static DailyQuestDescInfo[] daily_quest_desc;
+
+	// "Type_Target_AddTarget" -> CharQuestInfo
+	public static System.Collections.Hashtable CharQuestInfo_Map
+	{
+		get { return char_quest_map ?? (char_quest_map = LoadMap<CharQuestInfo>("CharQuest", "Type", "Target", "AddTarget")); }
+	}
+
+	// "BuildID_Target" -> BuildQuestInfo
+	public static System.Collections.Hashtable BuildQuestInfo_Map
+	{
+		get { return build_quest_map ?? (build_quest_map = LoadMap<BuildQuestInfo>("BuildQuest", "BuildID", "Target")); }
+	}
+
+	// "Type_Star" -> DailyQuestInfo
+	public static System.Collections.Hashtable DailyQuestInfo_Map
+	{
+		get { return daily_quest_map ?? (daily_quest_map = LoadMap<DailyQuestInfo>("DailyQuest", "Type", "Star")); }
+	}
+
+	// int ID -> NewBieQuestInfo
+	public static System.Collections.Hashtable NewBieQuestInfo_Map
+	{
+		get
+		{
+			if (newbie_quest_map == null)
+			{
+				newbie_quest_map = new System.Collections.Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("NewBieQuest"))
+					newbie_quest_map[int.Parse(row["ID"])] = ReadRow<NewBieQuestInfo>(row);
+			}
+			return newbie_quest_map;
+		}
+	}
+
+	public static DailyQuestDescInfo DailyQuestDesc_Info
+	{
+		get
+		{
+			if (daily_quest_desc == null)
+				daily_quest_desc = LoadTable("DailyQuestDesc").ConvertAll(row => ReadRow<DailyQuestDescInfo>(row)).ToArray();
+			return daily_quest_desc[0];
+		}
+	}
+
+	// "ExcelID" -> ItemInfo
+	public static System.Collections.Hashtable ItemInfo_Map
+	{
+		get { return item_map ?? (item_map = LoadMap<ItemInfo>("Item", "ExcelID")); }
+	}
+
+	// "ExcelID" -> EquipDescInfo
+	public static System.Collections.Hashtable EquipDesc_Map
+	{
+		get { return equip_desc_map ?? (equip_desc_map = LoadMap<EquipDescInfo>("EquipDesc", "ExcelID")); }
+	}
+
+	// "ExcelID_Level" -> SoldierDescInfo
+	public static System.Collections.Hashtable SoldierDesc_Map
+	{
+		get { return soldier_desc_map ?? (soldier_desc_map = LoadMap<SoldierDescInfo>("SoldierDesc", "ExcelID", "Level")); }
+	}
+
+	// rows keyed by their key columns joined with '_'
+	static System.Collections.Hashtable LoadMap<T>(string name, params string[] keys) where T : struct
+	{
+		System.Collections.Hashtable map = new System.Collections.Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[string.Join("_", System.Array.ConvertAll(keys, k => row[k]))] = ReadRow<T>(row);
+		return map;
+	}
+
+	// each public field named like a column takes its value; empty cells leave the field as it is
+	static T ReadRow<T>(Dictionary<string, string> row) where T : struct
+	{
+		object info = new T();
+		foreach (System.Reflection.FieldInfo field in typeof(T).GetFields())
+		{
+			string value;
+			if (row.TryGetValue(field.Name, out value) && value.Length > 0)
+				field.SetValue(info, System.Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+		}
+		return (T)info;
+	}
+	#endregion
+
+	#region issue 12: equipment level table
+	static System.Collections.Hashtable equip_info_map;
+
+	// "ExcelID_Level" -> EquipInfo
+	public static System.Collections.Hashtable EquipInfo_Map
+	{
+		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
+	#region city issue
+	static Hashtable building_info_map, res_building_info_map, building_desc_map, castle_info_map;
+	static Hashtable warehouse_info_map, instance_info_map, common_define_map;
+	static List<Dictionary<string, string>> build_queue_list, total_buy_list;
+
+	// excel id (int) -> Hashtable of level (int) -> BuildingInfo; the plots' Production and
+	// Capacity columns go to ResBuildingInfo_Map, keyed the same way
+	public static Hashtable BuildingInfo_Map
+	{
+		get
+		{
+			if (building_info_map == null)
+			{
+				building_info_map = new Hashtable();
+				res_building_info_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("BuildingInfo"))
+				{
+					BuildingInfo info = ReadRow<BuildingInfo>(row);
+					if (!building_info_map.Contains(info.ID))
+					{
+						building_info_map[info.ID] = new Hashtable();
+						res_building_info_map[info.ID] = new Hashtable();
+					}
+					((Hashtable)building_info_map[info.ID])[info.Level] = info;
+					((Hashtable)res_building_info_map[info.ID])[info.Level] = ReadRow<ResBuildingInfo>(row);
+				}
+			}
+			return building_info_map;
+		}
+	}
+
+	public static Hashtable ResBuildingInfo_Map
+	{
+		get
+		{
+			Hashtable loaded = BuildingInfo_Map;
+			return res_building_info_map;
+		}
+	}
+
+	// excel id (int) -> BuildingDesc
+	public static Hashtable BuildingDesc_Map
+	{
+		get { return building_desc_map ?? (building_desc_map = LoadKeyed<BuildingDesc>("BuildingDesc", "ExcelID", false)); }
+	}
+
+	// castle level (uint) -> CastleInfo
+	public static Hashtable CastleInfo_Map
+	{
+		get { return castle_info_map ?? (castle_info_map = LoadKeyed<CastleInfo>("Castle", "Level", true)); }
+	}
+
+	// warehouse level (uint) -> WareHouseInfo
+	public static Hashtable WareHouseInfo_Map
+	{
+		get { return warehouse_info_map ?? (warehouse_info_map = LoadKeyed<WareHouseInfo>("WareHouse", "Level", true)); }
+	}
+
+	// instance id (uint) -> InstanceMBInfo
+	public static Hashtable InstanceMBInfo_Map
+	{
+		get { return instance_info_map ?? (instance_info_map = LoadKeyed<InstanceMBInfo>("Instance", "ID", true)); }
+	}
+
+	// CommonDefineID (uint) -> number
+	public static Hashtable CommonDefine_Map
+	{
+		get
+		{
+			if (common_define_map == null)
+			{
+				common_define_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("CommonDefine"))
+					common_define_map[uint.Parse(row["ID"])] = int.Parse(row["Num"]);
+			}
+			return common_define_map;
+		}
+	}
+
+	// rows Num (the nth bought queue), Vip (needed to buy it), Price (diamonds)
+	public static List<Dictionary<string, string>> BuildQueue_List
+	{
+		get { return build_queue_list ?? (build_queue_list = LoadTable("BuildQueue")); }
+	}
+
+	// rows TotalDiamond (a tier of the diamonds bought in all), TotalGems (its reward), ascending
+	public static List<Dictionary<string, string>> TotalBuy_List
+	{
+		get { return total_buy_list ?? (total_buy_list = LoadTable("TotalBuy")); }
+	}
+
+	// rows keyed by one column, as uint or int as the callers look them up
+	static Hashtable LoadKeyed<T>(string name, string key, bool uint_key) where T : struct
+	{
+		Hashtable map = new Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[uint_key ? (object)uint.Parse(row[key]) : int.Parse(row[key])] = ReadRow<T>(row);
+		return map;
+	}
+	#endregion
+
+	#region wall (issue 8)
+	static List<SoldierMBInfo> soldier_mb_list;
+
+	public static List<SoldierMBInfo> SoldierMB_List
+	{
+		get
+		{
+			if (soldier_mb_list == null)
+			{
+				soldier_mb_list = new List<SoldierMBInfo>();
+				foreach (Dictionary<string, string> row in LoadTable("SoldierMB"))
+				{
+					SoldierMBInfo info = new SoldierMBInfo();
+					info.ExcelID = int.Parse(row["ExcelID"]);
+					info.Level = int.Parse(row["Level"]);
+					info.Name = row["Name"];
+					soldier_mb_list.Add(info);
+				}
+			}
+			return soldier_mb_list;
+		}
+	}
+	#endregion
+
 	#region issue 4: battle
 	static List<SoldierCounterData> soldier_counter_list;
-	static Dictionary<uint, GuildInstanceInfo> guild_instance_info_map;
-	static Dictionary<uint, ItemInfo> item_info_map;
+	static System.Collections.Hashtable guild_instance_info_map;
 
 	// 兵种相剋: 攻方兵种对守方兵种的伤害倍率
 	public static List<SoldierCounterData> SoldierCounterList
 	{
-		get
-		{
-			if (soldier_counter_list == null)
-			{
-				soldier_counter_list = new List<SoldierCounterData>();
-				foreach (Dictionary<string, string> row in LoadTable("SoldierCounter"))
-				{
-					SoldierCounterData data = new SoldierCounterData();
-					data.SoldierID1 = int.Parse(row["SoldierID"]);
-					data.CounterSoldierID2 = int.Parse(row["CounterSoldierID"]);
-					data.CounterRate3 = float.Parse(row["CounterRate"], System.Globalization.CultureInfo.InvariantCulture);
-					soldier_counter_list.Add(data);
-				}
-			}
-			return soldier_counter_list;
-		}
+		get { return soldier_counter_list ?? (soldier_counter_list = LoadTable("SoldierCounter").ConvertAll(ReadRow<SoldierCounterData>)); }
 	}
 
 	public static VictorPathCfg VictorPath_Cfg
 	{
-		get
-		{
-			VictorPathCfg cfg = new VictorPathCfg();
-			cfg.AddNum = uint.Parse(LoadTable("VictorPathCfg")[0]["AddNum"]);
-			return cfg;
-		}
+		get { return ReadRow<VictorPathCfg>(LoadTable("VictorPathCfg")[0]); }
 	}
 
-	public static Dictionary<uint, GuildInstanceInfo> GuildInstanceInfo_Map
+	// "Stage" -> GuildInstanceInfo
+	public static System.Collections.Hashtable GuildInstanceInfo_Map
 	{
-		get
-		{
-			if (guild_instance_info_map == null)
-			{
-				guild_instance_info_map = new Dictionary<uint, GuildInstanceInfo>();
-				foreach (Dictionary<string, string> row in LoadTable("GuildInstanceInfo"))
-				{
-					GuildInstanceInfo info = new GuildInstanceInfo();
-					info.Stage = uint.Parse(row["Stage"]);
-					info.Dev = uint.Parse(row["Dev"]);
-					guild_instance_info_map[info.Stage] = info;
-				}
-			}
-			return guild_instance_info_map;
-		}
-	}
-
-	public static Dictionary<uint, ItemInfo> ItemInfo_Map
-	{
-		get
-		{
-			if (item_info_map == null)
-			{
-				item_info_map = new Dictionary<uint, ItemInfo>();
-				foreach (Dictionary<string, string> row in LoadTable("Item"))
-				{
-					ItemInfo info = new ItemInfo();
-					info.Name = row["Name"];
-					info.IconName = row["IconName"];
-					item_info_map[uint.Parse(row["ExcelID"])] = info;
-				}
-			}
-			return item_info_map;
-		}
+		get { return guild_instance_info_map ?? (guild_instance_info_map = LoadMap<GuildInstanceInfo>("GuildInstanceInfo", "Stage")); }
 	}
 	#endregion
 }

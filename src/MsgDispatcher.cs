@@ -10,6 +10,43 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		Register(GAME_MSG.GAMECMD_GET_CHAR_ATB, b => PlayerInfoManager.instance.ReqCharAtbRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ITEM, b => ItemsManager.instance.ReqItemListRst(b));
+		// quests (issue 11)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_QUEST, b => QuestManager.Instance.CharQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, b => QuestManager.Instance.BuildQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_DAILY_QUEST, b => QuestManager.Instance.DailyQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, b => QuestManager.Instance.ClaimCharQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, b => QuestManager.Instance.ClaimBuildQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_DAILY_QUEST, b => QuestManager.Instance.ClaimDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, b => QuestManager.Instance.AcceptDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
+		// equipment (issue 12)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_EQUIPMENT, b => EquipManager.Instance.ReqCharEquipRst(b));
+		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
+		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
+		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
+		// the city
+		Register(GAME_MSG.GAMECMD_BUILDING_TE, b => BuildingManager.instance.ProcessBuidFinish(b));
+		Register(GAME_MSG.GAMECMD_BUILD_BUILDING, b => BuildingManager.instance.ReqBuidRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_LIST, b => BuildingManager.instance.ProcessBuidingList(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST, b => BuildingManager.instance.ProcessBuidTeList(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, b => BuildingManager.instance.ReqInstantBuildRst(b));
+		Register(GAME_MSG.GAMECMD_DESTROY_BUILDING, b => BuildingManager.instance.DestroyBuildingRst(b));
+		Register(GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING, b => BuildingManager.instance.CancelBuildRst(b));
+		Register(GAME_MSG.GAMECMD_BUY_BUILD_QUEUE, b => BuildingManager.instance.BuyBuildQueueRst(b));
+		Register(GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING, b => BuildingManager.instance.ChangeResBuildingTypeRst(b));
+		Register(GAME_MSG.GAMECMD_GET_SERVER_TIME, b => BuildingManager.instance.BeginWorldTimeCutDown(b));
+		Register(GAME_MSG.GAMECMD_ACCELERATE, AccelerateWin.AccelerateRst);
+		Register(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, AccelerateWin.UseItemAccelerateRst);
+		// the wall
+		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
+		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
+		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
+		// battle and Victor Path (issue 4)
 		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STATUS, b => VPManager.Instance.GetVPStatusRst(b));
 		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR, b => VPManager.Instance.GetVPLevelStarRst(b));
 		Register(GAME_MSG.GAMECMD_RESET_VICTOR_PATH, b => VPManager.Instance.ResetTryNumRst(b));
@@ -29,6 +66,7 @@ public class MsgDispatcher : MonoBehaviour
 		while (TcpMsger.TryReceive(out body))
 		{
 			TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T cmd = DataConvert.ByteToStruct<TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body);
+			LoadingManager.instance.ClearLoadingCmd((int)cmd.nGameCmd2);
 			Action<byte[]> handler;
 			if (!mHandlers.TryGetValue(cmd.nGameCmd2, out handler))
 			{

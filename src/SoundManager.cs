@@ -1,8 +1,16 @@
 using UnityEngine;
 
-//聲音管理: 背景音樂與戰鬥音效, 各用一個AudioSource播放Resources/Sound下的聲音
+// 声音: the game's sound effects and music, played through an AudioSource each for the main
+// scene's music, the battle's music and the attack sounds (clips from Resources/Sound).
 public static class SoundManager
 {
+	#region city issue
+	public static void PlayLevelupMusic()
+	{
+	}
+	#endregion
+
+	#region issue 4: battle
 	static AudioSource main_scene_source;
 	static AudioSource battle_source;
 	static AudioSource effect_source;
@@ -69,4 +77,5 @@ public static class SoundManager
 	{
 		Play(GetSource(ref effect_source, "EffectSound"), "dragon", false);
 	}
+	#endregion
 }

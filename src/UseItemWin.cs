@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// The window that spends an item (or diamonds in its place) on one thing: the "com" skill 100 here.
+/// </summary>
+public class UseItemWin : MonoBehaviour
+{
+	public UILabel		title_label;
+	public UILabel		num_label;			// 拥有/需要 物品数量
+	public GameObject	use_btn;			// 使用物品
+	public GameObject	buy_use_btn;		// 用钻石代替
+
+	public static GameObject OpenWindow()
+	{
+		GameObject obj = U3dCmn.GetObjFromPrefab("Items/UseItemWin");
+		if (obj != null)
+		{
+			obj.transform.localPosition = new Vector3(0,0,CommonData.GetDepth());
+		}
+		return obj;
+	}
+
+	void DismissPanel()
+	{
+		CommonData.SubDepth(transform.localPosition.z);
+		Destroy(gameObject);
+	}
+
+	#region Victor Path (issue 4)
+	// 征服之路: 重置挑战次数, 用道具(8006)或钻石
+	public void InitialVPData()
+	{
+		title_label.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SURE_RESET_VP);
+		num_label.text = ItemsManager.instance.GetItem(8006).nNum2 + "/1";
+		UIEventListener.Get(use_btn).onClick = delegate { VPManager.Instance.ResetTryNum(0); };
+		UIEventListener.Get(buy_use_btn).onClick = delegate { VPManager.Instance.ResetTryNum(1); };
+	}
+	#endregion
+}
