@@ -15,6 +15,7 @@ public static class GameStart
 		PlayerInfoManager info = PlayerInfoManager.instance;
 		ItemsManager items = ItemsManager.instance;
 		EquipManager equips = EquipManager.Instance;
+		VPManager vp = VPManager.Instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
 		U3dCmn.GetObjFromPrefab("BuildingManager");
 		Engine.RunFrame(0f);

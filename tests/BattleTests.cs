@@ -207,7 +207,58 @@ public class BattleTests
 		Assert.True(Play(() => GameObject.Find("VP/VPBattleLogWin") != null));
 		Assert.Equal("Round 2/40", scene.battle_round.text);
 		Assert.Equal("2", Win<VPBattleLogWin>("VP/VPBattleLogWin").star_label.text);
+		Assert.True(GameObject.Find("BattleSound").GetComponent<AudioSource>().isPlaying);
 		Assert.True(Play(() => GameObject.Find("Battle/BattleScene") == null));
+		Assert.False(GameObject.Find("BattleSound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.Find("MainSceneSound").GetComponent<AudioSource>().isPlaying);
+	}
+
+	static byte[] ResetReply(int rst, byte diamond, params ItemUnit[] items)
+	{
+		STC_GAMECMD_RESET_VICTOR_PATH_T reply = new STC_GAMECMD_RESET_VICTOR_PATH_T();
+		reply.nRst1 = rst;
+		reply.bUseDiamond2 = diamond;
+		reply.nDiamond3 = 30;
+		reply.nNum4 = (uint)items.Length;
+		return Concat(TestGame.Bytes(reply), DataConvert.StructArrayToByte(items));
+	}
+
+	static string Text(string window)
+	{
+		return GameObject.Find(window + "/Text").GetComponent<UILabel>().text;
+	}
+
+	[Fact]
+	public void ResettingTheAttemptsSpendsAnItemOrDiamondsOrSaysWhyNot()
+	{
+		ItemUnit scroll = new ItemUnit();
+		scroll.nExcelID1 = 8006;
+		scroll.nNum2 = 1;
+		TestGame.Start(TestGame.Reply(GAME_MSG.GAMECMD_RESET_VICTOR_PATH, GAME_MSG.GAMECMD_RESET_VICTOR_PATH, ResetReply(0, 0, scroll)));
+		ItemsManager.instance.AddItem(8006, 2);
+		CommonData.player_online_info.Diamond = 100;
+		STC_GAMECMD_START_COMBAT_VICTORPATH_T no_attempts = new STC_GAMECMD_START_COMBAT_VICTORPATH_T();
+		no_attempts.nRst1 = -3;
+		VPManager.Instance.StartBattleRst(TestGame.Bytes(no_attempts));
+		Assert.Equal("No attempts left. Reset them?", PopConfirmWin.instance.text_label.text);
+		TestGame.Run("click PopConfirmWin/ok_btn");
+		Assert.Equal("2/1", Win<UseItemWin>("Items/UseItemWin").num_label.text);
+
+		TestGame.Run("click Items/UseItemWin/use_btn");
+		Assert.Equal(0, TestGame.Sent<CTS_GAMECMD_RESET_VICTOR_PATH_T>(GAME_MSG.GAMECMD_RESET_VICTOR_PATH).bUseDiamond3);
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("Items/UseItemWin") == null));
+		Assert.Equal(1u, ItemsManager.instance.GetItem(8006).nNum2);
+		Assert.Equal(5u, VPManager.Instance.try_num);
+		Assert.Equal("The attempts have been reset.", Text("PromptWin"));
+
+		VPManager.Instance.ResetTryNumRst(ResetReply(0, 1));
+		Assert.Equal(70u, CommonData.player_online_info.Diamond);
+		VPManager.Instance.ResetTryNumRst(ResetReply(-2, 1));
+		Assert.Equal("Your VIP level is too low.", Text("LackVipWin"));
+		VPManager.Instance.ResetTryNumRst(ResetReply(-10, 0));
+		Assert.Equal("Not enough Conquest Reset Scroll.", Text("WarnWin"));
+		VPManager.Instance.ResetTryNumRst(ResetReply(-1, 0));
+		Assert.Equal("Parameter error.", Text("WarnWin"));
 	}
 
 	[Fact]
