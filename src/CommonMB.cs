@@ -247,6 +247,36 @@ public static class CommonMB
 	}
 	#endregion
 
+	#region research issue
+	static List<TechDesc> tech_desc_list;
+	static Hashtable tech_info_map, university_info_map;
+	static List<uint> riseofempire_open_list;
+
+	// every tech, in the table's order
+	public static List<TechDesc> TechDesc_List
+	{
+		get { return tech_desc_list ?? (tech_desc_list = LoadTable("TechDesc").ConvertAll(row => ReadRow<TechDesc>(row))); }
+	}
+
+	// "ExcelID_TechLevel" -> TechInfo
+	public static Hashtable TechInfo_Map
+	{
+		get { return tech_info_map ?? (tech_info_map = LoadMap<TechInfo>("TechInfo", "ExcelID", "TechLevel")); }
+	}
+
+	// "Level" -> UniversityInfo
+	public static Hashtable UniversityInfo_Map
+	{
+		get { return university_info_map ?? (university_info_map = LoadMap<UniversityInfo>("University", "Level")); }
+	}
+
+	// the empire event's types that are open (CMNCMD.RISEOFEMPIRE_EVENT_TYPE)
+	public static List<uint> RiseofEmpireOpen_List
+	{
+		get { return riseofempire_open_list ?? (riseofempire_open_list = LoadTable("RiseofEmpire").ConvertAll(row => uint.Parse(row["Type"]))); }
+	}
+	#endregion
+
 	#region wall (issue 8)
 	static List<SoldierMBInfo> soldier_mb_list;
 

@@ -70,4 +70,15 @@ public class NewbieQuestManager : MonoBehaviour
 	{
 		ui_prompt_arrow.SetActive(false);
 	}
+
+	#region research issue
+	// 引导研究: the arrow points at the research button while the newbie quest asks for a research
+	public void GuideTechBtn()
+	{
+		int step = (int)CommonData.player_online_info.NewbieGuideStep;
+		if (!finish_newbie && CommonMB.NewBieQuestInfo_Map.Contains(step)
+			&& ((NewBieQuestInfo)CommonMB.NewBieQuestInfo_Map[step]).Guide == "RESEARCHTECH")
+			ui_prompt_arrow.SetActive(true);
+	}
+	#endregion
 }
