@@ -265,6 +265,8 @@ public class BattleTests
 	public void ALostFightOpensTheLoseWindowAndSkipEndsItAtOnce()
 	{
 		StartAs77();
+		VPManager.Instance.ComplexCombatLogRst(Concat(new byte[4], Log(2), new byte[1]));
+		Assert.Null(GameObject.Find("Battle/BattleScene"));
 		BattleManager.Instance.LaunchVPBattleWin(Combat(2), 0);
 		Engine.RunFrame(0.1f);
 		TestGame.Run("click Battle/BattleScene SkipBattle");
