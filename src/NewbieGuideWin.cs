@@ -15,4 +15,12 @@ public class NewbieGuideWin : MonoBehaviour
 		now_step = 1;
 		dialog_label.text = U3dCmn.GetWarnErrTipFromMB(1102);
 	}
+
+	#region issue 4: battle
+	// 新手战斗结束 (BattleManager.NewBieBattleResult): 引导进入下一步
+	void OnBattleEnd()
+	{
+		now_step = 2;
+	}
+	#endregion
 }
