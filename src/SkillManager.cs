@@ -50,8 +50,8 @@ public class SkillManager : MonoBehaviour
 	{
 		CTS_GAMECMD_GET_SKILL_T kCmd = new CTS_GAMECMD_GET_SKILL_T();
 
-		kCmd.nCmd1 = (ushort)CMD_MODULE.CMD_GAMECMD;
-		kCmd.nGameCmd2 = (ushort)GAMECMD_INFO.GAMECMD_11_GET_SKILL;
+		kCmd.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		kCmd.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_SKILL;
 
 		TcpMsger.SendLogicData<CTS_GAMECMD_GET_SKILL_T>(kCmd);
 	}
@@ -86,13 +86,13 @@ public class SkillManager : MonoBehaviour
 	{
 		CTS_GAMECMD_UPGRADE_SKILL_T kCmd = new CTS_GAMECMD_UPGRADE_SKILL_T();
 
-		kCmd.nCmd1 = (ushort)CMD_MODULE.CMD_GAMECMD;
-		kCmd.nGameCmd2 = (ushort)GAMECMD_INFO.GAMECMD_12_UPGRADE_SKILL;
+		kCmd.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		kCmd.nGameCmd2 = (uint)GAME_MSG.GAMECMD_UPGRADE_SKILL;
 		kCmd.nExcelID3= excel_id;
 		kCmd.bUseDiamond4 = use_diamond;
 
 		TcpMsger.SendLogicData<CTS_GAMECMD_UPGRADE_SKILL_T>(kCmd);
-        LoadingManager.instance.AddLoadingCmd((ushort)GAMECMD_INFO.GAMECMD_12_UPGRADE_SKILL);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_UPGRADE_SKILL);
 	}
 
 
@@ -183,11 +183,11 @@ public class SkillManager : MonoBehaviour
 	{
 		CTS_GAMECMD_RESET_SKILL_T kCmd = new CTS_GAMECMD_RESET_SKILL_T();
 		
-		kCmd.nCmd1 = (ushort)CMD_MODULE.CMD_GAMECMD;
-		kCmd.nGameCmd2 = (ushort)GAMECMD_INFO.GAMECMD_13_RESET_SKILL;
+		kCmd.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		kCmd.nGameCmd2 = (uint)GAME_MSG.GAMECMD_RESET_SKILL;
 		
 		TcpMsger.SendLogicData<CTS_GAMECMD_RESET_SKILL_T>(kCmd);
-        LoadingManager.instance.AddLoadingCmd((ushort)GAMECMD_INFO.GAMECMD_13_RESET_SKILL);
+        LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_RESET_SKILL);
 
 	}
 	

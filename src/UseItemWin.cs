@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// The window that spends an item (or diamonds in its place) on one thing: the "com" skill 100 here.
+/// </summary>
+public class UseItemWin : MonoBehaviour
+{
+	public UILabel		title_label;
+	public UILabel		num_label;			// 拥有/需要 物品数量
+	public GameObject	use_btn;			// 使用物品
+	public GameObject	buy_use_btn;		// 用钻石代替
+
+	public static GameObject OpenWindow()
+	{
+		GameObject obj = U3dCmn.GetObjFromPrefab("Items/UseItemWin");
+		if (obj != null)
+		{
+			obj.transform.localPosition = new Vector3(0,0,CommonData.GetDepth());
+		}
+		return obj;
+	}
+
+	void DismissPanel()
+	{
+		CommonData.SubDepth(transform.localPosition.z);
+		Destroy(gameObject);
+	}
+
+	#region com skill (issue 3)
+	// 爵位附加: the item the next level of skill 100 needs
+	public void InitialComData()
+	{
+		uint com_skill_excel_id = 100;
+		uint level = SkillManager.instance.GetSkillInfo(com_skill_excel_id).nLevel2;
+		SkillInfo next = U3dCmn.GetSkillInfoFromMb(com_skill_excel_id, level + 1);
+		title_label.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ADD_COM_TITLE);
+		num_label.text = ItemsManager.instance.GetItem(next.ItemID).nNum2 + "/" + next.ItemNum;
+		UIEventListener.Get(use_btn).onClick = delegate { SkillManager.instance.AddComWithItem(0); };
+		UIEventListener.Get(buy_use_btn).onClick = delegate { SkillManager.instance.AddComWithItem(1); };
+	}
+	#endregion
+}
