@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using GAMECMD;
+using STCCMD;
+//主线程上分发服务器的回应: 按 GAME_MSG 调用登记的处理函数, 传入消息头之后的数据
+public class MsgDispatcher : MonoBehaviour
+{
+	static readonly Dictionary<uint, Action<byte[]>> mHandlers = new Dictionary<uint, Action<byte[]>>();
+
+	static MsgDispatcher()
+	{
+		Register(GAME_MSG.GAMECMD_GET_CHAR_ATB, b => PlayerInfoManager.instance.ReqCharAtbRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ITEM, b => ItemsManager.instance.ReqItemListRst(b));
+		// quests (issue 11)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_QUEST, b => QuestManager.Instance.CharQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BUILDING_QUEST, b => QuestManager.Instance.BuildQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_GET_DAILY_QUEST, b => QuestManager.Instance.DailyQuestListRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, b => QuestManager.Instance.ClaimCharQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, b => QuestManager.Instance.ClaimBuildQuestRst(b));
+		Register(GAME_MSG.GAMECMD_FINISH_DAILY_QUEST, b => QuestManager.Instance.ClaimDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_ACCEPT_DAILY_QUEST, b => QuestManager.Instance.AcceptDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_DAILY_QUEST, b => QuestManager.Instance.ResetDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_DIRECT_FINISH_DAILY_QUEST, b => QuestManager.Instance.DirectFinishDailyQuestRst(b));
+		Register(GAME_MSG.GAMECMD_GET_NEXT_GUIDE_QUEST, b => QuestManager.Instance.GetGuideQuestRst(b));
+		// equipment (issue 12)
+		Register(GAME_MSG.GAMECMD_GET_CHAR_EQUIPMENT, b => EquipManager.Instance.ReqCharEquipRst(b));
+		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
+		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
+		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
+	}
+
+	static void Register(GAME_MSG code, Action<byte[]> handler)
+	{
+		mHandlers[(uint)code] = handler;
+	}
+
+	void Update()
+	{
+		int head = U3dCmn.GetSizeofSimpleStructure<TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>();
+		byte[] body;
+		while (TcpMsger.TryReceive(out body))
+		{
+			TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T cmd = DataConvert.ByteToStruct<TTY_LPGAMEPLAY_CLIENT_GAME_CMD_T>(body);
+			LoadingManager.instance.ClearLoadingCmd((int)cmd.nGameCmd2);
+			Action<byte[]> handler;
+			if (!mHandlers.TryGetValue(cmd.nGameCmd2, out handler))
+			{
+				Debug.Log("MsgDispatcher: no handler for GAME_MSG " + cmd.nGameCmd2);
+				continue;
+			}
+			byte[] data = new byte[body.Length - head];
+			Array.Copy(body, head, data, 0, data.Length);
+			handler(data);
+		}
+	}
+}
