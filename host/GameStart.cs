@@ -15,6 +15,7 @@ public static class GameStart
 		PlayerInfoManager info = PlayerInfoManager.instance;
 		ItemsManager items = ItemsManager.instance;
 		EquipManager equips = EquipManager.Instance;
+		SkillManager skills = SkillManager.instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
 		Engine.RunFrame(0f);
 	}

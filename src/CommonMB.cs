@@ -144,4 +144,14 @@ public static class CommonMB
 		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
 	}
 	#endregion
+
+	#region skills (issue 3): skill level table
+	static System.Collections.Hashtable skill_info_map;
+
+	// "ExcelID_Level" -> SkillInfo
+	public static System.Collections.Hashtable SkillInfo_Map
+	{
+		get { return skill_info_map ?? (skill_info_map = LoadMap<SkillInfo>("SkillInfo", "ExcelID", "Level")); }
+	}
+	#endregion
 }

@@ -28,6 +28,10 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_GET_EQUIPMENT, b => EquipManager.Instance.ReqEquipListRst(b));
 		Register(GAME_MSG.GAMECMD_EQUIP_EQUIPMENT, b => EquipManager.Instance.DressEquipRst(b));
 		Register(GAME_MSG.GAMECMD_FUSE_EQUIPMENT, b => EquipManager.Instance.SynthEquipRst(b));
+		// skills (issue 3)
+		Register(GAME_MSG.GAMECMD_GET_SKILL, b => SkillManager.instance.ReqSkillRst(b));
+		Register(GAME_MSG.GAMECMD_UPGRADE_SKILL, b => SkillManager.instance.UpgradeSkillRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_SKILL, b => SkillManager.instance.ResetTechRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

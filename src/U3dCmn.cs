@@ -234,4 +234,12 @@ public static class U3dCmn
 			NGUITools.AddChild(parent, star_item).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
 	}
 	#endregion
+
+	#region skills (issue 3)
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static SkillInfo GetSkillInfoFromMb(uint skill_id, uint level)
+	{
+		return GetRow<SkillInfo>(CommonMB.SkillInfo_Map, skill_id, level);
+	}
+	#endregion
 }
