@@ -17,6 +17,7 @@ public static class GameStart
 		EquipManager equips = EquipManager.Instance;
 		SkillManager skills = SkillManager.instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
+		U3dCmn.GetObjFromPrefab("BuildingManager");
 		Engine.RunFrame(0f);
 	}
 

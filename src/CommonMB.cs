@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -142,6 +143,131 @@ public static class CommonMB
 	public static System.Collections.Hashtable EquipInfo_Map
 	{
 		get { return equip_info_map ?? (equip_info_map = LoadMap<EquipInfo>("EquipInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
+	#region city issue
+	static Hashtable building_info_map, res_building_info_map, building_desc_map, castle_info_map;
+	static Hashtable warehouse_info_map, instance_info_map, common_define_map;
+	static List<Dictionary<string, string>> build_queue_list, total_buy_list;
+
+	// excel id (int) -> Hashtable of level (int) -> BuildingInfo; the plots' Production and
+	// Capacity columns go to ResBuildingInfo_Map, keyed the same way
+	public static Hashtable BuildingInfo_Map
+	{
+		get
+		{
+			if (building_info_map == null)
+			{
+				building_info_map = new Hashtable();
+				res_building_info_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("BuildingInfo"))
+				{
+					BuildingInfo info = ReadRow<BuildingInfo>(row);
+					if (!building_info_map.Contains(info.ID))
+					{
+						building_info_map[info.ID] = new Hashtable();
+						res_building_info_map[info.ID] = new Hashtable();
+					}
+					((Hashtable)building_info_map[info.ID])[info.Level] = info;
+					((Hashtable)res_building_info_map[info.ID])[info.Level] = ReadRow<ResBuildingInfo>(row);
+				}
+			}
+			return building_info_map;
+		}
+	}
+
+	public static Hashtable ResBuildingInfo_Map
+	{
+		get
+		{
+			Hashtable loaded = BuildingInfo_Map;
+			return res_building_info_map;
+		}
+	}
+
+	// excel id (int) -> BuildingDesc
+	public static Hashtable BuildingDesc_Map
+	{
+		get { return building_desc_map ?? (building_desc_map = LoadKeyed<BuildingDesc>("BuildingDesc", "ExcelID", false)); }
+	}
+
+	// castle level (uint) -> CastleInfo
+	public static Hashtable CastleInfo_Map
+	{
+		get { return castle_info_map ?? (castle_info_map = LoadKeyed<CastleInfo>("Castle", "Level", true)); }
+	}
+
+	// warehouse level (uint) -> WareHouseInfo
+	public static Hashtable WareHouseInfo_Map
+	{
+		get { return warehouse_info_map ?? (warehouse_info_map = LoadKeyed<WareHouseInfo>("WareHouse", "Level", true)); }
+	}
+
+	// instance id (uint) -> InstanceMBInfo
+	public static Hashtable InstanceMBInfo_Map
+	{
+		get { return instance_info_map ?? (instance_info_map = LoadKeyed<InstanceMBInfo>("Instance", "ID", true)); }
+	}
+
+	// CommonDefineID (uint) -> number
+	public static Hashtable CommonDefine_Map
+	{
+		get
+		{
+			if (common_define_map == null)
+			{
+				common_define_map = new Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("CommonDefine"))
+					common_define_map[uint.Parse(row["ID"])] = int.Parse(row["Num"]);
+			}
+			return common_define_map;
+		}
+	}
+
+	// rows Num (the nth bought queue), Vip (needed to buy it), Price (diamonds)
+	public static List<Dictionary<string, string>> BuildQueue_List
+	{
+		get { return build_queue_list ?? (build_queue_list = LoadTable("BuildQueue")); }
+	}
+
+	// rows TotalDiamond (a tier of the diamonds bought in all), TotalGems (its reward), ascending
+	public static List<Dictionary<string, string>> TotalBuy_List
+	{
+		get { return total_buy_list ?? (total_buy_list = LoadTable("TotalBuy")); }
+	}
+
+	// rows keyed by one column, as uint or int as the callers look them up
+	static Hashtable LoadKeyed<T>(string name, string key, bool uint_key) where T : struct
+	{
+		Hashtable map = new Hashtable();
+		foreach (Dictionary<string, string> row in LoadTable(name))
+			map[uint_key ? (object)uint.Parse(row[key]) : int.Parse(row[key])] = ReadRow<T>(row);
+		return map;
+	}
+	#endregion
+
+	#region wall (issue 8)
+	static List<SoldierMBInfo> soldier_mb_list;
+
+	public static List<SoldierMBInfo> SoldierMB_List
+	{
+		get
+		{
+			if (soldier_mb_list == null)
+			{
+				soldier_mb_list = new List<SoldierMBInfo>();
+				foreach (Dictionary<string, string> row in LoadTable("SoldierMB"))
+				{
+					SoldierMBInfo info = new SoldierMBInfo();
+					info.ExcelID = int.Parse(row["ExcelID"]);
+					info.Level = int.Parse(row["Level"]);
+					info.Name = row["Name"];
+					soldier_mb_list.Add(info);
+				}
+			}
+			return soldier_mb_list;
+		}
 	}
 	#endregion
 
