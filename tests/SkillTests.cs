@@ -93,7 +93,7 @@ public class SkillTests
 		Assert.True(TestGame.RunUntil(() => SkillManager.instance.GetSkillInfo(1).nLevel2 == 2));
 		Assert.Equal(0u, ItemsManager.instance.GetItem(2001).nNum2);
 		Assert.False(LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_UPGRADE_SKILL));
-		Assert.NotEmpty(TestGame.Requests(GAME_MSG.GAMECMD_UPLOAD_SHADOW));
+		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_UPLOAD_SHADOW).Count > 0));
 	}
 
 	[Fact]
