@@ -54,6 +54,10 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
 		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
 		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
+		// skills (issue 3)
+		Register(GAME_MSG.GAMECMD_GET_SKILL, b => SkillManager.instance.ReqSkillRst(b));
+		Register(GAME_MSG.GAMECMD_UPGRADE_SKILL, b => SkillManager.instance.UpgradeSkillRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_SKILL, b => SkillManager.instance.ResetTechRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -365,4 +365,12 @@ public static class U3dCmn
 		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
 	}
 	#endregion
+
+	#region skills (issue 3)
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static SkillInfo GetSkillInfoFromMb(uint skill_id, uint level)
+	{
+		return GetRow<SkillInfo>(CommonMB.SkillInfo_Map, skill_id, level);
+	}
+	#endregion
 }
