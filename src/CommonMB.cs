@@ -46,4 +46,45 @@ public static class CommonMB
 		}
 		return rows;
 	}
+
+	#region 邮件 (mail)
+	static Dictionary<uint, ItemInfo> item_info_map;
+	static Dictionary<uint, EquipDescInfo> equip_desc_info_map;
+
+	public static Dictionary<uint, ItemInfo> ItemInfo_Map
+	{
+		get
+		{
+			if (item_info_map == null)
+			{
+				item_info_map = new Dictionary<uint, ItemInfo>();
+				foreach (Dictionary<string, string> row in LoadTable("Item"))
+				{
+					ItemInfo info = new ItemInfo();
+					info.IconName = row["IconName"];
+					item_info_map[uint.Parse(row["ExcelID"])] = info;
+				}
+			}
+			return item_info_map;
+		}
+	}
+
+	public static Dictionary<uint, EquipDescInfo> EquipDescInfo_Map
+	{
+		get
+		{
+			if (equip_desc_info_map == null)
+			{
+				equip_desc_info_map = new Dictionary<uint, EquipDescInfo>();
+				foreach (Dictionary<string, string> row in LoadTable("EquipDesc"))
+				{
+					EquipDescInfo info = new EquipDescInfo();
+					info.IconName = row["IconName"];
+					equip_desc_info_map[uint.Parse(row["ExcelID"])] = info;
+				}
+			}
+			return equip_desc_info_map;
+		}
+	}
+	#endregion
 }

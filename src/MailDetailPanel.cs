@@ -1,6 +1,7 @@
 using UnityEngine;
 using NGUI;
 using GAMECMD;
+using CMNCMD;
 
 /// <summary>
 /// Detail view for a single mail or web notice, including the icon grid for rewards or battle loot.
@@ -43,6 +44,9 @@ public class MailDetailPanel : MonoBehaviour
 		// The reward area is hidden and its old icons deleted before the new mail is drawn. This
 		// stops icons from the previous mail from showing.
 		award_obj.SetActive(false);
+		reply_obj.SetActive(true);
+		delete_obj.SetActive(true);
+		add_friend_obj.SetActive(true);
 		MessageWin.ShowMailDeatialPanel = true;
 		mail_detail_panel.gameObject.SetActive(true);
 		mail_detail_panel.GetComponent<UITweener>().Play(true);

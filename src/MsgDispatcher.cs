@@ -10,6 +10,8 @@ public class MsgDispatcher : MonoBehaviour
 
 	static MsgDispatcher()
 	{
+		Register(GAME_MSG.GAMECMD_GET_MAIL, b => MessageManager.instance.ReqMailListRst(b));
+		Register(GAME_MSG.GAMECMD_DELETE_MAIL, b => MessageManager.instance.ReqDeleteMailRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

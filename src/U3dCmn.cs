@@ -148,4 +148,61 @@ public static class U3dCmn
 			sec = 0;
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
+
+	#region 邮件 (mail)
+	// How far a label's text reaches below its top
+	public static float GetLabelOffsetY(UILabel label)
+	{
+		return label.relativeSize.y * label.transform.localScale.y;
+	}
+
+	public static string GetDiamondIconName()
+	{
+		return "diamond";
+	}
+
+	public static string GetFoodIconName()
+	{
+		return "food";
+	}
+
+	public static string GetWoodIconName()
+	{
+		return "wood";
+	}
+
+	public static string GetOreIconName()
+	{
+		return "ore";
+	}
+
+	public static string GetGoldIconName()
+	{
+		return "gold";
+	}
+
+	public static string GetDragonMedalIcon()
+	{
+		return "dragon_medal";
+	}
+
+	public static string GetIconFromSoldierID(int excel_id, int level)
+	{
+		return "soldier" + excel_id + "_" + level;
+	}
+
+	public static ItemInfo GetItemInfo(uint excel_id)
+	{
+		ItemInfo info;
+		CommonMB.ItemInfo_Map.TryGetValue(excel_id, out info);
+		return info;
+	}
+
+	public static EquipDescInfo GetEquipDesc(uint excel_id)
+	{
+		EquipDescInfo info;
+		CommonMB.EquipDescInfo_Map.TryGetValue(excel_id, out info);
+		return info;
+	}
+	#endregion
 }

@@ -1,0 +1,87 @@
+using UnityEngine;
+using GAMECMD;
+
+/// <summary>
+/// The mail window: the player's mails from MessageManager, one row each; a row opens the mail
+/// in MailDetailPanel, whose closing draws the list again.
+/// </summary>
+public class MessageWin : MonoBehaviour
+{
+	public static bool ShowMailDeatialPanel = false;
+	public MailDetailPanel	mail_detail_panel;		//邮件详细
+	public UIGrid			mail_grid;				//邮件列表
+	public GameObject		mail_item;				//邮件列表项
+	bool initial_ui = false;
+
+	#region 打开窗口
+	public static GameObject OpenWindow()
+	{
+		GameObject obj = U3dCmn.GetObjFromPrefab("Message/MessageWin");
+		if (obj != null)
+		{
+			obj.transform.localPosition = new Vector3(0,0,CommonData.GetDepth());
+		}
+		return obj;
+	}
+	#endregion
+
+	#region 删除窗口
+	void DismissPanel()
+	{
+		ShowMailDeatialPanel = false;
+		CommonData.SubDepth(transform.localPosition.z);
+		Destroy(gameObject);
+	}
+	#endregion
+
+	void Awake()
+	{
+		// The prefab links the detail panel to this window and to the list that it covers.
+		mail_detail_panel = U3dCmn.GetChildObjByName(gameObject, "mail_detail_panel").GetComponent<MailDetailPanel>();
+		mail_detail_panel.message_win = this;
+		mail_detail_panel.personal_mail_panel = mail_detail_panel.sys_panel = mail_grid.gameObject;
+	}
+
+	void Start()
+	{
+		InitialData(true);
+	}
+
+	void Update()
+	{
+		if (initial_ui)
+		{
+			initial_ui = false;
+			RefreshList();
+		}
+	}
+
+	#region 初始化数据
+	// refresh asks the server for the list again; its reply calls InitialData(false)
+	public void InitialData(bool refresh)
+	{
+		if (refresh)
+		{
+			MessageManager.instance.ReqMailList();
+		}
+		initial_ui = true;
+	}
+	#endregion
+
+	#region 邮件列表
+	void RefreshList()
+	{
+		mail_grid.gameObject.SetActive(true);
+		U3dCmn.DeleteChildObj(mail_grid.gameObject);
+		for (int i = 0; i < MessageManager.instance.mail_list.Count; i++)
+		{
+			MailUnit unit = MessageManager.instance.mail_list[i];
+			GameObject item = NGUITools.AddChild(mail_grid.gameObject, mail_item);
+			item.name = "MailItem" + i;
+			item.GetComponentInChildren<UILabel>().text = DataConvert.BytesToStr(unit.szTitle12);
+			UIEventListener.Get(item).onClick = delegate { mail_detail_panel.RevealPanel(unit); };
+		}
+		mail_grid.Reposition();
+	}
+	#endregion
+}
