@@ -1,5 +1,5 @@
 /// <summary>
-/// A row of the equipment description table (Resources/MB/EquipDesc.txt).
+/// One row of the equipment description table (EquipDesc).
 /// </summary>
 public struct EquipDescInfo
 {

@@ -1,7 +1,8 @@
 /// <summary>
-/// A row of the item table (Resources/MB/Item.txt).
+/// One row of the item table (Item).
 /// </summary>
 public struct ItemInfo
 {
+	public string Name;
 	public string IconName;
 }

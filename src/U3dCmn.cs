@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -149,60 +151,186 @@ public static class U3dCmn
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
 
-	#region 邮件 (mail)
-	// How far a label's text reaches below its top
-	public static float GetLabelOffsetY(UILabel label)
+	#region city issue
+	// A blank row (BeginID 0) when the table has no such level
+	public static BuildingInfo GetBuildingInfoFromMb(int excel_id, int level)
 	{
-		return label.relativeSize.y * label.transform.localScale.y;
+		Hashtable levels = (Hashtable)CommonMB.BuildingInfo_Map[excel_id];
+		if (levels != null && levels.Contains(level))
+			return (BuildingInfo)levels[level];
+		return new BuildingInfo();
 	}
 
-	public static string GetDiamondIconName()
+	public static ResBuildingInfo GetResBuildingInfoFromMb(int excel_id, int level)
 	{
-		return "diamond";
+		Hashtable levels = (Hashtable)CommonMB.ResBuildingInfo_Map[excel_id];
+		if (levels != null && levels.Contains(level))
+			return (ResBuildingInfo)levels[level];
+		return new ResBuildingInfo();
 	}
 
-	public static string GetFoodIconName()
+	public static BuildingDesc GetBuildingDescFromMb(int excel_id)
 	{
-		return "food";
+		if (CommonMB.BuildingDesc_Map.Contains(excel_id))
+			return (BuildingDesc)CommonMB.BuildingDesc_Map[excel_id];
+		return new BuildingDesc();
 	}
 
-	public static string GetWoodIconName()
+	public static int GetCmnDefNum(uint id)
 	{
-		return "wood";
+		if (CommonMB.CommonDefine_Map.Contains(id))
+			return (int)CommonMB.CommonDefine_Map[id];
+		return 0;
 	}
 
-	public static string GetOreIconName()
+	// The VIP level needed to buy one more queue after add_build_num bought ones (0: no gate)
+	public static int GetNextVipAddBuildQueue(int add_build_num)
 	{
-		return "ore";
+		foreach (Dictionary<string, string> row in CommonMB.BuildQueue_List)
+		{
+			if (int.Parse(row["Num"]) == add_build_num + 1)
+				return int.Parse(row["Vip"]);
+		}
+		return 0;
 	}
 
-	public static string GetGoldIconName()
+	// The lowest VIP level above vip that buys a queue
+	public static int GetNextVipBuyBuildQueue(int vip)
 	{
-		return "gold";
+		int next = 0;
+		foreach (Dictionary<string, string> row in CommonMB.BuildQueue_List)
+		{
+			int need = int.Parse(row["Vip"]);
+			if (need > vip && (next == 0 || need < next))
+				next = need;
+		}
+		return next;
 	}
 
-	public static string GetDragonMedalIcon()
+	// The price of the num-th bought queue; 0 when no more can be bought
+	public static uint GetBuildingQueuePrice(uint num)
 	{
-		return "dragon_medal";
+		foreach (Dictionary<string, string> row in CommonMB.BuildQueue_List)
+		{
+			if (uint.Parse(row["Num"]) == num)
+				return uint.Parse(row["Price"]);
+		}
+		return 0;
 	}
 
+	// The next tier above the diamonds bought so far; blank when every tier is passed
+	public static TotalBuyInfo GetTotalBuyInfo(int total_buy)
+	{
+		TotalBuyInfo info = new TotalBuyInfo();
+		foreach (Dictionary<string, string> row in CommonMB.TotalBuy_List)
+		{
+			if (uint.Parse(row["TotalDiamond"]) > total_buy)
+			{
+				info.TotalDiamond = uint.Parse(row["TotalDiamond"]);
+				info.TotalGems = uint.Parse(row["TotalGems"]);
+				break;
+			}
+		}
+		return info;
+	}
+	#endregion
+
+	#region 任务 (issue 11): quest rows, reward icons
+	// A missing row gives a blank info (empty texts, no rewards)
+	static T GetRow<T>(System.Collections.Hashtable map, params object[] keys) where T : struct
+	{
+		string key = string.Join("_", keys);
+		return map.Contains(key) ? (T)map[key] : new T();
+	}
+
+	public static CharQuestInfo GetCharQuestFromMb(int type, int val, int ext_val)
+	{
+		return GetRow<CharQuestInfo>(CommonMB.CharQuestInfo_Map, type, val, ext_val);
+	}
+
+	public static BuildQuestInfo GetBuildingQuestFromMb(int building_id, int val)
+	{
+		return GetRow<BuildQuestInfo>(CommonMB.BuildQuestInfo_Map, building_id, val);
+	}
+
+	public static DailyQuestInfo GetDailyQuestFromMb(int type, int star)
+	{
+		return GetRow<DailyQuestInfo>(CommonMB.DailyQuestInfo_Map, type, star);
+	}
+
+	public static ItemInfo GetItemInfo(uint excel_id)
+	{
+		return GetRow<ItemInfo>(CommonMB.ItemInfo_Map, excel_id);
+	}
+
+	public static EquipDescInfo GetEquipDesc(uint excel_id)
+	{
+		return GetRow<EquipDescInfo>(CommonMB.EquipDesc_Map, excel_id);
+	}
+
+	public static SoldierDescInfo GetSoldierDescFromMb(int excel_id, int level)
+	{
+		return GetRow<SoldierDescInfo>(CommonMB.SoldierDesc_Map, excel_id, level);
+	}
+
+	// soldier icons are named by type and level: "soldier1_3"
 	public static string GetIconFromSoldierID(int excel_id, int level)
 	{
 		return "soldier" + excel_id + "_" + level;
 	}
 
-	public static ItemInfo GetItemInfo(uint excel_id)
+	public static string GetExpIconName() { return "icon_exp"; }
+	public static string GetFoodIconName() { return "icon_food"; }
+	public static string GetWoodIconName() { return "icon_wood"; }
+	public static string GetOreIconName() { return "icon_ore"; }
+	public static string GetGoldIconName() { return "icon_gold"; }
+	public static string GetDiamondIconName() { return "icon_diamond"; }
+	#endregion
+
+	#region issue 12: equipment
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static EquipInfo GetEquipInfo(uint excel_id, uint level)
 	{
-		ItemInfo info;
-		CommonMB.ItemInfo_Map.TryGetValue(excel_id, out info);
-		return info;
+		return GetRow<EquipInfo>(CommonMB.EquipInfo_Map, excel_id, level);
 	}
 
-	public static EquipDescInfo GetEquipDesc(uint excel_id)
+	// The item's non-zero bonuses in CMNCMD.PropertyType order, with their icon and title
+	public static System.Collections.Generic.List<CMNCMD.PropertyIconInfo> GetEquipValidProperty(EquipInfo info)
 	{
-		EquipDescInfo info;
-		CommonMB.EquipDescInfo_Map.TryGetValue(excel_id, out info);
-		return info;
+		uint[] nums = { info.ATK, info.DEF, info.CRIT, info.RESIST, info.AVOID, info.ACCURATE };
+		System.Collections.Generic.List<CMNCMD.PropertyIconInfo> list = new System.Collections.Generic.List<CMNCMD.PropertyIconInfo>();
+		for (int i = 0; i < nums.Length; i++)
+		{
+			if (nums[i] == 0)
+				continue;
+			CMNCMD.PropertyIconInfo property = new CMNCMD.PropertyIconInfo();
+			property.icon_name = "property" + (i + 1);
+			property.title = GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ATK_TITLE + i);
+			property.num = nums[i];
+			list.Add(property);
+		}
+		return list;
+	}
+
+	// star copies of star_item in a row under parent, in place of the ones shown before
+	public static void ShowEquipStar(GameObject parent, GameObject star_item, int star)
+	{
+		DeleteChildObj(parent);
+		for (int i = 0; i < star; i++)
+			NGUITools.AddChild(parent, star_item).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
+	}
+	#endregion
+
+	#region 邮件 (issue 10): mail
+	// How far a label's text reaches below its top: its lines times its scale (the font size)
+	public static float GetLabelOffsetY(UILabel label)
+	{
+		return label.text.Split('\n').Length * label.transform.localScale.y;
+	}
+
+	public static string GetDragonMedalIcon()
+	{
+		return "icon_dragon_medal";
 	}
 	#endregion
 }
