@@ -44,6 +44,11 @@ public class MsgDispatcher : MonoBehaviour
 		// mail (issue 10)
 		Register(GAME_MSG.GAMECMD_GET_MAIL, b => MessageManager.instance.ReqMailListRst(b));
 		Register(GAME_MSG.GAMECMD_DELETE_MAIL, b => MessageManager.instance.ReqDeleteMailRst(b));
+		// the wall
+		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
+		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
+		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
+		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

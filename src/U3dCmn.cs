@@ -333,4 +333,11 @@ public static class U3dCmn
 		return "icon_dragon_medal";
 	}
 	#endregion
+
+	#region wall (issue 8)
+	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
+	{
+		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
+	}
+	#endregion
 }
