@@ -1,10 +1,8 @@
 using UnityEngine;
 using GAMECMD;
 
-/// <summary>
-/// The mail window: the player's mails from MessageManager, one row each; a row opens the mail
-/// in MailDetailPanel, whose closing draws the list again.
-/// </summary>
+// 邮件: the mail window; a row of its list opens the mail in MailDetailPanel, whose closing
+// draws the list again
 public class MessageWin : MonoBehaviour
 {
 	public static bool ShowMailDeatialPanel = false;
@@ -13,26 +11,21 @@ public class MessageWin : MonoBehaviour
 	public GameObject		mail_item;				//邮件列表项
 	bool initial_ui = false;
 
-	#region 打开窗口
 	public static GameObject OpenWindow()
 	{
-		GameObject obj = U3dCmn.GetObjFromPrefab("Message/MessageWin");
-		if (obj != null)
+		GameObject go = U3dCmn.GetObjFromPrefab("Message/MessageWin");
+		if (go != null)
 		{
-			obj.transform.localPosition = new Vector3(0,0,CommonData.GetDepth());
+			go.transform.localPosition = new Vector3(0f, 0f, CommonData.GetDepth());
 		}
-		return obj;
+		return go;
 	}
-	#endregion
 
-	#region 删除窗口
 	void DismissPanel()
 	{
-		ShowMailDeatialPanel = false;
 		CommonData.SubDepth(transform.localPosition.z);
 		Destroy(gameObject);
 	}
-	#endregion
 
 	void Awake()
 	{
