@@ -49,6 +49,9 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_DIRECT_RESEARCH, b => TechnologyManager.instance.InstantResearchTechRst(b));
 		Register(GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH, b => TechnologyManager.instance.CancelResearchTechRst(b));
 		Register(GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE, b => TechnologyManager.instance.CancelWaitResearchRst(b));
+		// mail (issue 10)
+		Register(GAME_MSG.GAMECMD_GET_MAIL, b => MessageManager.instance.ReqMailListRst(b));
+		Register(GAME_MSG.GAMECMD_DELETE_MAIL, b => MessageManager.instance.ReqDeleteMailRst(b));
 		// the wall
 		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
 		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));

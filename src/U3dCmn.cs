@@ -359,6 +359,19 @@ public static class U3dCmn
 	}
 	#endregion
 
+	#region 邮件 (issue 10): mail
+	// How far a label's text reaches below its top: its lines times its scale (the font size)
+	public static float GetLabelOffsetY(UILabel label)
+	{
+		return label.text.Split('\n').Length * label.transform.localScale.y;
+	}
+
+	public static string GetDragonMedalIcon()
+	{
+		return "icon_dragon_medal";
+	}
+	#endregion
+
 	#region wall (issue 8)
 	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
 	{
