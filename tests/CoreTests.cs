@@ -82,4 +82,15 @@ public class CoreTests
 		Assert.Equal(1, confirmed);
 		Assert.False(PopConfirmWin.instance.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void TheHostLoadsTypesClicksAndShowsAWindow()
+	{
+		TestGame.Start();
+		Assert.Equal("loaded Message/WriteMessageWin", TestGame.Run("load Message/WriteMessageWin"));
+		TestGame.Run("type Message/WriteMessageWin/recv_input Bob Li");
+		Assert.Contains("\"Bob Li\"", TestGame.Run("show Message/WriteMessageWin"));
+		TestGame.Run("click Message/WriteMessageWin DismissPanel");
+		Assert.Null(Engine.FindPath("Message/WriteMessageWin"));
+	}
 }
