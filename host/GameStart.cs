@@ -16,6 +16,7 @@ public static class GameStart
 		ItemsManager items = ItemsManager.instance;
 		TechnologyManager tech = TechnologyManager.instance;
 		EquipManager equips = EquipManager.Instance;
+		SkillManager skills = SkillManager.instance;
 		VPManager vp = VPManager.Instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
 		U3dCmn.GetObjFromPrefab("BuildingManager");

@@ -301,6 +301,16 @@ public static class CommonMB
 	}
 	#endregion
 
+	#region skills (issue 3): skill level table
+	static System.Collections.Hashtable skill_info_map;
+
+	// "ExcelID_Level" -> SkillInfo
+	public static System.Collections.Hashtable SkillInfo_Map
+	{
+		get { return skill_info_map ?? (skill_info_map = LoadMap<SkillInfo>("SkillInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
 	#region issue 4: battle
 	static List<SoldierCounterData> soldier_counter_list;
 	static System.Collections.Hashtable guild_instance_info_map;

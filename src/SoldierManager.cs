@@ -73,4 +73,15 @@ public class SoldierManager : MonoBehaviour
 		return army;
 	}
 	#endregion
+
+	#region skills (issue 3)
+	// 上传部队影子战力
+	public void UploadArmyShadow()
+	{
+		CTS_GAMECMD_UPLOAD_SHADOW_T kCmd = new CTS_GAMECMD_UPLOAD_SHADOW_T();
+		kCmd.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		kCmd.nGameCmd2 = (uint)GAME_MSG.GAMECMD_UPLOAD_SHADOW;
+		TcpMsger.SendLogicData<CTS_GAMECMD_UPLOAD_SHADOW_T>(kCmd);
+	}
+	#endregion
 }

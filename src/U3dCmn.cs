@@ -359,10 +359,31 @@ public static class U3dCmn
 	}
 	#endregion
 
+	#region 邮件 (issue 10): mail
+	// How far a label's text reaches below its top: its lines times its scale (the font size)
+	public static float GetLabelOffsetY(UILabel label)
+	{
+		return label.text.Split('\n').Length * label.transform.localScale.y;
+	}
+
+	public static string GetDragonMedalIcon()
+	{
+		return "icon_dragon_medal";
+	}
+	#endregion
+
 	#region wall (issue 8)
 	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
 	{
 		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
+	}
+	#endregion
+
+	#region skills (issue 3)
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static SkillInfo GetSkillInfoFromMb(uint skill_id, uint level)
+	{
+		return GetRow<SkillInfo>(CommonMB.SkillInfo_Map, skill_id, level);
 	}
 	#endregion
 

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The window that spends an item (or diamonds in its place) on one thing: the "com" skill 100 here.
+/// The window that spends an item (or diamonds in its place) on one thing: the "com" skill 100, or the
+/// Victor Path's attempts.
 /// </summary>
 public class UseItemWin : MonoBehaviour
 {
@@ -25,6 +26,20 @@ public class UseItemWin : MonoBehaviour
 		CommonData.SubDepth(transform.localPosition.z);
 		Destroy(gameObject);
 	}
+
+	#region com skill (issue 3)
+	// 爵位附加: the item the next level of skill 100 needs
+	public void InitialComData()
+	{
+		uint com_skill_excel_id = 100;
+		uint level = SkillManager.instance.GetSkillInfo(com_skill_excel_id).nLevel2;
+		SkillInfo next = U3dCmn.GetSkillInfoFromMb(com_skill_excel_id, level + 1);
+		title_label.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ADD_COM_TITLE);
+		num_label.text = ItemsManager.instance.GetItem(next.ItemID).nNum2 + "/" + next.ItemNum;
+		UIEventListener.Get(use_btn).onClick = delegate { SkillManager.instance.AddComWithItem(0); };
+		UIEventListener.Get(buy_use_btn).onClick = delegate { SkillManager.instance.AddComWithItem(1); };
+	}
+	#endregion
 
 	#region Victor Path (issue 4)
 	// 征服之路: 重置挑战次数, 用道具(8006)或钻石
