@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class BattleResultLose : MonoBehaviour
 {
-
 	public static GameObject OpenWindow()
 	{
 		GameObject obj = U3dCmn.GetObjFromPrefab("Battle/BattleResultLose");
