@@ -17,6 +17,7 @@ public static class GameStart
 		TechnologyManager tech = TechnologyManager.instance;
 		EquipManager equips = EquipManager.Instance;
 		SkillManager skills = SkillManager.instance;
+		VPManager vp = VPManager.Instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
 		U3dCmn.GetObjFromPrefab("BuildingManager");
 		Engine.RunFrame(0f);

@@ -36,6 +36,11 @@ public class BattleMatrix : MonoBehaviour {
             AnimationArray[i] = U3dCmn.GetChildObjByName(gameObject, "Animation" + (i + 1)).GetComponent<tk2dAnimatedSprite>();
         }
         hurt_label.text = string.Empty;
+        // what the prefab wired: the tweens' finish calls
+        tween_position.eventReceiver = tween_color.eventReceiver = tween_scale.eventReceiver = gameObject;
+        tween_position.callWhenFinished = "HurtTweenPosEnd";
+        tween_color.callWhenFinished = "ColorFinish";
+        tween_scale.callWhenFinished = "ScaleFinish";
     }
 
     // Use this for initialization

@@ -61,6 +61,12 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_GET_SKILL, b => SkillManager.instance.ReqSkillRst(b));
 		Register(GAME_MSG.GAMECMD_UPGRADE_SKILL, b => SkillManager.instance.UpgradeSkillRst(b));
 		Register(GAME_MSG.GAMECMD_RESET_SKILL, b => SkillManager.instance.ResetTechRst(b));
+		// battle and Victor Path (issue 4)
+		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STATUS, b => VPManager.Instance.GetVPStatusRst(b));
+		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR, b => VPManager.Instance.GetVPLevelStarRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_VICTOR_PATH, b => VPManager.Instance.ResetTryNumRst(b));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_VICTORPATH, b => VPManager.Instance.StartBattleRst(b));
+		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_VICTORPATH, b => VPManager.Instance.ComplexCombatLogRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

@@ -386,4 +386,37 @@ public static class U3dCmn
 		return GetRow<SkillInfo>(CommonMB.SkillInfo_Map, skill_id, level);
 	}
 	#endregion
+
+	#region issue 4: battle
+	public static CMNCMD.IPHONE_TYPE GetIphoneType()
+	{
+		return CMNCMD.IPHONE_TYPE.IPHONE5;
+	}
+
+	// 战斗头像 (小图)
+	public static string GetCharSmpIconName(int head_id)
+	{
+		return "head_smp_" + head_id;
+	}
+
+	public static GuildInstanceInfo GetGuildInstanceInfo(uint stage)
+	{
+		return GetRow<GuildInstanceInfo>(CommonMB.GuildInstanceInfo_Map, stage);
+	}
+
+	// 胜利或失败的结果窗口
+	public static void ShowBattleResultWin(bool win)
+	{
+		if (win)
+			GetObjFromPrefab("Battle/BattleResultWin").transform.localPosition = new Vector3(0, 0, CommonData.GetDepth());
+		else
+			BattleResultLose.OpenWindow();
+	}
+
+	// 战报: 双方名字
+	public static void OpenBattleResult(CombatData combat_data)
+	{
+		WCBattleResultWin.OpenWindow().GetComponent<WCBattleResultWin>().InitialByCombatData(combat_data);
+	}
+	#endregion
 }

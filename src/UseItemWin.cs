@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The window that spends an item (or diamonds in its place) on one thing: the "com" skill 100 here.
+/// The window that spends an item (or diamonds in its place) on one thing: the "com" skill 100, or the
+/// Victor Path's attempts.
 /// </summary>
 public class UseItemWin : MonoBehaviour
 {
@@ -37,6 +38,17 @@ public class UseItemWin : MonoBehaviour
 		num_label.text = ItemsManager.instance.GetItem(next.ItemID).nNum2 + "/" + next.ItemNum;
 		UIEventListener.Get(use_btn).onClick = delegate { SkillManager.instance.AddComWithItem(0); };
 		UIEventListener.Get(buy_use_btn).onClick = delegate { SkillManager.instance.AddComWithItem(1); };
+	}
+	#endregion
+
+	#region Victor Path (issue 4)
+	// 征服之路: 重置挑战次数, 用道具(8006)或钻石
+	public void InitialVPData()
+	{
+		title_label.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SURE_RESET_VP);
+		num_label.text = ItemsManager.instance.GetItem(8006).nNum2 + "/1";
+		UIEventListener.Get(use_btn).onClick = delegate { VPManager.Instance.ResetTryNum(0); };
+		UIEventListener.Get(buy_use_btn).onClick = delegate { VPManager.Instance.ResetTryNum(1); };
 	}
 	#endregion
 }
