@@ -16,6 +16,8 @@ public static class GameStart
 		ItemsManager items = ItemsManager.instance;
 		TechnologyManager tech = TechnologyManager.instance;
 		EquipManager equips = EquipManager.Instance;
+		SkillManager skills = SkillManager.instance;
+		VPManager vp = VPManager.Instance;
 		SoldierManager soldiers = SoldierManager.instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
 		U3dCmn.GetObjFromPrefab("BuildingManager");

@@ -302,6 +302,38 @@ public static class CommonMB
 	}
 	#endregion
 
+	#region skills (issue 3): skill level table
+	static System.Collections.Hashtable skill_info_map;
+
+	// "ExcelID_Level" -> SkillInfo
+	public static System.Collections.Hashtable SkillInfo_Map
+	{
+		get { return skill_info_map ?? (skill_info_map = LoadMap<SkillInfo>("SkillInfo", "ExcelID", "Level")); }
+	}
+	#endregion
+
+	#region issue 4: battle
+	static List<SoldierCounterData> soldier_counter_list;
+	static System.Collections.Hashtable guild_instance_info_map;
+
+	// 兵种相剋: 攻方兵种对守方兵种的伤害倍率
+	public static List<SoldierCounterData> SoldierCounterList
+	{
+		get { return soldier_counter_list ?? (soldier_counter_list = LoadTable("SoldierCounter").ConvertAll(ReadRow<SoldierCounterData>)); }
+	}
+
+	public static VictorPathCfg VictorPath_Cfg
+	{
+		get { return ReadRow<VictorPathCfg>(LoadTable("VictorPathCfg")[0]); }
+	}
+
+	// "Stage" -> GuildInstanceInfo
+	public static System.Collections.Hashtable GuildInstanceInfo_Map
+	{
+		get { return guild_instance_info_map ?? (guild_instance_info_map = LoadMap<GuildInstanceInfo>("GuildInstanceInfo", "Stage")); }
+	}
+	#endregion
+
 	#region barracks and market (issue 6): server control and market tables
 	static System.Collections.Hashtable server_control_map, market_info_map;
 

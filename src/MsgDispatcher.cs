@@ -49,11 +49,24 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_DIRECT_RESEARCH, b => TechnologyManager.instance.InstantResearchTechRst(b));
 		Register(GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH, b => TechnologyManager.instance.CancelResearchTechRst(b));
 		Register(GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE, b => TechnologyManager.instance.CancelWaitResearchRst(b));
+		// mail (issue 10)
+		Register(GAME_MSG.GAMECMD_GET_MAIL, b => MessageManager.instance.ReqMailListRst(b));
+		Register(GAME_MSG.GAMECMD_DELETE_MAIL, b => MessageManager.instance.ReqDeleteMailRst(b));
 		// the wall
 		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
 		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));
 		Register(GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST, b => DefenseManager.Instance.SetAutoAcceptAssistRst(b));
 		Register(GAME_MSG.GAMECMD_GET_ARMY, b => SoldierManager.instance.GetSoldierInfoRst(b));
+		// skills (issue 3)
+		Register(GAME_MSG.GAMECMD_GET_SKILL, b => SkillManager.instance.ReqSkillRst(b));
+		Register(GAME_MSG.GAMECMD_UPGRADE_SKILL, b => SkillManager.instance.UpgradeSkillRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_SKILL, b => SkillManager.instance.ResetTechRst(b));
+		// battle and Victor Path (issue 4)
+		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STATUS, b => VPManager.Instance.GetVPStatusRst(b));
+		Register(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR, b => VPManager.Instance.GetVPLevelStarRst(b));
+		Register(GAME_MSG.GAMECMD_RESET_VICTOR_PATH, b => VPManager.Instance.ResetTryNumRst(b));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_VICTORPATH, b => VPManager.Instance.StartBattleRst(b));
+		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_VICTORPATH, b => VPManager.Instance.ComplexCombatLogRst(b));
 		// barracks and market (issue 6)
 		Register(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE, b => SoldierManager.instance.GetTrainSoldierInfoRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_BROWSE, b => MarketManager.Instance.GetTradeResourceDataRst(b));

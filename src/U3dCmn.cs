@@ -359,10 +359,64 @@ public static class U3dCmn
 	}
 	#endregion
 
+	#region 邮件 (issue 10): mail
+	// How far a label's text reaches below its top: its lines times its scale (the font size)
+	public static float GetLabelOffsetY(UILabel label)
+	{
+		return label.text.Split('\n').Length * label.transform.localScale.y;
+	}
+
+	public static string GetDragonMedalIcon()
+	{
+		return "icon_dragon_medal";
+	}
+	#endregion
+
 	#region wall (issue 8)
 	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
 	{
 		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
+	}
+	#endregion
+
+	#region skills (issue 3)
+	// ExcelID 0 when the table has no such row (e.g. the level after the last)
+	public static SkillInfo GetSkillInfoFromMb(uint skill_id, uint level)
+	{
+		return GetRow<SkillInfo>(CommonMB.SkillInfo_Map, skill_id, level);
+	}
+	#endregion
+
+	#region issue 4: battle
+	public static CMNCMD.IPHONE_TYPE GetIphoneType()
+	{
+		return CMNCMD.IPHONE_TYPE.IPHONE5;
+	}
+
+	// 战斗头像 (小图)
+	public static string GetCharSmpIconName(int head_id)
+	{
+		return "head_smp_" + head_id;
+	}
+
+	public static GuildInstanceInfo GetGuildInstanceInfo(uint stage)
+	{
+		return GetRow<GuildInstanceInfo>(CommonMB.GuildInstanceInfo_Map, stage);
+	}
+
+	// 胜利或失败的结果窗口
+	public static void ShowBattleResultWin(bool win)
+	{
+		if (win)
+			GetObjFromPrefab("Battle/BattleResultWin").transform.localPosition = new Vector3(0, 0, CommonData.GetDepth());
+		else
+			BattleResultLose.OpenWindow();
+	}
+
+	// 战报: 双方名字
+	public static void OpenBattleResult(CombatData combat_data)
+	{
+		WCBattleResultWin.OpenWindow().GetComponent<WCBattleResultWin>().InitialByCombatData(combat_data);
 	}
 	#endregion
 

@@ -39,10 +39,14 @@ public class UITweener : MonoBehaviour
 		OnUpdate(mFactor);
 		if (finished)
 		{
-			enabled = false;
 			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
 			{
 				eventReceiver.SendMessage(callWhenFinished, this, true, false);
+			}
+			// As NGUI: stops unless the call played it the other way (a second Play(false) at the start stops it).
+			if (mFactor == (mDirection > 0 ? 1f : 0f))
+			{
+				enabled = false;
 			}
 		}
 	}
