@@ -79,7 +79,9 @@ public class BarracksTests
 	[Fact]
 	public void BarracksDetailShowsTheNextLevelAndUpgradeOrInstantUpgradeIt()
 	{
-		Start(false);
+		STC_GAMECMD_DIRECT_BUILD_BUILDING_T done = new STC_GAMECMD_DIRECT_BUILD_BUILDING_T();
+		done.nExcelID2 = done.nAutoID3 = 4; done.nDiamond4 = 20; done.nType5 = (uint)BuildingState.UPGRADE;
+		Start(false, TestGame.Reply(GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING, done));
 		BarrackWin win = Open<BarrackWin>(BARRACK, "OpenBarrackWin");
 		BuildingInfoPanel panel = Panel(win.gameObject);
 		Assert.Equal("Barracks (level 1)", win.title_label.text);
@@ -89,6 +91,9 @@ public class BarracksTests
 
 		TestGame.Run("click " + BARRACK + "/buidling_obj/instant_btn");
 		Assert.Equal(4u, TestGame.Sent<CTS_GAMECMD_DIRECT_BUILD_BUILDING_T>(GAME_MSG.GAMECMD_DIRECT_BUILD_BUILDING).nAutoID4);
+		// the window stays open and shows the next level when it is done
+		Assert.True(TestGame.RunUntil(() => win.title_label.text == "Barracks (level 2)"));
+		Assert.Equal("3,000", panel.food_label.text);
 		TestGame.Run("click " + BARRACK + "/buidling_obj/upgrade_btn");
 		Assert.Equal(4u, TestGame.Sent<CTS_GAMECMD_BUILD_BUILDING_T>(GAME_MSG.GAMECMD_BUILD_BUILDING).nExcelID3);
 		Assert.Null(GameObject.Find(BARRACK));
