@@ -18,6 +18,7 @@ public static class GameStart
 		EquipManager equips = EquipManager.Instance;
 		SkillManager skills = SkillManager.instance;
 		VPManager vp = VPManager.Instance;
+		SoldierManager soldiers = SoldierManager.instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
 		U3dCmn.GetObjFromPrefab("BuildingManager");
 		Engine.RunFrame(0f);

@@ -293,6 +293,7 @@ public static class CommonMB
 					info.ExcelID = int.Parse(row["ExcelID"]);
 					info.Level = int.Parse(row["Level"]);
 					info.Name = row["Name"];
+					info.BarrackLevel = uint.Parse(row["BarrackLevel"]);
 					soldier_mb_list.Add(info);
 				}
 			}
@@ -330,6 +331,22 @@ public static class CommonMB
 	public static System.Collections.Hashtable GuildInstanceInfo_Map
 	{
 		get { return guild_instance_info_map ?? (guild_instance_info_map = LoadMap<GuildInstanceInfo>("GuildInstanceInfo", "Stage")); }
+	}
+	#endregion
+
+	#region barracks and market (issue 6): server control and market tables
+	static System.Collections.Hashtable server_control_map, market_info_map;
+
+	// "ID" -> ServerControl
+	public static System.Collections.Hashtable ServerControl_Map
+	{
+		get { return server_control_map ?? (server_control_map = LoadMap<ServerControl>("ServerControl", "ID")); }
+	}
+
+	// "Level" -> MarketInfo
+	public static System.Collections.Hashtable MarketInfo_Map
+	{
+		get { return market_info_map ?? (market_info_map = LoadMap<MarketInfo>("Market", "Level")); }
 	}
 	#endregion
 }

@@ -67,6 +67,13 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_RESET_VICTOR_PATH, b => VPManager.Instance.ResetTryNumRst(b));
 		Register(GAME_MSG.GAMECMD_START_COMBAT_VICTORPATH, b => VPManager.Instance.StartBattleRst(b));
 		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_VICTORPATH, b => VPManager.Instance.ComplexCombatLogRst(b));
+		// barracks and market (issue 6)
+		Register(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE, b => SoldierManager.instance.GetTrainSoldierInfoRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_BROWSE, b => MarketManager.Instance.GetTradeResourceDataRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_GET_TRADE, b => MarketManager.Instance.GetResourceTradingDataRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_TRADE, b => MarketManager.Instance.TradeResourceRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL, b => MarketManager.Instance.CancelResourceDealRst(b));
+		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_ADD_DEAL, b => MarketManager.Instance.AddResourceDealRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

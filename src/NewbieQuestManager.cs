@@ -81,4 +81,32 @@ public class NewbieQuestManager : MonoBehaviour
 			ui_prompt_arrow.SetActive(true);
 	}
 	#endregion
+
+	#region barracks (issue 6)
+	// hides the arrow that points at a building (4: the barracks) once its window is open
+	public void HidePromptArrow(int building)
+	{
+		ui_prompt_arrow.SetActive(false);
+	}
+
+	// 引导训练: the arrow points at the soldier tab, then at a soldier, while the newbie quest asks
+	// for training
+	public void GuideTrainSoldierTab()
+	{
+		GuideTrainSoldier();
+	}
+
+	public void GuideSelectSoldier()
+	{
+		GuideTrainSoldier();
+	}
+
+	void GuideTrainSoldier()
+	{
+		int step = (int)CommonData.player_online_info.NewbieGuideStep;
+		if (!finish_newbie && CommonMB.NewBieQuestInfo_Map.Contains(step)
+			&& ((NewBieQuestInfo)CommonMB.NewBieQuestInfo_Map[step]).Guide == "TRAINSOLDIER")
+			ui_prompt_arrow.SetActive(true);
+	}
+	#endregion
 }

@@ -18,4 +18,18 @@ public class SettingWin : MonoBehaviour
 		CommonData.SubDepth(transform.localPosition.z);
 		Destroy(gameObject);
 	}
+
+	#region market (issue 6)
+	public static bool OpenMarket = false;		// opens on the market's help
+	public UILabel help_label;
+
+	void Start()
+	{
+		if (OpenMarket)
+		{
+			help_label.text = U3dCmn.GetWarnErrTipFromMB(1602);
+			OpenMarket = false;
+		}
+	}
+	#endregion
 }

@@ -6,4 +6,7 @@ public struct SoldierMBInfo
 	public int ExcelID;
 	public int Level;
 	public string Name;
+
+	// barracks (issue 6)
+	public uint BarrackLevel;
 }

@@ -84,4 +84,46 @@ public class SoldierManager : MonoBehaviour
 		TcpMsger.SendLogicData<CTS_GAMECMD_UPLOAD_SHADOW_T>(kCmd);
 	}
 	#endregion
+
+	#region barracks (issue 6)
+	public System.Collections.Generic.List<TrainUnit> TrainList = new System.Collections.Generic.List<TrainUnit>();
+	public System.Collections.Generic.List<WaitTrainUnit> WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>();
+
+	void Start()
+	{
+		GetSoldierInfo();
+		GetTrainSoldierInfo();
+	}
+
+	// 获取训练队列: the batches in training, then the waiting ones
+	public void GetTrainSoldierInfo()
+	{
+		CTS_GAMECMD_GET_TRAIN_ARMY_TE_T req = new CTS_GAMECMD_GET_TRAIN_ARMY_TE_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE;
+		TcpMsger.SendLogicData<CTS_GAMECMD_GET_TRAIN_ARMY_TE_T>(req);
+	}
+
+	// nLeftTime5 is kept as the absolute end
+	public void GetTrainSoldierInfoRst(byte[] buff)
+	{
+		STC_GAMECMD_GET_TRAIN_ARMY_TE_T rst = DataConvert.ByteToStruct<STC_GAMECMD_GET_TRAIN_ARMY_TE_T>(buff);
+		if (rst.nRst1 != (int)STC_GAMECMD_GET_TRAIN_ARMY_TE_T.enum_rst.RST_OK)
+			return;
+		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_TRAIN_ARMY_TE_T>();
+		int wait_at = head_len + rst.nTrainingNum2 * U3dCmn.GetSizeofSimpleStructure<TrainUnit>();
+		byte[] data = new byte[buff.Length - head_len];
+		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		TrainList.Clear();
+		foreach (TrainUnit unit in DataConvert.ByteToStructArray<TrainUnit>(data, rst.nTrainingNum2))
+		{
+			TrainUnit train = unit;
+			train.nLeftTime5 += (uint)DataConvert.DateTimeToInt(System.DateTime.Now);
+			TrainList.Add(train);
+		}
+		data = new byte[buff.Length - wait_at];
+		System.Array.Copy(buff, wait_at, data, 0, data.Length);
+		WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>(DataConvert.ByteToStructArray<WaitTrainUnit>(data, rst.nWaitNum3));
+	}
+	#endregion
 }
