@@ -35,4 +35,41 @@ public class AllianceCrystalManager : MonoBehaviour
 		}
 	}
 	#endregion
+
+	#region issue 9: deploy window
+	public uint occupy_cave_id = 0;		// 部队驻守的据点 (0: none)
+
+	// 攻击据点
+	public void StartCombat(uint cave_id, ArmyDeploy[] army)
+	{
+		CTS_GAMECMD_START_COMBAT_GLOBAL_MINE_T req;
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_START_COMBAT_GLOBAL_MINE;
+		req.nID3 = cave_id;
+		req.nArmyData5 = DataConvert.StructArrayToByte(army);
+		req.nSize4 = req.nArmyData5.Length;
+		TcpMsger.SendLogicData(req);
+	}
+
+	// 据点防御: the troops stand at one position of the cave
+	public void DefendArmy(uint cave_id, uint position, ArmyDeploy[] army)
+	{
+		CTS_GAMECMD_DEFEND_GLOBAL_MINE_T req;
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_DEFEND_GLOBAL_MINE;
+		req.nID3 = cave_id;
+		req.nPosition4 = position;
+		req.nArmyData6 = DataConvert.StructArrayToByte(army);
+		req.nSize5 = req.nArmyData6.Length;
+		TcpMsger.SendLogicData(req);
+	}
+
+	// 防守设置回应: the cave now holds our troops
+	public void DefendArmyRst(byte[] buff)
+	{
+		STC_GAMECMD_DEFEND_GLOBAL_MINE_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_DEFEND_GLOBAL_MINE_T>(buff);
+		if (sub_msg.nRst1 == 0)
+			occupy_cave_id = sub_msg.nID2;
+	}
+	#endregion
 }

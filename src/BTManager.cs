@@ -33,4 +33,24 @@ public class BTManager : MonoBehaviour
 		}
 	}
 	#endregion
+
+	#region issue 9: deploy window
+	public GAMECMD.STC_GAMECMD_GET_BURIED_TREASURE_STATUS_T bt_status;	// 寻宝队伍状态
+
+	public void GetBTStatusRst(byte[] buff)
+	{
+		bt_status = DataConvert.ByteToStruct<GAMECMD.STC_GAMECMD_GET_BURIED_TREASURE_STATUS_T>(buff);
+	}
+
+	// 寻宝部队部署
+	public void ReqDeployTroops(GAMECMD.ArmyDeploy[] army)
+	{
+		GAMECMD.CTS_GAMECMD_BURIED_TREASURE_CONFIG_ARMY_T req;
+		req.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_BURIED_TREASURE_CONFIG_ARMY;
+		req.ArmyBuff4 = DataConvert.StructArrayToByte(army);
+		req.nSize3 = req.ArmyBuff4.Length;
+		TcpMsger.SendLogicData(req);
+	}
+	#endregion
 }

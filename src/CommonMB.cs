@@ -286,16 +286,7 @@ public static class CommonMB
 		{
 			if (soldier_mb_list == null)
 			{
-				soldier_mb_list = new List<SoldierMBInfo>();
-				foreach (Dictionary<string, string> row in LoadTable("SoldierMB"))
-				{
-					SoldierMBInfo info = new SoldierMBInfo();
-					info.ExcelID = int.Parse(row["ExcelID"]);
-					info.Level = int.Parse(row["Level"]);
-					info.Name = row["Name"];
-					info.BarrackLevel = uint.Parse(row["BarrackLevel"]);
-					soldier_mb_list.Add(info);
-				}
+				soldier_mb_list = LoadTable("SoldierMB").ConvertAll(ReadRow<SoldierMBInfo>);
 			}
 			return soldier_mb_list;
 		}
@@ -347,6 +338,45 @@ public static class CommonMB
 	public static System.Collections.Hashtable MarketInfo_Map
 	{
 		get { return market_info_map ?? (market_info_map = LoadMap<MarketInfo>("Market", "Level")); }
+	}
+	#endregion
+
+	#region issue 9: deploy window (VIP, command, Victor Path levels)
+	static System.Collections.Hashtable vip_info_map, victor_path_map;
+	static List<Dictionary<string, string>> command_list;
+
+	// "Level" -> VipInfo
+	public static System.Collections.Hashtable VipInfo_Map
+	{
+		get { return vip_info_map ?? (vip_info_map = LoadMap<VipInfo>("Vip", "Level")); }
+	}
+
+	// rows Level, Com (the command of a character of that level), AddCom (the command the title
+	// skill adds at that level)
+	public static List<Dictionary<string, string>> Command_List
+	{
+		get { return command_list ?? (command_list = LoadTable("Command")); }
+	}
+
+	// "Stage_Level" -> VictorPathInfo; the Army, ArmyLevel and ArmyNum columns are lists "1,2,3"
+	public static System.Collections.Hashtable VictorPathInfo_Map
+	{
+		get
+		{
+			if (victor_path_map == null)
+			{
+				victor_path_map = new System.Collections.Hashtable();
+				foreach (Dictionary<string, string> row in LoadTable("VictorPath"))
+				{
+					VictorPathInfo info = ReadRow<VictorPathInfo>(row);
+					info.ArmyList = new List<string>(row["Army"].Split(',')).ConvertAll(uint.Parse);
+					info.ArmyLevelList = new List<string>(row["ArmyLevel"].Split(',')).ConvertAll(uint.Parse);
+					info.ArmyNumList = new List<string>(row["ArmyNum"].Split(',')).ConvertAll(uint.Parse);
+					victor_path_map[info.Stage + "_" + info.Level] = info;
+				}
+			}
+			return victor_path_map;
+		}
 	}
 	#endregion
 }

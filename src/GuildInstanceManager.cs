@@ -35,4 +35,18 @@ public class GuildInstanceManager : MonoBehaviour
 		}
 	}
 	#endregion
+
+	#region issue 9: deploy window
+	// 挑战军团副本的一关
+	public void StartCombat(uint stage, ArmyDeploy[] army)
+	{
+		CTS_GAMECMD_START_COMBAT_GUILDWAR_T req;
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_START_COMBAT_GUILDWAR;
+		req.nStage3 = stage;
+		req.nArmyData5 = DataConvert.StructArrayToByte(army);
+		req.nSize4 = req.nArmyData5.Length;
+		TcpMsger.SendLogicData(req);
+	}
+	#endregion
 }

@@ -39,4 +39,33 @@ public class KingdomStatusManager : MonoBehaviour
 		return new StatusUnit();
 	}
 	#endregion
+
+	#region issue 9: deploy window
+	// 状态列表: nLeftTime3 (seconds left) is kept as its absolute end (DataConvert.DateTimeToInt)
+	public void GetStatusRst(byte[] buff)
+	{
+		STC_GAMECMD_GET_STATUS_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_GET_STATUS_T>(buff);
+		if (sub_msg.nRst1 != 0)
+			return;
+		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_STATUS_T>();
+		byte[] data = new byte[buff.Length - head_len];
+		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		int now = DataConvert.DateTimeToInt(System.DateTime.Now);
+		StatusMap.Clear();
+		foreach (StatusUnit unit in DataConvert.ByteToStructArray<StatusUnit>(data, sub_msg.nNum2))
+		{
+			StatusUnit end = unit;
+			end.nLeftTime3 = (uint)(now + unit.nLeftTime3);
+			StatusMap[unit.nExcelID2] = end;
+		}
+	}
+
+	// 和平盾: seconds of protection left (0: not protected)
+	public int GetProtectStatus()
+	{
+		StatusUnit unit = GetStatus((uint)CMNCMD.STATUS_TYPE.protect);
+		int left = (int)unit.nLeftTime3 - DataConvert.DateTimeToInt(System.DateTime.Now);
+		return unit.nEventID1 != 0 && left > 0 ? left : 0;
+	}
+	#endregion
 }

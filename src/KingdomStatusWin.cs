@@ -12,6 +12,12 @@ public class KingdomStatusWin : MonoBehaviour
 	// Opens the window on its build panel
 	public static bool show_build_panel = false;
 
+	// issue 9: the deploy window opens it on the attack or defence buff panel
+	public GameObject atk_status_panel;
+	public GameObject def_status_panel;
+	public static bool show_atk_status_panel = false;
+	public static bool show_def_status_panel = false;
+
 	public static GameObject OpenWindow()
 	{
 		GameObject go = U3dCmn.GetObjFromPrefab("KingdomStatus/KingdomStatusWin");
@@ -26,6 +32,9 @@ public class KingdomStatusWin : MonoBehaviour
 	{
 		build_panel.SetActive(show_build_panel);
 		show_build_panel = false;
+		atk_status_panel.SetActive(show_atk_status_panel);
+		def_status_panel.SetActive(show_def_status_panel);
+		show_atk_status_panel = show_def_status_panel = false;
 		InitialData();
 	}
 

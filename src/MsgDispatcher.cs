@@ -74,6 +74,23 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_TRADE, b => MarketManager.Instance.TradeResourceRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL, b => MarketManager.Instance.CancelResourceDealRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_ADD_DEAL, b => MarketManager.Instance.AddResourceDealRst(b));
+		// deploy window, marches and healing (issue 9)
+		Register(GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS, b => MarchManager.instance.GetAttackMarchRst(b));
+		Register(GAME_MSG.GAMECMD_GET_COLLECT_MARCH_STATUS, b => MarchManager.instance.GetCollectMarchRst(b));
+		Register(GAME_MSG.GAMECMD_GET_SENT_ASSIST_DEFENDER, b => MarchManager.instance.GetSentAssistRst(b));
+		Register(GAME_MSG.GAMECMD_CITY_OCCUPY_GET_SELF_OCCUPY, b => MarchManager.instance.GetSelfOccupyRst(b));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_PVP, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_PVP_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_RESCUE, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_RESCUE_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_COUNTER, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_COUNTER_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_WORLDRES, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_WORLDRES_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_CUP_WAR, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_CUP_WAR_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_DIAMOND_ORE, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_DIAMOND_ORE_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_ASSIST_DEFENDER, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_ASSIST_DEFENDER_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_WORLD_BOSS, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_WORLD_BOSS_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_DEFEND_GLOBAL_MINE, b => AllianceCrystalManager.Instance.DefendArmyRst(b));
+		Register(GAME_MSG.GAMECMD_GET_BURIED_TREASURE_STATUS, b => BTManager.instance.GetBTStatusRst(b));
+		Register(GAME_MSG.GAMECMD_GET_STATUS, b => KingdomStatusManager.Instance.GetStatusRst(b));
+		Register(GAME_MSG.GAMECMD_HEAL_ARMY, b => SoldierManager.instance.TreatSoldierRst(b));
 	}
 
 	static void Register(GAME_MSG code, Action<byte[]> handler)

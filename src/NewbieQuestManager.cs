@@ -109,4 +109,26 @@ public class NewbieQuestManager : MonoBehaviour
 			ui_prompt_arrow.SetActive(true);
 	}
 	#endregion
+
+	#region issue 9: deploy window
+	// 引导出征: while the newbie quest asks for the Victor Path, the arrow points at max force, then
+	// at the march button
+	public void GuideMarchMaxForce()
+	{
+		GuideMarch();
+	}
+
+	public void GuideMarchStart()
+	{
+		GuideMarch();
+	}
+
+	void GuideMarch()
+	{
+		int step = (int)CommonData.player_online_info.NewbieGuideStep;
+		if (!finish_newbie && CommonMB.NewBieQuestInfo_Map.Contains(step)
+			&& ((NewBieQuestInfo)CommonMB.NewBieQuestInfo_Map[step]).Guide == attack_victorpath_key)
+			ui_prompt_arrow.SetActive(true);
+	}
+	#endregion
 }

@@ -63,6 +63,13 @@ public class SoldierDeployWin : MonoBehaviour {
 		
 		march_icon.gameObject.SetActive(false);
 		treat_icon.gameObject.SetActive(false);
+		
+		// What the missing prefab holds: the panel, and the three tabs as one group that opens on
+		// the deploy tab and rebuilds on a change
+		if(deploy_panel==null) deploy_panel = transform.Find("deploy_panel").GetComponent<SoldierDeployPanel>();
+		deploy_tab.radioButtonRoot = situation_tab.radioButtonRoot = treat_tab.radioButtonRoot = transform;
+		deploy_tab.isChecked = true;
+		deploy_tab.onStateChange = situation_tab.onStateChange = treat_tab.onStateChange = delegate(bool on) { if(on) InitialData(); };
 	}
 	
 	void Start () {

@@ -9,4 +9,11 @@ public struct SoldierMBInfo
 
 	// barracks (issue 6)
 	public uint BarrackLevel;
+
+	// deploy window (issue 9)
+	public int Traffic;			// 负重
+	public int TreatGold;		// 治疗一个的金币
+	public float TreatDiamond;	// 治疗一个的钻石
+	public float ATK;
+	public float DEF;
 }

@@ -39,7 +39,7 @@ public class SoldierManager : MonoBehaviour
 		TcpMsger.SendLogicData<CTS_GAMECMD_GET_ARMY_T>(kCmd);
 	}
 
-	// nNum2 ArmyUnit records follow the head (the wounded after them are not kept here)
+	// nNum2 ArmyUnit records follow the head, then nHurtNum3 wounded
 	public void GetSoldierInfoRst(byte[] buff)
 	{
 		STC_GAMECMD_GET_ARMY_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_GET_ARMY_T>(buff);
@@ -51,6 +51,7 @@ public class SoldierManager : MonoBehaviour
 		SoldierMap.Clear();
 		foreach (ArmyUnit unit in DataConvert.ByteToStructArray<ArmyUnit>(data, sub_msg.nNum2))
 			SoldierMap[unit.nExcelID1 + "_" + unit.nLevel2] = unit;
+		GetHurtSoldierInfo(data, sub_msg.nNum2, sub_msg.nHurtNum3);
 	}
 
 	// 部署表 (格子 row*3+col -> ArmyUnit) 转成协议的部署数组, 按格子顺序
@@ -124,6 +125,105 @@ public class SoldierManager : MonoBehaviour
 		data = new byte[buff.Length - wait_at];
 		System.Array.Copy(buff, wait_at, data, 0, data.Length);
 		WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>(DataConvert.ByteToStructArray<WaitTrainUnit>(data, rst.nWaitNum3));
+	}
+	#endregion
+
+	#region issue 9: deploy window (wounded, max force, healing)
+	// 伤兵: "<excel>_<level>" -> HurtArmyUnit
+	public System.Collections.Hashtable HurtSoldierMap = new System.Collections.Hashtable();
+
+	void GetHurtSoldierInfo(byte[] data, int army_num, int hurt_num)
+	{
+		int army_len = army_num * U3dCmn.GetSizeofSimpleStructure<ArmyUnit>();
+		byte[] hurt = new byte[data.Length - army_len];
+		System.Array.Copy(data, army_len, hurt, 0, hurt.Length);
+		HurtSoldierMap.Clear();
+		foreach (HurtArmyUnit unit in DataConvert.ByteToStructArray<HurtArmyUnit>(hurt, hurt_num))
+			HurtSoldierMap[unit.nExcelID1 + "_" + unit.nLevel2] = unit;
+	}
+
+	// 最大兵力: the owned troops, strongest (ATK) first, fill the slots in order, each slot at most
+	// the command (统帅) in soldiers; no command, no troops
+	public System.Collections.Hashtable MaxForce()
+	{
+		System.Collections.Hashtable select = new System.Collections.Hashtable();
+		uint com = (uint)System.Math.Max(0, U3dCmn.GetComOfChar() + U3dCmn.GetAddCom());
+		if (com == 0)
+			return select;
+		System.Collections.Generic.List<ArmyUnit> units = new System.Collections.Generic.List<ArmyUnit>();
+		foreach (ArmyUnit unit in SoldierMap.Values)
+			units.Add(unit);
+		units.Sort((a, b) => U3dCmn.GetSoldierInfoFromMb((int)b.nExcelID1, (int)b.nLevel2).ATK.CompareTo(U3dCmn.GetSoldierInfoFromMb((int)a.nExcelID1, (int)a.nLevel2).ATK));
+		int pos = 0;
+		foreach (ArmyUnit unit in units)
+		{
+			for (uint left = unit.nNum3; left > 0 && pos < SoldierDeployPanel.POSITION_NUM; pos++)
+			{
+				ArmyUnit slot = unit;
+				slot.nNum3 = System.Math.Min(left, com);
+				left -= slot.nNum3;
+				select[pos] = slot;
+			}
+		}
+		return select;
+	}
+
+	// the treasure team and the cave's defenders take the strongest troops the same way
+	public System.Collections.Hashtable MaxForceBTDefense()
+	{
+		return MaxForce();
+	}
+
+	public System.Collections.Hashtable MaxForceAllianceCrystal()
+	{
+		return MaxForce();
+	}
+
+	// 治疗伤兵 (treat_type: CMNCMD.TREAT)
+	public void TreatSoldier(uint excel_id, uint level, uint num, int treat_type)
+	{
+		CTS_GAMECMD_HEAL_ARMY_T req;
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_HEAL_ARMY;
+		req.nExcelID3 = excel_id;
+		req.nLevel4 = level;
+		req.nNum5 = num;
+		req.bUseDiamond6 = (byte)treat_type;
+		TcpMsger.SendLogicData(req);
+	}
+
+	// healed soldiers leave the wounded and join the army; the reply gives the gold and diamonds spent
+	public void TreatSoldierRst(byte[] buff)
+	{
+		STC_GAMECMD_HEAL_ARMY_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_HEAL_ARMY_T>(buff);
+		if (sub_msg.nRst1 == (int)STC_GAMECMD_HEAL_ARMY_T.enum_rst.RST_DIAMOND)
+		{
+			U3dCmn.ShowRechargePromptWindow();
+			return;
+		}
+		if (sub_msg.nRst1 != 0)
+		{
+			U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(9102), sub_msg.nRst1));
+			return;
+		}
+		string key = sub_msg.nExcelID2 + "_" + sub_msg.nLevel3;
+		if (HurtSoldierMap.Contains(key))
+		{
+			HurtArmyUnit hurt = (HurtArmyUnit)HurtSoldierMap[key];
+			hurt.nNum3 -= System.Math.Min(hurt.nNum3, sub_msg.nNum4);
+			if (hurt.nNum3 > 0)
+				HurtSoldierMap[key] = hurt;
+			else
+				HurtSoldierMap.Remove(key);
+		}
+		ArmyUnit army = SoldierMap.Contains(key) ? (ArmyUnit)SoldierMap[key] : new ArmyUnit();
+		army.nExcelID1 = sub_msg.nExcelID2;
+		army.nLevel2 = sub_msg.nLevel3;
+		army.nNum3 += sub_msg.nNum4;
+		SoldierMap[key] = army;
+		CommonData.player_online_info.Gold -= System.Math.Min(CommonData.player_online_info.Gold, sub_msg.nGold6);
+		PlayerInfoManager.instance.SubDiamonds(sub_msg.nDiamond5);
+		U3dCmn.SendMessage("March/SoldierDeployWin", "InitialData");
 	}
 	#endregion
 }

@@ -460,4 +460,46 @@ public static class U3dCmn
 		return new string[] { "", GetFoodIconName(), GetWoodIconName(), GetOreIconName(), GetGoldIconName() }[res_type];
 	}
 	#endregion
+
+	#region issue 9: deploy window
+	// 统帅: the command of the character's level
+	public static int GetComOfChar()
+	{
+		return GetCommand(CommonData.player_online_info.Level, "Com");
+	}
+
+	// the command the title skill (爵位, skill 100) adds at its level
+	public static int GetAddCom()
+	{
+		return GetCommand(SkillManager.instance.GetSkillInfo(100).nLevel2, "AddCom");
+	}
+
+	static int GetCommand(uint level, string column)
+	{
+		foreach (Dictionary<string, string> row in CommonMB.Command_List)
+		{
+			if (uint.Parse(row["Level"]) == level)
+				return int.Parse(row[column]);
+		}
+		return 0;
+	}
+
+	public static VipInfo GetVipInfo(int vip)
+	{
+		return GetRow<VipInfo>(CommonMB.VipInfo_Map, vip);
+	}
+
+	// empty lists when the table has no such level
+	public static VictorPathInfo GetVPInfoByID(uint stage, uint level)
+	{
+		VictorPathInfo info = GetRow<VictorPathInfo>(CommonMB.VictorPathInfo_Map, stage, level);
+		if (info.ArmyList == null)
+		{
+			info.ArmyList = new List<uint>();
+			info.ArmyLevelList = new List<uint>();
+			info.ArmyNumList = new List<uint>();
+		}
+		return info;
+	}
+	#endregion
 }
