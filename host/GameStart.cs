@@ -19,6 +19,8 @@ public static class GameStart
 		SkillManager skills = SkillManager.instance;
 		VPManager vp = VPManager.Instance;
 		SoldierManager soldiers = SoldierManager.instance;
+		KingdomStatusManager status = KingdomStatusManager.Instance;
+		MarchManager marches = MarchManager.instance;
 		U3dCmn.GetObjFromPrefab("TaskManager");
 		U3dCmn.GetObjFromPrefab("BuildingManager");
 		Engine.RunFrame(0f);

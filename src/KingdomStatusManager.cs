@@ -41,6 +41,14 @@ public class KingdomStatusManager : MonoBehaviour
 	#endregion
 
 	#region issue 9: deploy window
+	void Start()
+	{
+		CTS_GAMECMD_GET_STATUS_T req;
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_STATUS;
+		TcpMsger.SendLogicData(req);
+	}
+
 	// 状态列表: nLeftTime3 (seconds left) is kept as its absolute end (DataConvert.DateTimeToInt)
 	public void GetStatusRst(byte[] buff)
 	{

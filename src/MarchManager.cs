@@ -153,10 +153,33 @@ public class MarchManager : MonoBehaviour
 			return;
 		}
 		SoldierManager.instance.GetSoldierInfo();
-		CTS_GAMECMD_GET_ATTACK_MARCH_STATUS_T req;
-		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS;
-		TcpMsger.SendLogicData(req);
+		GetMarchSituation();
+	}
+
+	void Start()
+	{
+		GetMarchSituation();
+	}
+
+	// 行军情况: marches, gatherings, sent assistance and occupied cities
+	public void GetMarchSituation()
+	{
+		CTS_GAMECMD_GET_ATTACK_MARCH_STATUS_T march;
+		march.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		march.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS;
+		TcpMsger.SendLogicData(march);
+		CTS_GAMECMD_GET_COLLECT_MARCH_STATUS_T collect;
+		collect.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		collect.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_COLLECT_MARCH_STATUS;
+		TcpMsger.SendLogicData(collect);
+		CTS_GAMECMD_GET_SENT_ASSIST_DEFENDER_T assist;
+		assist.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		assist.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_SENT_ASSIST_DEFENDER;
+		TcpMsger.SendLogicData(assist);
+		CTS_GAMECMD_CITY_OCCUPY_GET_SELF_OCCUPY_T siege;
+		siege.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		siege.nGameCmd2 = (uint)GAME_MSG.GAMECMD_CITY_OCCUPY_GET_SELF_OCCUPY;
+		TcpMsger.SendLogicData(siege);
 	}
 
 	public void GetAttackMarchRst(byte[] buff)

@@ -33,7 +33,7 @@ public class DeployTests
 		return s;
 	}
 
-	// A level-1 VIP-1 player (1000 gold, 50 diamonds) with the title skill at level 1 (command
+	// At the start: a level-1 VIP-1 player (1000 gold, 50 diamonds) with the title skill at level 1 (command
 	// 100 + 20), 150 swordsmen and 40 archers, 10 wounded swordsmen and 7 wounded cavalry, an
 	// attack buff of 120 s and the protection given; then more reply lines
 	static void Start(uint protect, params string[] more)
@@ -53,7 +53,7 @@ public class DeployTests
 		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_CHAR_ATB, GAME_MSG.GAMECMD_GET_CHAR_ATB, atb));
 		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_SKILL, GAME_MSG.GAMECMD_GET_SKILL, skills, title));
 		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_ARMY, GAME_MSG.GAMECMD_GET_ARMY, army, Unit(1, 150), Unit(2, 40), Hurt(1, 10), Hurt(3, 7)));
-		lines.Add(TestGame.Reply("*", GAME_MSG.GAMECMD_GET_STATUS, status, Status((uint)GAMECMD.STATUS_TYPE.ATTACK_ENHANCE, 120), Status((uint)CMNCMD.STATUS_TYPE.protect, protect)));
+		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_STATUS, GAME_MSG.GAMECMD_GET_STATUS, status, Status((uint)GAMECMD.STATUS_TYPE.ATTACK_ENHANCE, 120), Status((uint)CMNCMD.STATUS_TYPE.protect, protect)));
 		SoldierDeployWin.StartBattleCallBack = null;
 		TestGame.Start(lines.ToArray());
 		Assert.True(TestGame.RunUntil(() => SoldierManager.instance.HurtSoldierMap.Count == 2 && U3dCmn.GetAddCom() == 20
@@ -160,8 +160,10 @@ public class DeployTests
 		Assert.Equal(new object[] { 10u, 20u, (uint)PVP_TYPE.combat_pvp_mode_loot, 60 }, new object[] { sent.nPosX3, sent.nPosY4, sent.nMode5, sent.nSize6 });
 		Assert.True(called);
 		Assert.Null(GameObject.Find(WIN));
-		Assert.True(TestGame.RunUntil(() => MarchManager.instance.MarchMap.Contains(77UL)));
+		// asked at the start and again after the march went out
+		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS).Count == 2));
 		Assert.Equal(2, TestGame.Requests(GAME_MSG.GAMECMD_GET_ARMY).Count);
+		Assert.True(MarchManager.instance.MarchMap.Contains(77UL));
 	}
 
 	[Fact]
@@ -258,10 +260,10 @@ public class DeployTests
 		march.nEventID1 = 1; march.nPosX3 = 10; march.nPosY4 = 20; march.nLeftTime5 = 65;
 		Start(0, TestGame.Reply("*", GAME_MSG.GAMECMD_GET_BURIED_TREASURE_STATUS, bt),
 			TestGame.Reply("*", GAME_MSG.GAMECMD_DEFEND_GLOBAL_MINE, cave),
-			TestGame.Reply("*", GAME_MSG.GAMECMD_GET_SENT_ASSIST_DEFENDER, assists, assist),
-			TestGame.Reply("*", GAME_MSG.GAMECMD_CITY_OCCUPY_GET_SELF_OCCUPY, sieges, siege),
-			TestGame.Reply("*", GAME_MSG.GAMECMD_GET_COLLECT_MARCH_STATUS, collects, collect),
-			TestGame.Reply("*", GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS, marches, march),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_SENT_ASSIST_DEFENDER, GAME_MSG.GAMECMD_GET_SENT_ASSIST_DEFENDER, assists, assist),
+			TestGame.Reply(GAME_MSG.GAMECMD_CITY_OCCUPY_GET_SELF_OCCUPY, GAME_MSG.GAMECMD_CITY_OCCUPY_GET_SELF_OCCUPY, sieges, siege),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_COLLECT_MARCH_STATUS, GAME_MSG.GAMECMD_GET_COLLECT_MARCH_STATUS, collects, collect),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS, GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS, marches, march),
 			TestGame.Reply(GAME_MSG.GAMECMD_CONFIG_WALL, GAME_MSG.GAMECMD_CONFIG_WALL, new STC_GAMECMD_CONFIG_WALL_T()));
 		Assert.True(TestGame.RunUntil(() => MarchManager.instance.MarchMap.Count == 1 && MarchManager.instance.CollectMap.Count == 1
 			&& MarchManager.instance.SentAssistMap.Count == 1 && MarchManager.instance.SiegeMap.Count == 1 && AllianceCrystalManager.Instance.occupy_cave_id == 4));
