@@ -474,14 +474,21 @@ public static class U3dCmn
 		return GetCommand(SkillManager.instance.GetSkillInfo(100).nLevel2, "AddCom");
 	}
 
+	// the table's row of the highest level up to level (0 below its first row)
 	static int GetCommand(uint level, string column)
 	{
+		uint best = 0;
+		int com = 0;
 		foreach (Dictionary<string, string> row in CommonMB.Command_List)
 		{
-			if (uint.Parse(row["Level"]) == level)
-				return int.Parse(row[column]);
+			uint row_level = uint.Parse(row["Level"]);
+			if (row_level <= level && row_level >= best)
+			{
+				best = row_level;
+				com = int.Parse(row[column]);
+			}
 		}
-		return 0;
+		return com;
 	}
 
 	public static VipInfo GetVipInfo(int vip)

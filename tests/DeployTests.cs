@@ -313,4 +313,27 @@ public class DeployTests
 		sent = TestGame.Sent<CTS_GAMECMD_HEAL_ARMY_T>(GAME_MSG.GAMECMD_HEAL_ARMY);
 		Assert.Equal(new object[] { 1u, 4u, (byte)1 }, new object[] { sent.nExcelID3, sent.nNum5, sent.bUseDiamond6 });
 	}
+
+	[Fact]
+	public void ARefusedMarchIsShownAndHealingWithoutDiamondsOpensTheRecharge()
+	{
+		STC_GAMECMD_START_COMBAT_PVP_T refused = new STC_GAMECMD_START_COMBAT_PVP_T();
+		refused.nRst1 = -4;
+		STC_GAMECMD_HEAL_ARMY_T poor = new STC_GAMECMD_HEAL_ARMY_T();
+		poor.nRst1 = (int)STC_GAMECMD_HEAL_ARMY_T.enum_rst.RST_DIAMOND;
+		Start(0, TestGame.Reply(GAME_MSG.GAMECMD_START_COMBAT_PVP, GAME_MSG.GAMECMD_START_COMBAT_PVP, refused),
+			TestGame.Reply(GAME_MSG.GAMECMD_HEAL_ARMY, GAME_MSG.GAMECMD_HEAL_ARMY, poor));
+		OpenMarch().MaxForce();
+		TestGame.Run("click " + WIN + " StartBattle");
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("WarnWin") != null));
+		Assert.Equal("The march failed (-4).", Label("WarnWin/Text"));
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_GET_ATTACK_MARCH_STATUS));
+
+		OpenMarch();
+		TestGame.Run("check " + WIN + "/treat_tab");
+		TestGame.Run("click " + WIN + " DiamondTreatSoldier");
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("RechargePromptWin") != null));
+		Assert.Equal(2, SoldierManager.instance.HurtSoldierMap.Count);
+		Assert.Equal(50u, CommonData.player_online_info.Diamond);
+	}
 }
