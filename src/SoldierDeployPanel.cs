@@ -52,6 +52,8 @@ public class SoldierDeployPanel : MonoBehaviour
 		foreach (DictionaryEntry pair in SoldierDeployWin.own_soldier_map)
 		{
 			GAMECMD.ArmyUnit unit = (GAMECMD.ArmyUnit)pair.Value;
+			if (unit.nNum3 == 0)
+				continue;	// a formation may use a type up exactly
 			GameObject item = new GameObject((string)pair.Key);
 			item.transform.parent = select_grid.transform;
 			item.AddComponent<UILabel>().text = U3dCmn.GetSoldierInfoFromMb((int)unit.nExcelID1, (int)unit.nLevel2).Name + " " + U3dCmn.GetNumStr(unit.nNum3);
