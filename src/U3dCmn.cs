@@ -460,4 +460,53 @@ public static class U3dCmn
 		return new string[] { "", GetFoodIconName(), GetWoodIconName(), GetOreIconName(), GetGoldIconName() }[res_type];
 	}
 	#endregion
+
+	#region issue 9: deploy window
+	// 统帅: the command of the character's level
+	public static int GetComOfChar()
+	{
+		return GetCommand(CommonData.player_online_info.Level, "Com");
+	}
+
+	// the command the title skill (爵位, skill 100) adds at its level
+	public static int GetAddCom()
+	{
+		return GetCommand(SkillManager.instance.GetSkillInfo(100).nLevel2, "AddCom");
+	}
+
+	// the table's row of the highest level up to level (0 below its first row)
+	static int GetCommand(uint level, string column)
+	{
+		uint best = 0;
+		int com = 0;
+		foreach (Dictionary<string, string> row in CommonMB.Command_List)
+		{
+			uint row_level = uint.Parse(row["Level"]);
+			if (row_level <= level && row_level >= best)
+			{
+				best = row_level;
+				com = int.Parse(row[column]);
+			}
+		}
+		return com;
+	}
+
+	public static VipInfo GetVipInfo(int vip)
+	{
+		return GetRow<VipInfo>(CommonMB.VipInfo_Map, vip);
+	}
+
+	// empty lists when the table has no such level
+	public static VictorPathInfo GetVPInfoByID(uint stage, uint level)
+	{
+		VictorPathInfo info = GetRow<VictorPathInfo>(CommonMB.VictorPathInfo_Map, stage, level);
+		if (info.ArmyList == null)
+		{
+			info.ArmyList = new List<uint>();
+			info.ArmyLevelList = new List<uint>();
+			info.ArmyNumList = new List<uint>();
+		}
+		return info;
+	}
+	#endregion
 }
