@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// The start: dotnet run --project host -- --server HOST:PORT, then one command a line:
 /// load PREFAB_PATH | click PATH [METHOD [ARG]] | type PATH TEXT | check PATH |
-/// call TYPE.MEMBER [METHOD [ARGS]] | frames N | wait SECONDS | show PATH | quit
+/// call TYPE.MEMBER [METHOD [ARGS]] | call TYPE.METHOD [ARGS] | frames N | wait SECONDS | show PATH | quit
 /// </summary>
 public static class Program
 {
@@ -105,7 +105,8 @@ public static class Program
 	}
 
 	// TYPE.MEMBER METHOD ARGS: a static member, then a method on it (or on TYPE when MEMBER is a
-	// method); without METHOD, the member's value with its public fields.
+	// method, on the live TYPE component when it is an instance method); without METHOD, the
+	// member's value with its public fields.
 	static string Call(string[] parts)
 	{
 		int dot = parts[0].LastIndexOf('.');
@@ -115,8 +116,11 @@ public static class Program
 		string method = parts.Length > 1 ? parts[1] : null;
 		int first_arg = 2;
 		BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
-		if (member != null && type.GetMethod(member, flags) != null)
+		if (member != null && type.GetMethod(member, flags | BindingFlags.Instance) != null)
 		{
+			// a method of a scene object's component: on the live one of that type
+			if (type.GetMethod(member, flags) == null)
+				target = UnityEngine.Object.FindObjectOfType(type);
 			method = member;
 			first_arg = 1;
 		}
