@@ -50,7 +50,7 @@ public class EquipManager : MonoBehaviour
         STC_GAMECMD_GET_CHAR_EQUIPMENT_T kCmd = DataConvert.ByteToStruct<STC_GAMECMD_GET_CHAR_EQUIPMENT_T>(buff);
         if (kCmd.nRst1 == 0)
         {
-            CharEquip[] equip_arr = DataConvert.ByteToStructArray<CharEquip>(GetBody<STC_GAMECMD_GET_CHAR_EQUIPMENT_T>(buff), kCmd.nNum2);
+            CharEquip[] equip_arr = DataConvert.ByteToStructArray<CharEquip>(U3dCmn.GetBodyAfter<STC_GAMECMD_GET_CHAR_EQUIPMENT_T>(buff), kCmd.nNum2);
             MyEquipMap.Clear();
             for (int i = 0; i < equip_arr.Length; i++)
             {
@@ -73,7 +73,7 @@ public class EquipManager : MonoBehaviour
         STC_GAMECMD_GET_EQUIPMENT_T kCmd = DataConvert.ByteToStruct<STC_GAMECMD_GET_EQUIPMENT_T>(buff);
         if (kCmd.nRst1 == 0)
         {
-            EquipUnit[] equip_arr = DataConvert.ByteToStructArray<EquipUnit>(GetBody<STC_GAMECMD_GET_EQUIPMENT_T>(buff), kCmd.nNum2);
+            EquipUnit[] equip_arr = DataConvert.ByteToStructArray<EquipUnit>(U3dCmn.GetBodyAfter<STC_GAMECMD_GET_EQUIPMENT_T>(buff), kCmd.nNum2);
             ItemsManager.EquipMap.Clear();
             for (int i = 0; i < equip_arr.Length; i++)
             {
@@ -203,14 +203,5 @@ public class EquipManager : MonoBehaviour
         {
             U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.UNKNOWN_ERR));
         }
-    }
-
-    // The records that follow a reply's fixed header
-    private static byte[] GetBody<T>(byte[] buff)
-    {
-        int stSize = U3dCmn.GetSizeofSimpleStructure<T>();
-        byte[] body = new byte[buff.Length - stSize];
-        Array.Copy(buff, stSize, body, 0, body.Length);
-        return body;
     }
 }

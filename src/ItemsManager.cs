@@ -46,9 +46,7 @@ public class ItemsManager : MonoBehaviour
 		STC_GAMECMD_GET_ITEM_T rst = DataConvert.ByteToStruct<STC_GAMECMD_GET_ITEM_T>(buff);
 		if (rst.nRst1 != (int)STC_GAMECMD_GET_ITEM_T.enum_rst.RST_OK)
 			return;
-		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_ITEM_T>();
-		byte[] data = new byte[buff.Length - head_len];
-		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		byte[] data = U3dCmn.GetBodyAfter<STC_GAMECMD_GET_ITEM_T>(buff);
 		item_map.Clear();
 		foreach (ItemUnit unit in DataConvert.ByteToStructArray<ItemUnit>(data, rst.nNum2))
 			item_map[unit.nExcelID1] = unit;

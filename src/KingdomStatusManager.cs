@@ -55,9 +55,7 @@ public class KingdomStatusManager : MonoBehaviour
 		STC_GAMECMD_GET_STATUS_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_GET_STATUS_T>(buff);
 		if (sub_msg.nRst1 != 0)
 			return;
-		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_STATUS_T>();
-		byte[] data = new byte[buff.Length - head_len];
-		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		byte[] data = U3dCmn.GetBodyAfter<STC_GAMECMD_GET_STATUS_T>(buff);
 		int now = DataConvert.DateTimeToInt(System.DateTime.Now);
 		StatusMap.Clear();
 		foreach (StatusUnit unit in DataConvert.ByteToStructArray<StatusUnit>(data, sub_msg.nNum2))

@@ -213,11 +213,8 @@ public class MarchManager : MonoBehaviour
 	// the num records after the reply's head replace the map; an open deploy window shows them
 	void FillMap<H, T>(System.Collections.Hashtable map, byte[] buff, int num, System.Func<T, object> key)
 	{
-		int head_len = U3dCmn.GetSizeofSimpleStructure<H>();
-		byte[] data = new byte[buff.Length - head_len];
-		System.Array.Copy(buff, head_len, data, 0, data.Length);
 		map.Clear();
-		foreach (T unit in DataConvert.ByteToStructArray<T>(data, num))
+		foreach (T unit in DataConvert.ByteToStructArray<T>(U3dCmn.GetBodyAfter<H>(buff), num))
 			map[key(unit)] = unit;
 		U3dCmn.SendMessage("March/SoldierDeployWin", "InitialData");
 	}

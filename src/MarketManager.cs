@@ -60,7 +60,7 @@ public class MarketManager : MonoBehaviour
 			return;
 		left_caravan_num = rst.nLeftToolNum2;
 		ressource_deal_total_num = rst.nTotalNum3;
-		resource_deal_list = new List<MarketResourceDeal_Browse>(DataConvert.ByteToStructArray<MarketResourceDeal_Browse>(Rest(buff, U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_MARKET_RESOURCE_BROWSE_T>()), rst.nNum4));
+		resource_deal_list = new List<MarketResourceDeal_Browse>(DataConvert.ByteToStructArray<MarketResourceDeal_Browse>(U3dCmn.GetBodyAfter<STC_GAMECMD_MARKET_RESOURCE_BROWSE_T>(buff), rst.nNum4));
 		U3dCmn.SendMessage("Market/MarketWin", "RefreshData");
 	}
 
@@ -79,7 +79,7 @@ public class MarketManager : MonoBehaviour
 		if (rst.nRst1 != (int)STC_GAMECMD_MARKET_RESOURCE_GET_TRADE_T.enum_rst.RST_OK)
 			return;
 		resource_trading_map.Clear();
-		foreach (MarketResourceTrade trade in DataConvert.ByteToStructArray<MarketResourceTrade>(Rest(buff, U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_MARKET_RESOURCE_GET_TRADE_T>()), rst.nNum2))
+		foreach (MarketResourceTrade trade in DataConvert.ByteToStructArray<MarketResourceTrade>(U3dCmn.GetBodyAfter<STC_GAMECMD_MARKET_RESOURCE_GET_TRADE_T>(buff), rst.nNum2))
 		{
 			ResourceTradingData data = new ResourceTradingData();
 			data.EventID = trade.nEventID1;
@@ -153,12 +153,5 @@ public class MarketManager : MonoBehaviour
 		}
 		U3dCmn.SendMessage("Market/MarketOfferWin", "DismissPanel");
 		TcpMsger.SendLogicData<CTS_GAMECMD_MARKET_RESOURCE_BROWSE_T>(last_browse);
-	}
-
-	static byte[] Rest(byte[] buff, int from)
-	{
-		byte[] rest = new byte[buff.Length - from];
-		Array.Copy(buff, from, rest, 0, rest.Length);
-		return rest;
 	}
 }

@@ -49,9 +49,7 @@ public class MessageManager : MonoBehaviour
 		STC_GAMECMD_GET_MAIL_T rst = DataConvert.ByteToStruct<STC_GAMECMD_GET_MAIL_T>(buff);
 		if (rst.nRst1 != (int)STC_GAMECMD_GET_MAIL_T.enum_rst.RST_OK)
 			return;
-		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_MAIL_T>();
-		byte[] data = new byte[buff.Length - head_len];
-		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		byte[] data = U3dCmn.GetBodyAfter<STC_GAMECMD_GET_MAIL_T>(buff);
 		mail_list = new List<MailUnit>(DataConvert.ByteToStructArray<MailUnit>(data, rst.nNum5));
 		U3dCmn.SendMessage("Message/MessageWin", "InitialData", false);
 	}

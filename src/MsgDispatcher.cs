@@ -112,9 +112,7 @@ public class MsgDispatcher : MonoBehaviour
 				Debug.Log("MsgDispatcher: no handler for GAME_MSG " + cmd.nGameCmd2);
 				continue;
 			}
-			byte[] data = new byte[body.Length - head];
-			Array.Copy(body, head, data, 0, data.Length);
-			handler(data);
+			handler(U3dCmn.GetBytesFrom(body, head));
 		}
 	}
 }

@@ -72,7 +72,7 @@ public class QuestManager : MonoBehaviour
 		STC_GAMECMD_GET_CHAR_QUEST_T sub = DataConvert.ByteToStruct<STC_GAMECMD_GET_CHAR_QUEST_T>(buff);
 		if (sub.nRst1 != 0)
 			return;
-		CharQuestList = new List<CharQuest>(DataConvert.ByteToStructArray<CharQuest>(Body<STC_GAMECMD_GET_CHAR_QUEST_T>(buff), sub.nNum3));
+		CharQuestList = new List<CharQuest>(DataConvert.ByteToStructArray<CharQuest>(U3dCmn.GetBodyAfter<STC_GAMECMD_GET_CHAR_QUEST_T>(buff), sub.nNum3));
 		U3dCmn.SendMessage(QuestWin.PREFAB, "InitialData");
 	}
 
@@ -81,7 +81,7 @@ public class QuestManager : MonoBehaviour
 		STC_GAMECMD_GET_BUILDING_QUEST_T sub = DataConvert.ByteToStruct<STC_GAMECMD_GET_BUILDING_QUEST_T>(buff);
 		if (sub.nRst1 != 0)
 			return;
-		BuildQuestList = new List<BuildingQuest>(DataConvert.ByteToStructArray<BuildingQuest>(Body<STC_GAMECMD_GET_BUILDING_QUEST_T>(buff), sub.nNum3));
+		BuildQuestList = new List<BuildingQuest>(DataConvert.ByteToStructArray<BuildingQuest>(U3dCmn.GetBodyAfter<STC_GAMECMD_GET_BUILDING_QUEST_T>(buff), sub.nNum3));
 		U3dCmn.SendMessage(QuestWin.PREFAB, "InitialData");
 	}
 
@@ -91,17 +91,8 @@ public class QuestManager : MonoBehaviour
 		if (sub.nRst1 != 0)
 			return;
 		DailyUsedNumToday = (uint)sub.nUsedNum3;
-		DailyQuestList = new List<DailyQuest>(DataConvert.ByteToStructArray<DailyQuest>(Body<STC_GAMECMD_GET_DAILY_QUEST_T>(buff), sub.nNum5));
+		DailyQuestList = new List<DailyQuest>(DataConvert.ByteToStructArray<DailyQuest>(U3dCmn.GetBodyAfter<STC_GAMECMD_GET_DAILY_QUEST_T>(buff), sub.nNum5));
 		U3dCmn.SendMessage(QuestWin.PREFAB, "InitialData");
-	}
-
-	// the records after the reply's fixed header
-	static byte[] Body<T>(byte[] buff)
-	{
-		int size = U3dCmn.GetSizeofSimpleStructure<T>();
-		byte[] body = new byte[buff.Length - size];
-		Array.Copy(buff, size, body, 0, body.Length);
-		return body;
 	}
 	#endregion
 

@@ -45,9 +45,7 @@ public class SoldierManager : MonoBehaviour
 		STC_GAMECMD_GET_ARMY_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_GET_ARMY_T>(buff);
 		if (sub_msg.nRst1 != 0)
 			return;
-		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_ARMY_T>();
-		byte[] data = new byte[buff.Length - head_len];
-		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		byte[] data = U3dCmn.GetBodyAfter<STC_GAMECMD_GET_ARMY_T>(buff);
 		SoldierMap.Clear();
 		foreach (ArmyUnit unit in DataConvert.ByteToStructArray<ArmyUnit>(data, sub_msg.nNum2))
 			SoldierMap[unit.nExcelID1 + "_" + unit.nLevel2] = unit;
@@ -113,8 +111,7 @@ public class SoldierManager : MonoBehaviour
 			return;
 		int head_len = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_TRAIN_ARMY_TE_T>();
 		int wait_at = head_len + rst.nTrainingNum2 * U3dCmn.GetSizeofSimpleStructure<TrainUnit>();
-		byte[] data = new byte[buff.Length - head_len];
-		System.Array.Copy(buff, head_len, data, 0, data.Length);
+		byte[] data = U3dCmn.GetBytesFrom(buff, head_len);
 		TrainList.Clear();
 		foreach (TrainUnit unit in DataConvert.ByteToStructArray<TrainUnit>(data, rst.nTrainingNum2))
 		{
@@ -122,8 +119,7 @@ public class SoldierManager : MonoBehaviour
 			train.nLeftTime5 += (uint)DataConvert.DateTimeToInt(System.DateTime.Now);
 			TrainList.Add(train);
 		}
-		data = new byte[buff.Length - wait_at];
-		System.Array.Copy(buff, wait_at, data, 0, data.Length);
+		data = U3dCmn.GetBytesFrom(buff, wait_at);
 		WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>(DataConvert.ByteToStructArray<WaitTrainUnit>(data, rst.nWaitNum3));
 	}
 	#endregion
@@ -135,8 +131,7 @@ public class SoldierManager : MonoBehaviour
 	void GetHurtSoldierInfo(byte[] data, int army_num, int hurt_num)
 	{
 		int army_len = army_num * U3dCmn.GetSizeofSimpleStructure<ArmyUnit>();
-		byte[] hurt = new byte[data.Length - army_len];
-		System.Array.Copy(data, army_len, hurt, 0, hurt.Length);
+		byte[] hurt = U3dCmn.GetBytesFrom(data, army_len);
 		HurtSoldierMap.Clear();
 		foreach (HurtArmyUnit unit in DataConvert.ByteToStructArray<HurtArmyUnit>(hurt, hurt_num))
 			HurtSoldierMap[unit.nExcelID1 + "_" + unit.nLevel2] = unit;

@@ -47,14 +47,6 @@ public class TechnologyManager : MonoBehaviour
 		return (T)req;
 	}
 
-	static byte[] Rest<T>(byte[] buff)
-	{
-		int head_len = U3dCmn.GetSizeofSimpleStructure<T>();
-		byte[] data = new byte[buff.Length - head_len];
-		Array.Copy(buff, head_len, data, 0, data.Length);
-		return data;
-	}
-
 	static int Now()
 	{
 		return DataConvert.DateTimeToInt(DateTime.Now);
@@ -113,7 +105,7 @@ public class TechnologyManager : MonoBehaviour
 		if (rst.nRst1 != 0)
 			return;
 		TechMap.Clear();
-		foreach (TechnologyUnit unit in DataConvert.ByteToStructArray<TechnologyUnit>(Rest<STC_GAMECMD_GET_TECHNOLOGY_T>(buff), rst.nNum2))
+		foreach (TechnologyUnit unit in DataConvert.ByteToStructArray<TechnologyUnit>(U3dCmn.GetBodyAfter<STC_GAMECMD_GET_TECHNOLOGY_T>(buff), rst.nNum2))
 			TechMap[unit.nExcelID1] = unit;
 		RefreshUI();
 	}
@@ -129,14 +121,13 @@ public class TechnologyManager : MonoBehaviour
 		STC_GAMECMD_GET_RESEARCH_TE_T rst = DataConvert.ByteToStruct<STC_GAMECMD_GET_RESEARCH_TE_T>(buff);
 		if (rst.nRst1 != (int)STC_GAMECMD_GET_RESEARCH_TE_T.enum_rst.RST_OK)
 			return;
-		byte[] data = Rest<STC_GAMECMD_GET_RESEARCH_TE_T>(buff);
+		byte[] data = U3dCmn.GetBodyAfter<STC_GAMECMD_GET_RESEARCH_TE_T>(buff);
 		ResearchList.Clear();
 		WaitList.Clear();
 		foreach (ResearchTimeEvent te in DataConvert.ByteToStructArray<ResearchTimeEvent>(data, rst.nResearchingNum2))
 			AddEvent(te.nEventID1, te.nExcelID2, te.nLevel3, Now() + (int)te.nLeftTime4, te.nTotalTime5);
 		int te_len = rst.nResearchingNum2 * U3dCmn.GetSizeofSimpleStructure<ResearchTimeEvent>();
-		byte[] wait = new byte[data.Length - te_len];
-		Array.Copy(data, te_len, wait, 0, wait.Length);
+		byte[] wait = U3dCmn.GetBytesFrom(data, te_len);
 		WaitList.AddRange(DataConvert.ByteToStructArray<ResearchWaitUnit>(wait, rst.nWaitNum3));
 		RefreshUI();
 	}

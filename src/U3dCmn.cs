@@ -15,6 +15,19 @@ public static class U3dCmn
 		return DataConvert.SizeOf(typeof(T));
 	}
 
+	// The records that follow a reply's fixed header T
+	public static byte[] GetBodyAfter<T>(byte[] buff)
+	{
+		return GetBytesFrom(buff, GetSizeofSimpleStructure<T>());
+	}
+
+	public static byte[] GetBytesFrom(byte[] buff, int from)
+	{
+		byte[] rest = new byte[buff.Length - from];
+		Array.Copy(buff, from, rest, 0, rest.Length);
+		return rest;
+	}
+
 	// A window from its prefab; it is named after the prefab path, so it can be found by it
 	public static GameObject GetObjFromPrefab(string path)
 	{
