@@ -306,6 +306,7 @@ public static class CommonMB
 	#region issue 4: battle
 	static List<SoldierCounterData> soldier_counter_list;
 	static System.Collections.Hashtable guild_instance_info_map;
+	static VictorPathCfg[] victor_path_cfg;
 
 	// 兵种相剋: 攻方兵种对守方兵种的伤害倍率
 	public static List<SoldierCounterData> SoldierCounterList
@@ -315,7 +316,7 @@ public static class CommonMB
 
 	public static VictorPathCfg VictorPath_Cfg
 	{
-		get { return ReadRow<VictorPathCfg>(LoadTable("VictorPathCfg")[0]); }
+		get { return (victor_path_cfg ?? (victor_path_cfg = LoadTable("VictorPathCfg").ConvertAll(ReadRow<VictorPathCfg>).ToArray()))[0]; }
 	}
 
 	// "Stage" -> GuildInstanceInfo
