@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
@@ -8,10 +10,15 @@ using UnityEngine;
 /// The start: dotnet run --project host -- --server HOST:PORT, then one command a line:
 /// load PREFAB_PATH | click PATH [METHOD [ARG]] | type PATH TEXT | check PATH |
 /// call TYPE.MEMBER [METHOD [ARGS]] | call TYPE.METHOD [ARGS] | frames N | wait SECONDS | show PATH | quit
+/// Each command but call runs a frame after it, so a caller's several calls land in one frame.
 /// </summary>
 public static class Program
 {
 	const float FRAME = 1f / 30;
+
+	// The previous call's result (@ as an argument), and the host's one instance of each plain class
+	static object last;
+	static Dictionary<Type, object> kept = new Dictionary<Type, object>();
 
 	public static int Main(string[] args)
 	{
@@ -35,7 +42,8 @@ public static class Program
 			try
 			{
 				Console.WriteLine(Run(line));
-				Engine.RunFrame(FRAME);
+				if (!line.StartsWith("call "))
+					Engine.RunFrame(FRAME);
 			}
 			catch (Exception e)
 			{
@@ -104,9 +112,9 @@ public static class Program
 		return "clicked " + obj.name;
 	}
 
-	// TYPE.MEMBER METHOD ARGS: a static member, then a method on it (or on TYPE when MEMBER is a
-	// method, on the live TYPE component when it is an instance method); without METHOD, the
-	// member's value with its public fields.
+	// TYPE.MEMBER METHOD ARGS: a member, then a method on it (or on TYPE when MEMBER is a method);
+	// without METHOD, the member's value with its public fields. An instance member runs on the
+	// live TYPE component, or on the host's one instance of a plain class.
 	static string Call(string[] parts)
 	{
 		int dot = parts[0].LastIndexOf('.');
@@ -115,12 +123,11 @@ public static class Program
 		object target = null;
 		string method = parts.Length > 1 ? parts[1] : null;
 		int first_arg = 2;
-		BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
-		if (member != null && type.GetMethod(member, flags | BindingFlags.Instance) != null)
+		BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+		MethodInfo info = member == null ? null : type.GetMethod(member, flags);
+		if (info != null)
 		{
-			// a method of a scene object's component: on the live one of that type
-			if (type.GetMethod(member, flags) == null)
-				target = UnityEngine.Object.FindObjectOfType(type);
+			target = info.IsStatic ? null : Instance(type);
 			method = member;
 			first_arg = 1;
 		}
@@ -128,23 +135,51 @@ public static class Program
 		{
 			FieldInfo field = type.GetField(member, flags);
 			PropertyInfo prop = field == null ? type.GetProperty(member, flags) : null;
-			target = field != null ? field.GetValue(null) : prop.GetValue(null);
+			object owner = (field != null ? field.IsStatic : prop.GetGetMethod(true).IsStatic) ? null : Instance(type);
+			target = field != null ? field.GetValue(owner) : prop.GetValue(owner);
 			if (method == null)
-				return Describe(target);
+				return Describe(last = target);
 			type = target.GetType();
 		}
-		MethodInfo info = type.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+		if (info == null)
+			info = type.GetMethod(method, flags);
 		ParameterInfo[] ps = info.GetParameters();
 		object[] values = new object[ps.Length];
 		for (int i = 0; i < ps.Length; i++)
 		{
 			string text = first_arg + i < parts.Length ? parts[first_arg + i] : null;
-			values[i] = text == null ? (ps[i].HasDefaultValue ? ps[i].DefaultValue : null)
-				: ps[i].ParameterType.IsEnum ? Enum.Parse(ps[i].ParameterType, text)
-				: Convert.ChangeType(text, ps[i].ParameterType, CultureInfo.InvariantCulture);
+			values[i] = text == null ? (ps[i].HasDefaultValue ? ps[i].DefaultValue : null) : Arg(text, ps[i].ParameterType);
 		}
-		object result = info.Invoke(target, values);
-		return "called " + method + (info.ReturnType == typeof(void) ? "" : ": " + Describe(result));
+		last = info.Invoke(target, values);
+		return "called " + method + (info.ReturnType == typeof(void) ? "" : ": " + Describe(last));
+	}
+
+	static object Instance(Type type)
+	{
+		if (typeof(Component).IsAssignableFrom(type))
+			return UnityEngine.Object.FindObjectOfType(type);
+		if (!kept.ContainsKey(type))
+			kept[type] = Activator.CreateInstance(type, true);
+		return kept[type];
+	}
+
+	// @ for the previous call's result, hex for bytes, A,B,... for a struct's fields in order
+	static object Arg(string text, Type type)
+	{
+		if (text == "@")
+			return last;
+		if (type == typeof(byte[]))
+			return Convert.FromHexString(text);
+		if (type.IsEnum)
+			return Enum.Parse(type, text);
+		if (!type.IsValueType || Type.GetTypeCode(type) != TypeCode.Object)
+			return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+		object value = Activator.CreateInstance(type);
+		FieldInfo[] fields = type.GetFields(BindingFlags.Public | BindingFlags.Instance);
+		string[] items = text.Split(',');
+		for (int i = 0; i < items.Length; i++)
+			fields[i].SetValue(value, Arg(items[i], fields[i].FieldType));
+		return value;
 	}
 
 	static Type FindType(string name)
@@ -162,6 +197,15 @@ public static class Program
 
 	static string Describe(object value)
 	{
+		if (value is byte[])
+			return Convert.ToHexString((byte[])value);
+		if (value is IList)
+		{
+			string items = value.GetType().Name + " of " + ((IList)value).Count;
+			foreach (object item in (IList)value)
+				items += "\n  " + Describe(item).Replace("\n", "\n  ");
+			return items;
+		}
 		if (value == null || value.GetType().IsPrimitive || value is string || value is UnityEngine.Object)
 			return value == null ? "null" : value.ToString();
 		string text = value.GetType().Name;
