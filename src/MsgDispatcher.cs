@@ -87,6 +87,11 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_START_COMBAT_DIAMOND_ORE, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_DIAMOND_ORE_T>(b).nRst1));
 		Register(GAME_MSG.GAMECMD_START_COMBAT_ASSIST_DEFENDER, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_ASSIST_DEFENDER_T>(b).nRst1));
 		Register(GAME_MSG.GAMECMD_START_COMBAT_WORLD_BOSS, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_WORLD_BOSS_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_WORLDCONQUEST, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_WORLDCONQUEST_T>(b).nRst1));
+		// the guild war's start reply has no struct of its own: nRst1 leads it as every start reply
+		Register(GAME_MSG.GAMECMD_START_COMBAT_GUILDWAR, b => MarchManager.instance.StartMarchRst(BitConverter.ToInt32(b, 0)));
+		Register(GAME_MSG.GAMECMD_BURIED_TREASURE_CONFIG_ARMY, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_BURIED_TREASURE_CONFIG_ARMY_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_START_COMBAT_GLOBAL_MINE, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_GLOBAL_MINE_T>(b).nRst1));
 		Register(GAME_MSG.GAMECMD_DEFEND_GLOBAL_MINE, b => AllianceCrystalManager.Instance.DefendArmyRst(b));
 		Register(GAME_MSG.GAMECMD_GET_BURIED_TREASURE_STATUS, b => BTManager.instance.GetBTStatusRst(b));
 		Register(GAME_MSG.GAMECMD_GET_STATUS, b => KingdomStatusManager.Instance.GetStatusRst(b));
