@@ -156,9 +156,11 @@ public class MarchManager : MonoBehaviour
 		GetMarchSituation();
 	}
 
+	// the wall's troops are a row of the situation list too: asked here, no window opens on the reply
 	void Start()
 	{
 		GetMarchSituation();
+		DefenseManager.Instance.GetDefenseData(false);
 	}
 
 	// 行军情况: marches, gatherings, sent assistance and occupied cities
