@@ -3,6 +3,8 @@ using UnityEngine;
 // 胜利之路入口: the victory-path launch window
 public class VPLaunchWin : MonoBehaviour
 {
+	public UIGrid stage_grid;
+
 	public static GameObject OpenWindow()
 	{
 		GameObject go = U3dCmn.GetObjFromPrefab("VP/VPLaunchWin");
@@ -19,8 +21,17 @@ public class VPLaunchWin : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	// The victory-path state belongs to VPManager, which the victory-path issue brings in
+	// the stages that can be fought, stage1..stageN: one opens its stage window
 	public void InitialData()
 	{
+		for (uint i = 1; i <= VPManager.Instance.max_stage; i++)
+		{
+			uint stage = i;
+			GameObject item = new GameObject("stage" + stage);
+			item.transform.parent = stage_grid.transform;
+			item.AddComponent<UILabel>().text = stage.ToString();
+			UIEventListener.Get(item).onClick = obj => VPManager.Instance.OpenVPSceneWin(stage);
+		}
+		stage_grid.Reposition();
 	}
 }
