@@ -213,6 +213,48 @@ public class BattleTests
 		Assert.True(GameObject.Find("MainSceneSound").GetComponent<AudioSource>().isPlaying);
 	}
 
+	[Fact]
+	public void TheCitysVictorPathButtonLeadsToAStageALevelAndItsStart()
+	{
+		STC_GAMECMD_GET_VICTOR_PATH_STATUS_T status = new STC_GAMECMD_GET_VICTOR_PATH_STATUS_T();
+		status.nStage4 = 2;
+		status.nLevel5 = 2;
+		STC_GAMECMD_GET_VICTOR_PATH_STAR_T stars = new STC_GAMECMD_GET_VICTOR_PATH_STAR_T();
+		stars.nNum3 = 2;
+		VictorPathLevelStar[] levels = new VictorPathLevelStar[2];
+		levels[0].nLevel1 = 1;
+		levels[0].nStar2 = 3;
+		levels[1].nLevel1 = 2;
+		levels[1].nStar2 = 1;
+		STC_GAMECMD_GET_ARMY_T army = new STC_GAMECMD_GET_ARMY_T();
+		army.nNum2 = 1;
+		ArmyUnit swords = new ArmyUnit();
+		swords.nExcelID1 = 1; swords.nLevel2 = 1; swords.nNum3 = 50;
+		TestGame.Start(TestGame.Reply(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STATUS, GAME_MSG.GAMECMD_GET_VICTOR_PATH_STATUS, status),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR, GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR, stars, DataConvert.StructArrayToByte(levels)),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_ARMY, GAME_MSG.GAMECMD_GET_ARMY, army, swords));
+		Assert.True(TestGame.RunUntil(() => VPManager.Instance.max_stage == 2 && SoldierManager.instance.SoldierMap.Count == 1));
+		CommonData.player_online_info.Level = 1;
+
+		TestGame.Run("click BuildingManager OpenVP");
+		Assert.Equal(2, Engine.FindPath("VP/VPLaunchWin/stage_grid").transform.childCount);
+		TestGame.Run("click VP/VPLaunchWin/stage_grid/stage2");
+		Assert.Equal(2u, TestGame.Sent<CTS_GAMECMD_GET_VICTOR_PATH_STAR_T>(GAME_MSG.GAMECMD_GET_VICTOR_PATH_STAR).nStage3);
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("VP/VPStageWin") != null));
+		// the two levels won and the next one
+		Assert.Equal(3, Engine.FindPath("VP/VPStageWin/level_grid").transform.childCount);
+
+		TestGame.Run("click VP/VPStageWin/level_grid/level3");
+		TestGame.Run("click March/SoldierDeployWin MaxForce");
+		TestGame.Run("click March/SoldierDeployWin StartBattle");
+		CTS_GAMECMD_START_COMBAT_VICTORPATH_T sent = TestGame.Sent<CTS_GAMECMD_START_COMBAT_VICTORPATH_T>(GAME_MSG.GAMECMD_START_COMBAT_VICTORPATH);
+		Assert.Equal(new uint[] { 2, 3 }, new uint[] { sent.nStage3, sent.nLevel4 });
+
+		// a stage past the status's offers no level
+		VPManager.Instance.OpenVPSceneWin(3);
+		Assert.True(TestGame.RunUntil(() => Engine.FindPath("VP/VPStageWin/level_grid").transform.childCount == 0));
+	}
+
 	static byte[] ResetReply(int rst, byte diamond, params ItemUnit[] items)
 	{
 		STC_GAMECMD_RESET_VICTOR_PATH_T reply = new STC_GAMECMD_RESET_VICTOR_PATH_T();

@@ -284,6 +284,22 @@ public class DeployTests
 	}
 
 	[Fact]
+	public void TheWallAskedAtTheStartIsARowOfTheSituationTab()
+	{
+		DefenseManager.Instance.defense_soldier_map.Clear();
+		STC_GAMECMD_GET_WALL_T wall = new STC_GAMECMD_GET_WALL_T();
+		wall.nNum4 = 1;
+		ArmyDeploy archers = new ArmyDeploy();
+		archers.nExcelID3 = 2; archers.nLevel4 = 1; archers.nNum5 = 40;
+		Start(0, TestGame.Reply(GAME_MSG.GAMECMD_GET_WALL, GAME_MSG.GAMECMD_GET_WALL, wall, archers));
+		Assert.True(TestGame.RunUntil(() => DefenseManager.Instance.defense_soldier_map.Count == 1));
+		Assert.Null(GameObject.Find("CityWall/CityWallWin"));
+		OpenMarch();
+		TestGame.Run("check " + WIN + "/situation_tab");
+		Assert.Equal("Wall defence: 40 soldiers", Label(WIN + "/situation_grid/item00/info_label"));
+	}
+
+	[Fact]
 	public void TheTreatTabHealsTheCountsEnteredWithGoldOrDiamonds()
 	{
 		STC_GAMECMD_HEAL_ARMY_T healed = new STC_GAMECMD_HEAL_ARMY_T();
@@ -335,5 +351,15 @@ public class DeployTests
 		Assert.True(TestGame.RunUntil(() => GameObject.Find("RechargePromptWin") != null));
 		Assert.Equal(2, SoldierManager.instance.HurtSoldierMap.Count);
 		Assert.Equal(50u, CommonData.player_online_info.Diamond);
+	}
+
+	[Fact]
+	public void ARefusedGuildStageStartIsShown()
+	{
+		Start(0, TestGame.Reply(GAME_MSG.GAMECMD_START_COMBAT_GUILDWAR, GAME_MSG.GAMECMD_START_COMBAT_GUILDWAR, BitConverter.GetBytes(-10)));
+		Open(w => w.InitialGuildInstanceData(3, (uint)COMMAND.BATTLE_GUILD_INSTANCE)).MaxForce();
+		TestGame.Run("click " + WIN + " StartBattle");
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("WarnWin") != null));
+		Assert.Equal("The march failed (-10).", Label("WarnWin/Text"));
 	}
 }
