@@ -112,7 +112,8 @@ public class ResearchTechPanel : MonoBehaviour
             {
                 tech_name.text = desc.Name + "Lv" + TechnologyManager.instance.GetTopTech(info.ExcelID).nLevel2;
             }
-            tech_desc.text = desc.Desc;
+            // the next level's effect, or the top level's at max level, as TechItem shows it
+            tech_desc.text = string.Format(desc.Desc, (info.TechLevel == 0 ? U3dCmn.GetTechInfoFromMb(info.ExcelID, TechnologyManager.instance.GetTopTech(info.ExcelID).nLevel2) : info).Effect * 100);
         }
 
         // 检查是否满足研究所需资源

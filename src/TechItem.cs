@@ -111,7 +111,7 @@ public class TechItem : MonoBehaviour
             time_event.nLevel3 - 1,
             time_event.nLevel3
             );
-        tech_desc.text = desc.Desc;
+        tech_desc.text = string.Format(desc.Desc, U3dCmn.GetTechInfoFromMb(time_event.nExcelID2, time_event.nLevel3).Effect * 100);
         // 状态背景
         tech_status_bg.spriteName = U3dCmn.GetTransparentPic();
         total_time = time_event.nTotalTime5;
@@ -152,7 +152,7 @@ public class TechItem : MonoBehaviour
             wait_unit.nLevel3 - 1,
             wait_unit.nLevel3
             );
-        tech_desc.text = desc.Desc;
+        tech_desc.text = string.Format(desc.Desc, U3dCmn.GetTechInfoFromMb(wait_unit.nExcelID2, wait_unit.nLevel3).Effect * 100);
 
         // 状态背景
         tech_status_bg.spriteName = U3dCmn.GetTransparentPic();

@@ -83,10 +83,12 @@ public class ResearchTests
 		UniversityWin win = Start(1);
 		TechItem running = Row(0);
 		Assert.Equal("Lumbering Lv0 > Lv1", running.tech_name.text);
+		Assert.Equal("Wood output +5%", running.tech_desc.text);
 		Assert.InRange(running.research_time_slider.sliderValue, 0.49f, 0.52f);
 		Assert.Matches("00:0(5:00|4:5.)", running.research_time_label.text);
 		Assert.Equal("button2", running.speed_up_btn.target.spriteName);
 		Assert.Equal("Waiting", Row(1).research_time_label.text);
+		Assert.Equal("Building time -5%", Row(1).tech_desc.text);
 		Assert.Equal("button_disable", Row(1).speed_up_btn.target.spriteName);
 		Assert.Equal("Agriculture Lv1", Row(2).tech_name.text);
 		Assert.Equal("Food output +10%", Row(2).tech_desc.text);
@@ -112,6 +114,7 @@ public class ResearchTests
 		Assert.True(UniversityWin.ShowResarchTechUI);
 		Assert.True(panel.research_tech_panel.activeSelf);
 		Assert.Equal("AgricultureLv1", panel.tech_name.text);
+		Assert.Equal("Food output +10%", panel.tech_desc.text);
 		Assert.Equal("Lv2", panel.need_university_level_label.text);
 		Assert.Equal("ok", panel.university_level_accord_icon.spriteName);
 		Assert.Equal("150", panel.need_gold_label.text);
@@ -177,6 +180,7 @@ public class ResearchTests
 		Assert.True(TestGame.RunUntil(() => TechnologyManager.instance.GetTopTech(1).nLevel2 == 3));
 		ResearchTechPanel panel = win.research_tech_panel;
 		Assert.Equal("AgricultureLv3", panel.tech_name.text);
+		Assert.Equal("Food output +25%", panel.tech_desc.text);
 		Assert.Equal("tech_food", panel.tech_icon.spriteName);
 		Assert.False(panel.button_2.collider.enabled);
 		TestGame.Run("click " + PANEL + " CloseResearchTechWin");
