@@ -417,6 +417,11 @@ public class BuildingManager : MonoBehaviour
         ItemsWin.OpenWindow();
     }
 
+    void OpenCharInfoWin()
+    {
+        CharInfoWin.OpenWindow();
+    }
+
     void OpenMessageWin()
     {
         MessageWin.OpenWindow();

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The hero window: its six equipment slots (HeroEquipItem) and the action panel of the slot
-/// clicked last (OperateEquipPanel).
+/// The hero window: its six equipment slots (HeroEquipItem), the action panel of the slot
+/// clicked last (OperateEquipPanel) and one CharSkillItem row per skill of the table.
 /// </summary>
 public class CharInfoWin : MonoBehaviour
 {
@@ -18,6 +18,8 @@ public class CharInfoWin : MonoBehaviour
     public GameObject           equip_panel;
 
     public OperateEquipPanel    operate_equip_panel;
+    public UIGrid               skill_grid;
+    public GameObject           skill_item;
 
     private HeroEquipItem[]     equip_items;
 
@@ -62,6 +64,15 @@ public class CharInfoWin : MonoBehaviour
             equip_items[i].InitialData();
         }
 
+        U3dCmn.DeleteChildObj(skill_grid.gameObject);
+        for (int i = 0; i < CommonMB.SkillDesc_List.Count; i++)
+        {
+            GameObject item_obj = NGUITools.AddChild(skill_grid.gameObject, skill_item);
+            item_obj.name = string.Format("item{0:D2}", i);
+            item_obj.GetComponent<CharSkillItem>().InitialData(CommonMB.SkillDesc_List[i]);
+        }
+        skill_grid.Reposition();
+
         if (open_synth_equip_panel)
         {
             operate_equip_panel.RefreshData();
@@ -70,6 +81,11 @@ public class CharInfoWin : MonoBehaviour
         {
             equip_panel.SetActive(false);
         }
+    }
+
+    private void ResetTech()
+    {
+        SkillManager.instance.ResetTech();
     }
 
     private void OpenEquipPanel(GameObject obj)

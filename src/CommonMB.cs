@@ -295,6 +295,13 @@ public static class CommonMB
 
 	#region skills (issue 3): skill level table
 	static System.Collections.Hashtable skill_info_map;
+	static List<SkillDesc> skill_desc_list;
+
+	// every skill of the hero window, in the table's order
+	public static List<SkillDesc> SkillDesc_List
+	{
+		get { return skill_desc_list ?? (skill_desc_list = LoadTable("SkillDesc").ConvertAll(row => ReadRow<SkillDesc>(row))); }
+	}
 
 	// "ExcelID_Level" -> SkillInfo
 	public static System.Collections.Hashtable SkillInfo_Map

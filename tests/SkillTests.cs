@@ -2,11 +2,12 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// Skills (issue 3): SkillManager and a CharSkillItem row, run as the start runs them against the
-// server stand-in. Skill table: skill 1 Lv.2 needs char level 5 and 2 of item 2001.
+// Skills (issue 3): SkillManager and the hero window's skill rows, run as the start runs them
+// against the server stand-in. Skill table: skill 1 (Sword) Lv.2 needs char level 5 and 2 of item
+// 2001; skill 2 (Shield) Lv.1 needs 1 of item 2001.
 public class SkillTests
 {
-	static SkillDesc Sword = new SkillDesc { SkillID = 1, IconName = "skill1", Name = "Sword", Desc = "Attack +{0}%" };
+	const string WIN = "CharInfo/CharInfoWin";
 
 	// The game starts knowing skills (excel id, level pairs) and owning item 2001 x items
 	static void Start(uint[] skills, uint items, params string[] more)
@@ -45,11 +46,12 @@ public class SkillTests
 		return TestGame.Reply(GAME_MSG.GAMECMD_RESET_SKILL, GAME_MSG.GAMECMD_RESET_SKILL, head, new ItemUnit { nExcelID1 = 2001, nNum2 = refund });
 	}
 
-	static CharSkillItem Row()
+	// the hero window opened from the city's HUD, or refreshed when it is open
+	static CharSkillItem Row(int i)
 	{
-		CharSkillItem row = U3dCmn.GetObjFromPrefab("CharInfo/CharSkillItem").GetComponent<CharSkillItem>();
-		row.InitialData(Sword);
-		return row;
+		TestGame.Run(Engine.FindPath(WIN) == null ? "click BuildingManager OpenCharInfoWin" : "click " + WIN + " InitialData");
+		TestGame.Run("frames 1");
+		return Engine.FindPath(WIN + "/skill_grid/item0" + i).GetComponent<CharSkillItem>();
 	}
 
 	[Fact]
@@ -62,31 +64,51 @@ public class SkillTests
 	}
 
 	[Fact]
+	public void TheHudOpensTheHeroWindowWithARowPerSkillAndEachRowItsInfoWindow()
+	{
+		Start(new uint[] { 1, 2 }, 1);
+		CharSkillItem sword = Row(0);
+		Assert.Equal("Sword", sword.tech_name.text);
+		Assert.Equal("skill1", sword.tech_icon.spriteName);
+		Assert.Equal("Lv.2", sword.tech_level_label.text);
+		Assert.Equal("Attack +10%", sword.effect_label.text);
+		CharSkillItem shield = Row(1);
+		Assert.Equal("Lv.0", shield.tech_level_label.text);
+		Assert.Equal("Defence +0%", shield.effect_label.text);
+		Assert.Equal("add", shield.add_btn.spriteName);
+		Assert.Equal(2, Engine.FindPath(WIN + "/skill_grid").transform.childCount);
+
+		TestGame.Run("click " + WIN + "/skill_grid/item00 OpenInfoWin");
+		CharSkillInfoWin info = Engine.FindPath("CharInfo/CharSkillInfoWin").GetComponent<CharSkillInfoWin>();
+		Assert.Equal("Sword Lv.2", info.name_label.text);
+		Assert.Equal("Attack +10%", info.desc_label.text);
+	}
+
+	[Fact]
 	public void ARowShowsLevelEffectAndAnAddButtonGreyedWhenLevelOrItemsFallShort()
 	{
 		Start(new uint[] { 1, 1 }, 1);
-		CharSkillItem row = Row();
+		CharSkillItem row = Row(0);
 		Assert.Equal("Lv.1", row.tech_level_label.text);
 		Assert.Equal("Attack +5%", row.effect_label.text);
 		Assert.Equal("add_black", row.add_btn.spriteName);		// 1 of the 2 items
 		Assert.False(row.add_btn.collider.enabled);
 
 		ItemsManager.instance.AddItem(2001, 1);
-		row.InitialData(Sword);
+		row = Row(0);
 		Assert.Equal("add", row.add_btn.spriteName);
 		Assert.True(row.add_btn.collider.enabled);
 
 		CommonData.player_online_info.Level = 4;
-		row.InitialData(Sword);
-		Assert.Equal("add_black", row.add_btn.spriteName);
+		Assert.Equal("add_black", Row(0).add_btn.spriteName);
 	}
 
 	[Fact]
 	public void AddingAPointSendsTheUpgradeAndItsReplyRaisesTheLevelAndUsesTheItems()
 	{
 		Start(new uint[] { 1, 1 }, 2, Upgraded(1, 2, 0, 0, 2));
-		Row();
-		TestGame.Run("click CharInfo/CharSkillItem AddTechPoint");
+		Row(0);
+		TestGame.Run("click " + WIN + "/skill_grid/item00 AddTechPoint");
 		CTS_GAMECMD_UPGRADE_SKILL_T sent = TestGame.Sent<CTS_GAMECMD_UPGRADE_SKILL_T>(GAME_MSG.GAMECMD_UPGRADE_SKILL);
 		Assert.Equal(1u, sent.nExcelID3);
 		Assert.Equal(0, sent.bUseDiamond4);
@@ -94,6 +116,8 @@ public class SkillTests
 		Assert.Equal(0u, ItemsManager.instance.GetItem(2001).nNum2);
 		Assert.False(LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_UPGRADE_SKILL));
 		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_UPLOAD_SHADOW).Count > 0));
+		TestGame.Run("frames 1");
+		Assert.Equal("Lv.2", Engine.FindPath(WIN + "/skill_grid/item00").GetComponent<CharSkillItem>().tech_level_label.text);
 	}
 
 	[Fact]
@@ -114,11 +138,14 @@ public class SkillTests
 	public void ResettingRefundsItemsTakesDiamondsAndKeepsTheComSkill()
 	{
 		Start(new uint[] { 1, 3, 100, 2 }, 0, Reset(0, 100, 6));
-		SkillManager.instance.ResetTech();
+		Row(0);
+		TestGame.Run("click " + WIN + " ResetTech");
 		Assert.True(TestGame.RunUntil(() => SkillManager.instance.MySkillMap.Count == 1));
 		Assert.Equal(2u, SkillManager.instance.GetSkillInfo(100).nLevel2);
 		Assert.Equal(6u, ItemsManager.instance.GetItem(2001).nNum2);
 		Assert.Equal(200u, CommonData.player_online_info.Diamond);
+		TestGame.Run("frames 1");
+		Assert.Equal("Lv.0", Engine.FindPath(WIN + "/skill_grid/item00").GetComponent<CharSkillItem>().tech_level_label.text);
 	}
 
 	[Fact]
