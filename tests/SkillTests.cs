@@ -2,7 +2,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// Skills (issue 3): SkillManager and the hero window's skill rows, run as the start runs them
+// Skills: SkillManager and the hero window's skill rows, run as the start runs them
 // against the server stand-in. Skill table: skill 1 (Sword) Lv.2 needs char level 5 and 2 of item
 // 2001; skill 2 (Shield) Lv.1 needs 1 of item 2001.
 public class SkillTests
