@@ -127,6 +127,9 @@ public class MarketManager : MonoBehaviour
 
 	public void CancelResourceDealRst(byte[] buff)
 	{
+		STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T rst = DataConvert.ByteToStruct<STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T>(buff);
+		if (rst.nRst1 != (int)STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T.enum_rst.RST_OK)
+			U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(1607), rst.nRst1));
 		TcpMsger.SendLogicData<CTS_GAMECMD_MARKET_RESOURCE_BROWSE_T>(last_browse);
 	}
 

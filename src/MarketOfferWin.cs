@@ -52,8 +52,9 @@ public class MarketOfferWin : MonoBehaviour
 	// 上架: both amounts above 0, two different resources
 	void SendOffer()
 	{
-		if (!U3dCmn.IsNumeric(offer_num_input.text) || !U3dCmn.IsNumeric(require_num_input.text)
-			|| uint.Parse(offer_num_input.text) == 0 || uint.Parse(require_num_input.text) == 0)
+		uint offer_num, require_num;
+		if (!uint.TryParse(offer_num_input.text, out offer_num) || !uint.TryParse(require_num_input.text, out require_num)
+			|| offer_num == 0 || require_num == 0)
 		{
 			U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.TRADE_RES_CANNOT_NULL));
 			return;
@@ -63,6 +64,6 @@ public class MarketOfferWin : MonoBehaviour
 			U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.TRADE_RES_CANNOT_SAME));
 			return;
 		}
-		MarketManager.Instance.AddResourceDeal((uint)offer_type, uint.Parse(offer_num_input.text), (uint)require_type, uint.Parse(require_num_input.text));
+		MarketManager.Instance.AddResourceDeal((uint)offer_type, offer_num, (uint)require_type, require_num);
 	}
 }

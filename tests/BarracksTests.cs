@@ -228,9 +228,11 @@ public class BarracksTests
 	}
 
 	[Fact]
-	public void CancellingOnesOwnOfferAsksFirst()
+	public void CancellingOnesOwnOfferAsksFirstAndARefusalWarns()
 	{
-		MarketWin win = OpenTradeTab();
+		STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T refused = new STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T();
+		refused.nRst1 = (int)STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T.enum_rst.DEAL_NOT_EXISTS;
+		MarketWin win = OpenTradeTab(TestGame.Reply(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL, GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL, refused));
 		Assert.Equal("------", Row(win, 1).time_label.text);
 		Assert.False(Row(win, 1).accept_btn.gameObject.activeSelf);
 		TestGame.Run("click " + MARKET + "/trade_grid/item01 CancelDeal");
@@ -238,6 +240,8 @@ public class BarracksTests
 		Assert.Empty(TestGame.Requests(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL));
 		TestGame.Run("click PopConfirmWin/ok_btn");
 		Assert.Equal(32ul, TestGame.Sent<CTS_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T>(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL).nEventID3);
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("WarnWin") != null));
+		Assert.Equal("The offer could not be taken off the market (-1).", Warning());
 	}
 
 	[Fact]
@@ -272,11 +276,16 @@ public class BarracksTests
 		MarketManager.Instance.left_caravan_num = 1;
 		TestGame.Run("click " + MARKET + " OpenNewOfferWin");
 		TestGame.Run("click Market/MarketOfferWin/offer_menu/Gold");
+		TestGame.Run("type Market/MarketOfferWin/offer_num_input 99999999999");
+		TestGame.Run("type Market/MarketOfferWin/require_num_input 900");
+		TestGame.Run("click Market/MarketOfferWin SendOffer");
+		Assert.Equal("Enter the amounts to trade.", Warning());
 		TestGame.Run("type Market/MarketOfferWin/offer_num_input 200");
 		TestGame.Run("type Market/MarketOfferWin/require_num_input 900");
 		TestGame.Run("click Market/MarketOfferWin SendOffer");
 		CTS_GAMECMD_MARKET_RESOURCE_ADD_DEAL_T deal = TestGame.Sent<CTS_GAMECMD_MARKET_RESOURCE_ADD_DEAL_T>(GAME_MSG.GAMECMD_MARKET_RESOURCE_ADD_DEAL);
 		Assert.Equal(new uint[] { 4, 200, 2, 900 }, new[] { deal.nResType3, deal.nResNum4, deal.nRequireResType5, deal.nRequireResNum6 });
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_MARKET_RESOURCE_ADD_DEAL));
 	}
 
 	[Fact]
