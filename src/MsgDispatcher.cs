@@ -69,6 +69,7 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_VICTORPATH, b => VPManager.Instance.ComplexCombatLogRst(b));
 		// barracks and market (issue 6)
 		Register(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE, b => SoldierManager.instance.GetTrainSoldierInfoRst(b));
+		Register(GAME_MSG.GAMECMD_CONSCRIPT_ARMY, b => SoldierManager.instance.TrainSoldierRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_BROWSE, b => MarketManager.Instance.GetTradeResourceDataRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_GET_TRADE, b => MarketManager.Instance.GetResourceTradingDataRst(b));
 		Register(GAME_MSG.GAMECMD_MARKET_RESOURCE_TRADE, b => MarketManager.Instance.TradeResourceRst(b));

@@ -50,6 +50,7 @@ public class SoldierManager : MonoBehaviour
 		foreach (ArmyUnit unit in DataConvert.ByteToStructArray<ArmyUnit>(data, sub_msg.nNum2))
 			SoldierMap[unit.nExcelID1 + "_" + unit.nLevel2] = unit;
 		GetHurtSoldierInfo(data, sub_msg.nNum2, sub_msg.nHurtNum3);
+		RefreshTrainPanel();
 	}
 
 	// 部署表 (格子 row*3+col -> ArmyUnit) 转成协议的部署数组, 按格子顺序
@@ -92,6 +93,14 @@ public class SoldierManager : MonoBehaviour
 	{
 		GetSoldierInfo();
 		GetTrainSoldierInfo();
+		PlayerInfoManager.instance.RefreshPlayerDataCallBack += RefreshTrainPanel;
+	}
+
+	// an open train panel follows the army and the stocks
+	void RefreshTrainPanel()
+	{
+		if (BarrackWin.ShowTrainSoldierUI)
+			U3dCmn.SendMessage("Army/BarrackWin", "RefreshTrainSoldierPanel");
 	}
 
 	// 获取训练队列: the batches in training, then the waiting ones
@@ -121,6 +130,47 @@ public class SoldierManager : MonoBehaviour
 		}
 		data = U3dCmn.GetBytesFrom(buff, wait_at);
 		WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>(DataConvert.ByteToStructArray<WaitTrainUnit>(data, rst.nWaitNum3));
+		U3dCmn.SendMessage("Army/BarrackWin", "RefreshData");
+	}
+
+	// 训练士兵
+	public void TrainSoldier(uint excel_id, uint level, uint num)
+	{
+		CTS_GAMECMD_CONSCRIPT_ARMY_T req;
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_CONSCRIPT_ARMY;
+		req.nExcelID3 = excel_id;
+		req.nLevel4 = level;
+		req.nNum5 = num;
+		TcpMsger.SendLogicData(req);
+		LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_CONSCRIPT_ARMY);
+	}
+
+	// The resources are the stocks left; the new batch comes with the training list, asked again
+	public void TrainSoldierRst(byte[] buff)
+	{
+		STC_GAMECMD_CONSCRIPT_ARMY_T rst = DataConvert.ByteToStruct<STC_GAMECMD_CONSCRIPT_ARMY_T>(buff);
+		switch (rst.nRst1)
+		{
+			case (int)STC_GAMECMD_CONSCRIPT_ARMY_T.enum_rst.RST_OK:
+				CommonData.player_online_info.Food = rst.nFood8;
+				CommonData.player_online_info.Wood = rst.nWood9;
+				CommonData.player_online_info.Ore = rst.nOre10;
+				CommonData.player_online_info.Gold = rst.nGold11;
+				PlayerInfoManager.instance.RefreshPlayerDataUI();
+				GetTrainSoldierInfo();
+				U3dCmn.SendMessage("Army/BarrackWin", "ShowTrainingPanel");
+				break;
+			case (int)STC_GAMECMD_CONSCRIPT_ARMY_T.enum_rst.RST_WAIT_QUEUE_FULL:
+				U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.TRAIN_QUEUE_IS_FULL));
+				break;
+			case (int)STC_GAMECMD_CONSCRIPT_ARMY_T.enum_rst.RST_RES:
+				U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.RES_NOT_ENOUGH));
+				break;
+			default:
+				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(1608), rst.nRst1));
+				break;
+		}
 	}
 	#endregion
 

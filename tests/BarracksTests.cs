@@ -120,6 +120,70 @@ public class BarracksTests
 		Assert.Equal("Swordsman", swordsman.train_soldier_panel.soldier_name.text);
 	}
 
+	static BarrackWin OpenTrainPanel(params string[] more)
+	{
+		Start(false, more);
+		BarrackWin win = Open<BarrackWin>(BARRACK, "OpenBarrackWin");
+		TestGame.Run("check " + BARRACK + "/soldier_tab");
+		TestGame.Run("click " + BARRACK + "/soldier_grid/item00 OpenTrainSoldierWin");
+		return win;
+	}
+
+	static string Conscript(int rst)
+	{
+		STC_GAMECMD_CONSCRIPT_ARMY_T reply = new STC_GAMECMD_CONSCRIPT_ARMY_T();
+		reply.nRst1 = rst;
+		reply.nExcelID2 = reply.nLevel3 = 1; reply.nNum4 = 15;
+		reply.nFood8 = 700; reply.nWood9 = 800; reply.nOre10 = 900; reply.nGold11 = 950;
+		return TestGame.Reply(GAME_MSG.GAMECMD_CONSCRIPT_ARMY, GAME_MSG.GAMECMD_CONSCRIPT_ARMY, reply);
+	}
+
+	[Fact]
+	public void TrainingSoldiersSetsTheStocksLeftAndShowsTheTrainingListAskedAgain()
+	{
+		BarrackWin win = OpenTrainPanel(Conscript(0));
+		TestGame.Run("type " + BARRACK + "/train_soldier_panel/train_num_input 15");
+		SoldierManager.instance.TrainList.Clear();	// the batch in training comes back with the list
+		TestGame.Run("click " + BARRACK + "/train_soldier_panel TrainSoldier");
+		CTS_GAMECMD_CONSCRIPT_ARMY_T sent = TestGame.Sent<CTS_GAMECMD_CONSCRIPT_ARMY_T>(GAME_MSG.GAMECMD_CONSCRIPT_ARMY);
+		Assert.Equal(new uint[] { 1, 1, 15 }, new[] { sent.nExcelID3, sent.nLevel4, sent.nNum5 });
+		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE).Count == 2
+			&& win.training_obj.activeSelf && win.training_grid.transform.childCount == 2));
+		Assert.True(win.training_tab.isChecked);
+		Assert.Equal(new uint[] { 700, 800, 900, 950 }, new[] { CommonData.player_online_info.Food, CommonData.player_online_info.Wood, CommonData.player_online_info.Ore, CommonData.player_online_info.Gold });
+		Assert.Equal("700", win.food_label.text);
+	}
+
+	[Fact]
+	public void TrainingWarnsOnAnEmptyNumberAndOnARefusal()
+	{
+		OpenTrainPanel(Conscript((int)STC_GAMECMD_CONSCRIPT_ARMY_T.enum_rst.RST_WAIT_QUEUE_FULL));
+		TestGame.Run("click " + BARRACK + "/train_soldier_panel TrainSoldier");
+		Assert.Equal("Enter how many soldiers to train.", Warning());
+		TestGame.Run("type " + BARRACK + "/train_soldier_panel/train_num_input 15");
+		TestGame.Run("click " + BARRACK + "/train_soldier_panel TrainSoldier");
+		Assert.True(TestGame.RunUntil(() => Warning() == "The training queue is full."));
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_CONSCRIPT_ARMY));
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE));
+		Assert.True(BarrackWin.ShowTrainSoldierUI);
+	}
+
+	[Fact]
+	public void AnOpenTrainPanelFollowsTheArmy()
+	{
+		BarrackWin win = OpenTrainPanel();
+		TrainSoldierPanel panel = win.train_soldier_panel.GetComponent<TrainSoldierPanel>();
+		Assert.Equal("Owned: 30", panel.soldier_num.text);
+		STC_GAMECMD_GET_ARMY_T army = new STC_GAMECMD_GET_ARMY_T();
+		army.nNum2 = 1;
+		ArmyUnit swordsmen = new ArmyUnit();
+		swordsmen.nExcelID1 = swordsmen.nLevel2 = 1; swordsmen.nNum3 = 45;
+		List<byte> reply = new List<byte>(TestGame.Bytes(army));
+		reply.AddRange(TestGame.Bytes(swordsmen));
+		SoldierManager.instance.GetSoldierInfoRst(reply.ToArray());
+		Assert.Equal("Owned: 45", panel.soldier_num.text);
+	}
+
 	[Fact]
 	public void BarracksTrainingTabListsTrainingThenWaitingBatches()
 	{
