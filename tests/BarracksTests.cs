@@ -120,6 +120,70 @@ public class BarracksTests
 		Assert.Equal("Swordsman", swordsman.train_soldier_panel.soldier_name.text);
 	}
 
+	static BarrackWin OpenTrainPanel(params string[] more)
+	{
+		Start(false, more);
+		BarrackWin win = Open<BarrackWin>(BARRACK, "OpenBarrackWin");
+		TestGame.Run("check " + BARRACK + "/soldier_tab");
+		TestGame.Run("click " + BARRACK + "/soldier_grid/item00 OpenTrainSoldierWin");
+		return win;
+	}
+
+	static string Conscript(int rst)
+	{
+		STC_GAMECMD_CONSCRIPT_ARMY_T reply = new STC_GAMECMD_CONSCRIPT_ARMY_T();
+		reply.nRst1 = rst;
+		reply.nExcelID2 = reply.nLevel3 = 1; reply.nNum4 = 15;
+		reply.nFood8 = 700; reply.nWood9 = 800; reply.nOre10 = 900; reply.nGold11 = 950;
+		return TestGame.Reply(GAME_MSG.GAMECMD_CONSCRIPT_ARMY, GAME_MSG.GAMECMD_CONSCRIPT_ARMY, reply);
+	}
+
+	[Fact]
+	public void TrainingSoldiersSetsTheStocksLeftAndShowsTheTrainingListAskedAgain()
+	{
+		BarrackWin win = OpenTrainPanel(Conscript(0));
+		TestGame.Run("type " + BARRACK + "/train_soldier_panel/train_num_input 15");
+		SoldierManager.instance.TrainList.Clear();	// the batch in training comes back with the list
+		TestGame.Run("click " + BARRACK + "/train_soldier_panel TrainSoldier");
+		CTS_GAMECMD_CONSCRIPT_ARMY_T sent = TestGame.Sent<CTS_GAMECMD_CONSCRIPT_ARMY_T>(GAME_MSG.GAMECMD_CONSCRIPT_ARMY);
+		Assert.Equal(new uint[] { 1, 1, 15 }, new[] { sent.nExcelID3, sent.nLevel4, sent.nNum5 });
+		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE).Count == 2
+			&& win.training_obj.activeSelf && win.training_grid.transform.childCount == 2));
+		Assert.True(win.training_tab.isChecked);
+		Assert.Equal(new uint[] { 700, 800, 900, 950 }, new[] { CommonData.player_online_info.Food, CommonData.player_online_info.Wood, CommonData.player_online_info.Ore, CommonData.player_online_info.Gold });
+		Assert.Equal("700", win.food_label.text);
+	}
+
+	[Fact]
+	public void TrainingWarnsOnAnEmptyNumberAndOnARefusal()
+	{
+		OpenTrainPanel(Conscript((int)STC_GAMECMD_CONSCRIPT_ARMY_T.enum_rst.RST_WAIT_QUEUE_FULL));
+		TestGame.Run("click " + BARRACK + "/train_soldier_panel TrainSoldier");
+		Assert.Equal("Enter how many soldiers to train.", Warning());
+		TestGame.Run("type " + BARRACK + "/train_soldier_panel/train_num_input 15");
+		TestGame.Run("click " + BARRACK + "/train_soldier_panel TrainSoldier");
+		Assert.True(TestGame.RunUntil(() => Warning() == "The training queue is full."));
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_CONSCRIPT_ARMY));
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_GET_TRAIN_ARMY_TE));
+		Assert.True(BarrackWin.ShowTrainSoldierUI);
+	}
+
+	[Fact]
+	public void AnOpenTrainPanelFollowsTheArmy()
+	{
+		BarrackWin win = OpenTrainPanel();
+		TrainSoldierPanel panel = win.train_soldier_panel.GetComponent<TrainSoldierPanel>();
+		Assert.Equal("Owned: 30", panel.soldier_num.text);
+		STC_GAMECMD_GET_ARMY_T army = new STC_GAMECMD_GET_ARMY_T();
+		army.nNum2 = 1;
+		ArmyUnit swordsmen = new ArmyUnit();
+		swordsmen.nExcelID1 = swordsmen.nLevel2 = 1; swordsmen.nNum3 = 45;
+		List<byte> reply = new List<byte>(TestGame.Bytes(army));
+		reply.AddRange(TestGame.Bytes(swordsmen));
+		SoldierManager.instance.GetSoldierInfoRst(reply.ToArray());
+		Assert.Equal("Owned: 45", panel.soldier_num.text);
+	}
+
 	[Fact]
 	public void BarracksTrainingTabListsTrainingThenWaitingBatches()
 	{
@@ -228,9 +292,11 @@ public class BarracksTests
 	}
 
 	[Fact]
-	public void CancellingOnesOwnOfferAsksFirst()
+	public void CancellingOnesOwnOfferAsksFirstAndARefusalWarns()
 	{
-		MarketWin win = OpenTradeTab();
+		STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T refused = new STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T();
+		refused.nRst1 = (int)STC_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T.enum_rst.DEAL_NOT_EXISTS;
+		MarketWin win = OpenTradeTab(TestGame.Reply(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL, GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL, refused));
 		Assert.Equal("------", Row(win, 1).time_label.text);
 		Assert.False(Row(win, 1).accept_btn.gameObject.activeSelf);
 		TestGame.Run("click " + MARKET + "/trade_grid/item01 CancelDeal");
@@ -238,6 +304,8 @@ public class BarracksTests
 		Assert.Empty(TestGame.Requests(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL));
 		TestGame.Run("click PopConfirmWin/ok_btn");
 		Assert.Equal(32ul, TestGame.Sent<CTS_GAMECMD_MARKET_RESOURCE_CANCEL_DEAL_T>(GAME_MSG.GAMECMD_MARKET_RESOURCE_CANCEL_DEAL).nEventID3);
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("WarnWin") != null));
+		Assert.Equal("The offer could not be taken off the market (-1).", Warning());
 	}
 
 	[Fact]
@@ -272,11 +340,16 @@ public class BarracksTests
 		MarketManager.Instance.left_caravan_num = 1;
 		TestGame.Run("click " + MARKET + " OpenNewOfferWin");
 		TestGame.Run("click Market/MarketOfferWin/offer_menu/Gold");
+		TestGame.Run("type Market/MarketOfferWin/offer_num_input 99999999999");
+		TestGame.Run("type Market/MarketOfferWin/require_num_input 900");
+		TestGame.Run("click Market/MarketOfferWin SendOffer");
+		Assert.Equal("Enter the amounts to trade.", Warning());
 		TestGame.Run("type Market/MarketOfferWin/offer_num_input 200");
 		TestGame.Run("type Market/MarketOfferWin/require_num_input 900");
 		TestGame.Run("click Market/MarketOfferWin SendOffer");
 		CTS_GAMECMD_MARKET_RESOURCE_ADD_DEAL_T deal = TestGame.Sent<CTS_GAMECMD_MARKET_RESOURCE_ADD_DEAL_T>(GAME_MSG.GAMECMD_MARKET_RESOURCE_ADD_DEAL);
 		Assert.Equal(new uint[] { 4, 200, 2, 900 }, new[] { deal.nResType3, deal.nResNum4, deal.nRequireResType5, deal.nRequireResNum6 });
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_MARKET_RESOURCE_ADD_DEAL));
 	}
 
 	[Fact]
