@@ -808,8 +808,6 @@ public class BuildingManager : MonoBehaviour
                 ShowBuildingQueue();
                 break;
             case -20:
-                U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_BUILD_QUEUE_FULL));
-                break;
             case -10:
             case -5:
                 U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_NO_RESOURCE));

@@ -38,7 +38,8 @@ public class KingdomStatusWin : MonoBehaviour
 		InitialData();
 	}
 
-	// One line a queued build: name, level and time left (BuildingTeMap holds absolute ends)
+	// One line a queued build: name, the level it reaches (nLevel6 is the level it has meanwhile)
+	// and time left (BuildingTeMap holds absolute ends)
 	public void InitialData()
 	{
 		string text = "";
@@ -47,7 +48,7 @@ public class KingdomStatusWin : MonoBehaviour
 		{
 			BuildingTEUnit unit = (BuildingTEUnit)de.Value;
 			int left = (int)unit.nLeftTime2 - now;
-			text += U3dCmn.GetBuildingDescFromMb((int)unit.nExcelID5).Name + " Lv" + unit.nLevel6 + " " + U3dCmn.GetFullTimeStrFromSec(left > 0 ? left : 0) + "\n";
+			text += U3dCmn.GetBuildingDescFromMb((int)unit.nExcelID5).Name + " Lv" + (unit.nLevel6 + 1) + " " + U3dCmn.GetFullTimeStrFromSec(left > 0 ? left : 0) + "\n";
 		}
 		build_label.text = text;
 	}

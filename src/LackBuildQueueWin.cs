@@ -15,9 +15,10 @@ public class LackBuildQueueWin : MonoBehaviour
 		return go;
 	}
 
+	// level is the building's now; the refused job would reach the next
 	public void InitialData(uint excel_id, uint level, uint auto_id)
 	{
-		text_label.text = U3dCmn.GetBuildingDescFromMb((int)excel_id).Name + " Lv" + level + ": " + U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_BUILD_QUEUE_FULL);
+		text_label.text = U3dCmn.GetBuildingDescFromMb((int)excel_id).Name + " Lv" + (level + 1) + ": " + U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_BUILD_QUEUE_FULL);
 	}
 
 	void BuyBuildQueue()

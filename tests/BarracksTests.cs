@@ -34,7 +34,7 @@ public class BarracksTests
 		te.nNum2 = market_busy ? 1 : 0;
 		BuildingTEUnit job = new BuildingTEUnit();
 		job.nEventID1 = 9; job.nLeftTime2 = 100; job.nTotalTime3 = 120;
-		job.nAutoID4 = 7; job.nExcelID5 = 7; job.nLevel6 = 2; job.nType7 = (uint)BuildingState.UPGRADE;
+		job.nAutoID4 = 7; job.nExcelID5 = 7; job.nLevel6 = 1; job.nType7 = (uint)BuildingState.UPGRADE;
 		STC_GAMECMD_GET_ARMY_T army = new STC_GAMECMD_GET_ARMY_T();
 		army.nNum2 = 1;
 		ArmyUnit swordsmen = new ArmyUnit();

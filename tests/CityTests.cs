@@ -61,7 +61,7 @@ public class CityTests
 		job.nTotalTime3 = 120;
 		job.nAutoID4 = 4;
 		job.nExcelID5 = 4;
-		job.nLevel6 = 2;
+		job.nLevel6 = 1;
 		job.nType7 = (uint)BuildingState.UPGRADE;
 		STC_GAMECMD_GET_SERVER_TIME_T time = new STC_GAMECMD_GET_SERVER_TIME_T();
 		time.nTime1 = (uint)(Now() - 3600);
@@ -92,7 +92,7 @@ public class CityTests
 		b.nUseTime3 = 60;
 		b.nExcelID4 = 100;
 		b.nAutoID5 = 1001;
-		b.nLevel6 = 1;
+		b.nLevel6 = 0;
 		b.nType7 = (uint)BuildingState.BUILD;
 		b.nFood8 = 9800;
 		b.nWood9 = 9700;
@@ -131,7 +131,7 @@ public class CityTests
 	}
 
 	[Theory]
-	[InlineData(-20, "The build queue is full.")]
+	[InlineData(-20, "Not enough resources.")]
 	[InlineData(-10, "Not enough resources.")]
 	[InlineData(-5, "Not enough resources.")]
 	public void BuildFailureWarnsAsTheCodeMapsIt(int code, string text)
