@@ -23,6 +23,7 @@ public class BuildingInfoPanel : MonoBehaviour
 	public GameObject	cancel_btn;
 	public GameObject	speedup_btn;
 	BuildingManager.BuildingStateInfo now_unit;
+	bool building;
 
 	void Awake()
 	{
@@ -36,17 +37,17 @@ public class BuildingInfoPanel : MonoBehaviour
 	void Update()
 	{
 		// 建造中: the time left counts down
-		if (now_unit.BuildState != (uint)BuildingState.IDLE)
+		if (building)
 			time_label.text = U3dCmn.GetTimeStrFromSec(now_unit.BuildEndTime - DataConvert.DateTimeToInt(DateTime.Now));
 	}
 
-	// Idle: upgrade and instant upgrade, with the next level's cost; building: cancel and speed-up;
-	// at the top level no button
+	// Idle or an empty plot: upgrade (build) and instant upgrade, with the next level's cost;
+	// building: cancel and speed-up; at the top level no button
 	public void InitialBuildingData(BuildingManager.BuildingStateInfo unit)
 	{
 		now_unit = unit;
 		BuildingInfo next = U3dCmn.GetBuildingInfoFromMb((int)unit.ExcelID, (int)unit.Level + 1);
-		bool building = unit.BuildState != (uint)BuildingState.IDLE;
+		building = unit.BuildState == (uint)BuildingState.BUILD || unit.BuildState == (uint)BuildingState.UPGRADE;
 		bool top = next.Level == 0;
 		food_label.text = U3dCmn.GetNumStr((uint)next.Food);
 		wood_label.text = U3dCmn.GetNumStr((uint)next.Wood);

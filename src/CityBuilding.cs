@@ -68,30 +68,38 @@ public class CityBuilding : MonoBehaviour
 
 	public void OpenWorkShopWin()
 	{
-		OpenInfoWin("Workshop/WorkshopWin");
+		BuildingWin.OpenWindow("Workshop/WorkshopWin", GetBuildingStateInfo());
+	}
+
+	public void OpenCastleInfoWin()
+	{
+		BuildingWin.OpenWindow("Building/CastleInfoWin", GetBuildingStateInfo());
+	}
+
+	public void OpenWareHouseInfoWin()
+	{
+		BuildingWin.OpenWindow("Building/WareHouseInfoWin", GetBuildingStateInfo());
 	}
 
 	public void OpenBarrackInfoWin()
 	{
-		OpenInfoWin("Army/BarrackWin");
+		InitialWin(BarrackWin.OpenWindow());
 	}
 
 	public void OpenUniversityWin()
 	{
-		OpenInfoWin("Technology/UniversityWin");
+		BuildingWin.OpenWindow("Technology/UniversityWin", GetBuildingStateInfo());
 	}
 
 	public void OpenMarketWin()
 	{
-		OpenInfoWin("Market/MarketWin");
+		InitialWin(MarketWin.OpenWindow());
 	}
 
-	void OpenInfoWin(string path)
+	void InitialWin(GameObject go)
 	{
-		GameObject go = U3dCmn.GetObjFromPrefab(path);
 		if (go != null)
 		{
-			go.transform.localPosition = new Vector3(0f, 0f, CommonData.GetDepth());
 			go.SendMessage("InitialData", GetBuildingStateInfo());
 		}
 	}

@@ -104,6 +104,12 @@ public class ResBuilding : MonoBehaviour
 		return info;
 	}
 
+	// a click on the tile
+	public void OpenResBuildingInfoWin()
+	{
+		BuildingWin.OpenWindow("Building/ResBuildingInfoWin", GetBuildingStateInfo());
+	}
+
 	void RefreshProduction()
 	{
 		ResBuildingInfo info = U3dCmn.GetResBuildingInfoFromMb((int)excel_id, (int)now_level);

@@ -1,0 +1,4 @@
+// 城堡: the castle's window (BuildingWin)
+public class CastleInfoWin : BuildingWin
+{
+}

@@ -1,0 +1,4 @@
+// 仓库: the warehouse's window (BuildingWin)
+public class WareHouseInfoWin : BuildingWin
+{
+}

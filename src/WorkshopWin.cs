@@ -1,0 +1,4 @@
+// 工坊: the workshop's window (BuildingWin)
+public class WorkshopWin : BuildingWin
+{
+}
