@@ -70,6 +70,7 @@ public class AccelerateWin : MonoBehaviour
 			{
 				TechnologyManager.instance.ProcessAcceRst(rst.nEventID4, rst.nTime6);
 			}
+			U3dCmn.SendMessage("Items/AccelerateWin", "DismissPanel", null);
 		}
 		else if (rst.nRst1 == (int)STC_GAMECMD_USE_ITEM_ACCELERATE_T.enum_rst.RST_LACK_DIAMOND)
 		{
@@ -80,15 +81,45 @@ public class AccelerateWin : MonoBehaviour
 
 	#region research issue
 	public UILabel time_label;
+	public UIGrid item_grid;
+	public GameObject item_item;
 	ulong event_id;
 	uint acce_type;
 
-	// end_time is absolute (DataConvert seconds); type is a CMNCMD.enum_accelerate_type
+	// end_time is absolute (DataConvert seconds); type is a CMNCMD.enum_accelerate_type. A row for
+	// each speed-up item of the item table, with the number held
 	public void InitialData(uint end_time, uint total_time, ulong event_id, uint type)
 	{
 		this.event_id = event_id;
 		acce_type = type;
 		time_label.text = U3dCmn.GetFullTimeStrFromSec((int)end_time - DataConvert.DateTimeToInt(DateTime.Now));
+		foreach (ItemInfo info in CommonMB.ItemInfo_Map.Values)
+		{
+			if (info.AccTime == 0)
+				continue;
+			uint excel_id = info.ExcelID;
+			uint num = ItemsManager.instance.GetItem(excel_id).nNum2;
+			GameObject item_obj = NGUITools.AddChild(item_grid.gameObject, item_item);
+			item_obj.name = "item" + excel_id;
+			item_obj.GetComponent<UILabel>().text = info.Name + " x" + num;
+			UIEventListener.Get(item_obj).onClick = delegate { UseItemAccelerate(excel_id, num == 0); };
+		}
+		item_grid.Reposition();
+	}
+
+	// 道具加速: an item not held is bought first
+	void UseItemAccelerate(uint excel_id, bool buy_first)
+	{
+		CTS_GAMECMD_USE_ITEM_ACCELERATE_T req = new CTS_GAMECMD_USE_ITEM_ACCELERATE_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE;
+		req.nExcelID3 = excel_id;
+		req.nNum4 = 1;
+		req.nEventID5 = event_id;
+		req.nTEType6 = acce_type;
+		req.bBuyFirst7 = (byte)(buy_first ? 1 : 0);
+		TcpMsger.SendLogicData<CTS_GAMECMD_USE_ITEM_ACCELERATE_T>(req);
+		LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE);
 	}
 
 	// 钻石加速 button

@@ -3,6 +3,8 @@
 /// </summary>
 public struct ItemInfo
 {
+	public uint ExcelID;
 	public string Name;
 	public string IconName;
+	public uint AccTime;		// a speed-up item's seconds, else 0
 }
