@@ -221,22 +221,88 @@ public class CityTests
 		Assert.Equal("Farm is built.", WinText("PromptWin"));
 	}
 
-	[Fact]
-	public void ItemSpeedUpMovesTheEndEarlier()
+	static BuildingInfoPanel Panel(string win)
 	{
-		Start();
+		return GameObject.Find(win + "/buidling_obj").GetComponent<BuildingInfoPanel>();
+	}
+
+	// two 5-minute speed-ups held, none of the hour ones; the server saves 60 s of the barracks' job
+	[Fact]
+	public void ItemSpeedUpUsesAHeldItemOrBuysOne()
+	{
+		STC_GAMECMD_GET_ITEM_T items = new STC_GAMECMD_GET_ITEM_T();
+		items.nNum2 = 1;
+		ItemUnit held = new ItemUnit();
+		held.nExcelID1 = 101;
+		held.nNum2 = 2;
 		STC_GAMECMD_USE_ITEM_ACCELERATE_T rst = new STC_GAMECMD_USE_ITEM_ACCELERATE_T();
+		rst.nExcelID2 = 101;
+		rst.nNum3 = 1;
 		rst.nEventID4 = 7;
 		rst.nTEType5 = 1;
 		rst.nTime6 = 60;
-		rst.bBuyFirst7 = 1;
-		rst.nDiamond8 = 4;
-		AccelerateWin.UseItemAccelerateRst(DataConvert.StructToByte(rst));
+		Start(R(GAME_MSG.GAMECMD_GET_ITEM, GAME_MSG.GAMECMD_GET_ITEM, items, held),
+			R(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, rst));
+		Assert.True(TestGame.RunUntil(() => ItemsManager.instance.GetItem(101).nNum2 == 2));
+		TestGame.Run("call BuildingManager.instance OpenBarrackWin");
+		TestGame.Run("click Army/BarrackWin/buidling_obj/speedup_btn");
+		Assert.Equal("Speed-up 5 min x2", GameObject.Find("Items/AccelerateWin/item_grid/item101").GetComponent<UILabel>().text);
+		TestGame.Run("click Items/AccelerateWin/item_grid/item101");
+		CTS_GAMECMD_USE_ITEM_ACCELERATE_T used = TestGame.Sent<CTS_GAMECMD_USE_ITEM_ACCELERATE_T>(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE);
+		Assert.Equal(new ulong[] { 101, 1, 7, 1, 0 }, new ulong[] { used.nExcelID3, used.nNum4, used.nEventID5, used.nTEType6, used.bBuyFirst7 });
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("Items/AccelerateWin") == null));
 
+		Assert.Equal(1u, ItemsManager.instance.GetItem(101).nNum2);
 		BuildingTEUnit job = (BuildingTEUnit)BuildingManager.BuildingTeMap[7ul];
 		Assert.InRange((int)job.nLeftTime2 - Now(), 38, 40);
 		Assert.Equal((int)job.nLeftTime2, bm.BarrackObj.GetComponent<CityBuilding>().GetBuildingStateInfo().BuildEndTime);
-		Assert.Equal(96u, CommonData.player_online_info.Diamond);
+		// the open window keeps the level the barracks has while it upgrades
+		TestGame.Run("frames 1");
+		Assert.Equal("Barracks (level 1)", GameObject.Find("Army/BarrackWin").GetComponent<BarrackWin>().title_label.text);
+		Assert.InRange(Panel("Army/BarrackWin").time_label.text, "00:00:38", "00:00:40");
+
+		TestGame.Run("click Army/BarrackWin/buidling_obj/speedup_btn");
+		TestGame.Run("click Items/AccelerateWin/item_grid/item103");
+		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE).Count == 2));
+		Assert.Equal(1, TestGame.Sent<CTS_GAMECMD_USE_ITEM_ACCELERATE_T>(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE).bBuyFirst7);
+	}
+
+	[Fact]
+	public void CastleUpgradesThroughItsWindow()
+	{
+		STC_GAMECMD_BUILD_BUILDING_T castle = FarmBuilt(0);
+		castle.nExcelID4 = castle.nAutoID5 = 1;
+		castle.nLevel6 = 2;
+		castle.nType7 = (uint)BuildingState.UPGRADE;
+		Start(R(GAME_MSG.GAMECMD_BUILD_BUILDING, GAME_MSG.GAMECMD_BUILD_BUILDING, castle));
+		TestGame.Run("click BuildingManager/CastleObj OpenCastleInfoWin");
+		Assert.Equal("Castle Lv2", GameObject.Find("Building/CastleInfoWin").GetComponent<CastleInfoWin>().title_label.text);
+		Assert.Equal("3,000", Panel("Building/CastleInfoWin").food_label.text);
+		TestGame.Run("click Building/CastleInfoWin/buidling_obj/upgrade_btn");
+		CTS_GAMECMD_BUILD_BUILDING_T sent = TestGame.Sent<CTS_GAMECMD_BUILD_BUILDING_T>(GAME_MSG.GAMECMD_BUILD_BUILDING);
+		Assert.Equal(new uint[] { 1, 1 }, new uint[] { sent.nExcelID3, sent.nAutoID4 });
+		Assert.Null(GameObject.Find("Building/CastleInfoWin"));
+		Assert.True(TestGame.RunUntil(() => bm.CastleObj.GetComponent<CityBuilding>().build_state == (uint)BuildingState.UPGRADE));
+
+		TestGame.Run("click BuildingManager/CastleObj OpenCastleInfoWin");
+		Assert.False(Panel("Building/CastleInfoWin").upgrade_btn.activeSelf);
+		Assert.True(Panel("Building/CastleInfoWin").speedup_btn.activeSelf);
+	}
+
+	[Fact]
+	public void EmptyPlotIsBuiltToItsTilesType()
+	{
+		Start(R(GAME_MSG.GAMECMD_BUILD_BUILDING, GAME_MSG.GAMECMD_BUILD_BUILDING, FarmBuilt(0)));
+		TestGame.Run("click BuildingManager/ResObj/Tile1 OpenResBuildingInfoWin");
+		ResBuildingInfoWin win = GameObject.Find("Building/ResBuildingInfoWin").GetComponent<ResBuildingInfoWin>();
+		Assert.Equal("Farm Lv0", win.title_label.text);
+		Assert.False(win.change_btn.activeSelf);
+		Assert.False(Panel("Building/ResBuildingInfoWin").cancel_btn.activeSelf);
+		Assert.Equal("00:00:30", Panel("Building/ResBuildingInfoWin").time_label.text);
+		TestGame.Run("click Building/ResBuildingInfoWin/buidling_obj/upgrade_btn");
+		CTS_GAMECMD_BUILD_BUILDING_T sent = TestGame.Sent<CTS_GAMECMD_BUILD_BUILDING_T>(GAME_MSG.GAMECMD_BUILD_BUILDING);
+		Assert.Equal(new uint[] { 100, 1001 }, new uint[] { sent.nExcelID3, sent.nAutoID4 });
+		Assert.True(TestGame.RunUntil(() => Plot(1001).build_state == (uint)BuildingState.BUILD));
 	}
 
 	[Fact]
@@ -270,15 +336,24 @@ public class CityTests
 	}
 
 	[Fact]
-	public void PlotChangesItsResource()
+	public void PlotChangesItsResourceThroughItsWindows()
 	{
 		STC_GAMECMD_TRANSFER_RESOURCE_BUILDING_T rst = new STC_GAMECMD_TRANSFER_RESOURCE_BUILDING_T();
 		rst.nAutoID2 = 1000;
 		rst.nDstExcelID3 = 102;
 		rst.nDiamond4 = 50;
 		Start(R(GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING, GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING, rst));
-		bm.ChangeResBuildingType(1000, 102);
+		TestGame.Run("click BuildingManager/ResObj/Tile0 OpenResBuildingInfoWin");
+		TestGame.Run("click Building/ResBuildingInfoWin/change_btn");
+		Assert.False(GameObject.Find("Building/ChangeResBuildingWin").GetComponent<ChangeResBuildingWin>().wood_btn.activeSelf);
+		TestGame.Run("click Building/ChangeResBuildingWin/ore_btn");
+		Assert.Equal("Change the plot to this resource?", PopConfirmWin.instance.text_label.text);
+		TestGame.Run("click PopConfirmWin/ok_btn");
+		CTS_GAMECMD_TRANSFER_RESOURCE_BUILDING_T sent = TestGame.Sent<CTS_GAMECMD_TRANSFER_RESOURCE_BUILDING_T>(GAME_MSG.GAMECMD_TRANSFER_RESOURCE_BUILDING);
+		Assert.Equal(new uint[] { 1000, 102 }, new uint[] { sent.nAutoID3, sent.nDstExcelID4 });
 		Assert.True(TestGame.RunUntil(() => Plot(1000).excel_id == 102));
+		Assert.Null(GameObject.Find("Building/ResBuildingInfoWin"));
+		Assert.Null(GameObject.Find("Building/ChangeResBuildingWin"));
 		Assert.Equal(1, BuildingManager.GetBuildingNum(102));
 		Assert.Equal(50u, CommonData.player_online_info.Diamond);
 		Assert.Equal("The plot now yields another resource.", WinText("PromptWin"));
