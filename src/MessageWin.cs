@@ -1,8 +1,8 @@
 using UnityEngine;
 using GAMECMD;
 
-// 邮件: the mail window; a row of its list opens the mail in MailDetailPanel, whose closing
-// draws the list again
+// 邮件: the mail window; its list shows the web notices, then the mails. A row opens its notice
+// or mail in MailDetailPanel, whose closing draws the list again
 public class MessageWin : MonoBehaviour
 {
 	public static bool ShowMailDeatialPanel = false;
@@ -32,7 +32,7 @@ public class MessageWin : MonoBehaviour
 		// The prefab links the detail panel to this window and to the list that it covers.
 		mail_detail_panel = U3dCmn.GetChildObjByName(gameObject, "mail_detail_panel").GetComponent<MailDetailPanel>();
 		mail_detail_panel.message_win = this;
-		mail_detail_panel.personal_mail_panel = mail_detail_panel.sys_panel = mail_grid.gameObject;
+		mail_detail_panel.personal_mail_panel = mail_detail_panel.sys_panel = mail_detail_panel.announce_panel = mail_grid.gameObject;
 	}
 
 	void Start()
@@ -50,11 +50,12 @@ public class MessageWin : MonoBehaviour
 	}
 
 	#region 初始化数据
-	// refresh asks the server for the list again; its reply calls InitialData(false)
+	// refresh asks the server for the lists again; their replies call InitialData(false)
 	public void InitialData(bool refresh)
 	{
 		if (refresh)
 		{
+			MessageManager.instance.ReqNotification();
 			MessageManager.instance.ReqMailList();
 		}
 		initial_ui = true;
@@ -66,6 +67,14 @@ public class MessageWin : MonoBehaviour
 	{
 		mail_grid.gameObject.SetActive(true);
 		U3dCmn.DeleteChildObj(mail_grid.gameObject);
+		for (int i = 0; i < MessageManager.instance.notice_list.Count; i++)
+		{
+			Web_Notification_T notice = MessageManager.instance.notice_list[i];
+			GameObject item = NGUITools.AddChild(mail_grid.gameObject, mail_item);
+			item.name = "NoticeItem" + i;
+			item.GetComponentInChildren<UILabel>().text = DataConvert.BytesToStr(notice.pszTitle5);
+			UIEventListener.Get(item).onClick = delegate { mail_detail_panel.RevealAnnouncePanel(notice); };
+		}
 		for (int i = 0; i < MessageManager.instance.mail_list.Count; i++)
 		{
 			MailUnit unit = MessageManager.instance.mail_list[i];

@@ -52,6 +52,9 @@ public class MsgDispatcher : MonoBehaviour
 		// mail (issue 10)
 		Register(GAME_MSG.GAMECMD_GET_MAIL, b => MessageManager.instance.ReqMailListRst(b));
 		Register(GAME_MSG.GAMECMD_DELETE_MAIL, b => MessageManager.instance.ReqDeleteMailRst(b));
+		Register(GAME_MSG.GAMECMD_GET_NOTIFICATION, b => MessageManager.instance.ReqNotificationRst(b));
+		Register(GAME_MSG.GAMECMD_ADD_MAIL_BY_NAME, b => MessageManager.instance.ReqSendMailRst("Message/WriteMessageWin", b));
+		Register(GAME_MSG.GAMECMD_ADD_GM_MAIL, b => MessageManager.instance.ReqSendMailRst("Message/WriteSpecialMessageWin", b));
 		// the wall
 		Register(GAME_MSG.GAMECMD_CONFIG_WALL, b => DefenseManager.Instance.SaveDefenseRst(b));
 		Register(GAME_MSG.GAMECMD_GET_WALL, b => DefenseManager.Instance.GetDefenseDataRst(b));

@@ -1,10 +1,11 @@
+using System.Collections.Generic;
 using System.Text;
 using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// Mail (issue 10): the list from the city's mail button, reading each kind of mail, a web notice,
-// delete, reply and add friend, run as the start runs them against the server stand-in.
+// Mail: the list from the city's mail button with the web notices, reading each kind of mail,
+// delete, reply, sending and add friend, run as the start runs them against the server stand-in.
 public class MailTests
 {
 	const string WIN = "Message/MessageWin";
@@ -30,19 +31,39 @@ public class MailTests
 		Mail(5, 2, 5, "Eve", "", "Raid", "6*2*102,8*1*1001,11*5*0,3*700*0"),
 	};
 
-	// The city's mail button opens MessageWin, whose list comes from the get-mail reply
-	static MessageWin Open()
+	static Web_Notification_T Notice(uint id, string title, string content)
+	{
+		Web_Notification_T n = new Web_Notification_T();
+		n.nNotificationID1 = id; n.nTime3 = 1700003600;
+		n.pszTitle5 = Encoding.UTF8.GetBytes(title); n.nTitleLen4 = n.pszTitle5.Length;
+		n.pszContent7 = Encoding.UTF8.GetBytes(content); n.nContentLen6 = n.pszContent7.Length;
+		return n;
+	}
+
+	static MessageWin Open(int notices = 0, params string[] more)
+	{
+		Start(more);
+		return OpenWin(notices);
+	}
+
+	static void Start(params string[] more)
 	{
 		STC_GAMECMD_GET_MAIL_T head = new STC_GAMECMD_GET_MAIL_T();
 		head.nNum5 = MAILS.Length;
 		STC_GAMECMD_DELETE_MAIL_T del = new STC_GAMECMD_DELETE_MAIL_T();
 		del.nMailID2 = 1;
-		TestGame.Start(
-			TestGame.Reply(GAME_MSG.GAMECMD_GET_MAIL, GAME_MSG.GAMECMD_GET_MAIL, head, DataConvert.StructArrayToByte(MAILS)),
-			TestGame.Reply(GAME_MSG.GAMECMD_DELETE_MAIL, GAME_MSG.GAMECMD_DELETE_MAIL, del));
+		List<string> lines = new List<string>(more);
+		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_GET_MAIL, GAME_MSG.GAMECMD_GET_MAIL, head, DataConvert.StructArrayToByte(MAILS)));
+		lines.Add(TestGame.Reply(GAME_MSG.GAMECMD_DELETE_MAIL, GAME_MSG.GAMECMD_DELETE_MAIL, del));
+		TestGame.Start(lines.ToArray());
+	}
+
+	// The city's mail button opens MessageWin, whose list comes from the notice and mail replies
+	static MessageWin OpenWin(int notices)
+	{
 		TestGame.Run("call BuildingManager.instance OpenMessageWin");
 		MessageWin win = Engine.FindPath(WIN).GetComponent<MessageWin>();
-		Assert.True(TestGame.RunUntil(() => win.mail_grid.transform.childCount == MAILS.Length));
+		Assert.True(TestGame.RunUntil(() => win.mail_grid.transform.childCount == notices + MAILS.Length));
 		return win;
 	}
 
@@ -103,15 +124,25 @@ public class MailTests
 	}
 
 	[Fact]
-	public void WebNoticeShowsTitleDateAndContentWithoutButtons()
+	public void WebNoticesAreAskedAfterTheLastReadOneAndListedBeforeTheMails()
 	{
-		Open();
-		MailDetailPanel panel = Read(0);
-		Web_Notification_T notice = new Web_Notification_T();
-		notice.nTime3 = 1700003600;
-		notice.pszTitle5 = Encoding.UTF8.GetBytes("New season");
-		notice.pszContent7 = Encoding.UTF8.GetBytes("Starts today");
-		panel.RevealAnnouncePanel(notice);
+		STC_GAMECMD_GET_CHAR_ATB_T atb = new STC_GAMECMD_GET_CHAR_ATB_T();
+		atb.nNotificationID22 = 9;
+		atb.nGuideStep23 = 1;
+		STC_GAMECMD_GET_NOTIFICATION_T head = new STC_GAMECMD_GET_NOTIFICATION_T();
+		head.nNum2 = 2;
+		Start(TestGame.Reply(GAME_MSG.GAMECMD_GET_CHAR_ATB, GAME_MSG.GAMECMD_GET_CHAR_ATB, atb),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_NOTIFICATION, GAME_MSG.GAMECMD_GET_NOTIFICATION, head,
+				DataConvert.StructArrayToByte(new[] { Notice(10, "Maintenance", "Tonight"), Notice(11, "New season", "Starts today") })));
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.NewbieGuideStep == 1));
+		MessageWin win = OpenWin(2);
+		Assert.Equal(9u, TestGame.Sent<CTS_GAMECMD_GET_NOTIFICATION_T>(GAME_MSG.GAMECMD_GET_NOTIFICATION).nNotificationID3);
+		Assert.Equal("NoticeItem1", win.mail_grid.transform.GetChild(1).name);
+		Assert.Equal("MailItem0", win.mail_grid.transform.GetChild(2).name);
+
+		TestGame.Run("click " + WIN + "/mail_grid/NoticeItem1");
+		MailDetailPanel panel = win.mail_detail_panel;
+		Assert.False(win.mail_grid.gameObject.activeSelf);
 		Assert.Equal("From: System", panel.from_label.text);
 		Assert.Equal("New season", panel.title_label.text);
 		Assert.Equal(DataConvert.TimeIntToStr(1700003600), panel.date_label.text);
@@ -148,9 +179,49 @@ public class MailTests
 	}
 
 	[Fact]
-	public void ReplyFillsTheSenderAndAddFriendOpensSNSWinForHim()
+	public void AReplyGoesByTheSendersNameAndClosesItsWindowOnceSent()
+	{
+		STC_GAMECMD_ADD_MAIL_T ok = new STC_GAMECMD_ADD_MAIL_T();
+		Open(0, TestGame.Reply(GAME_MSG.GAMECMD_ADD_MAIL_BY_NAME, GAME_MSG.GAMECMD_ADD_MAIL_BY_NAME, ok));
+		Read(0);
+		TestGame.Run("click " + WIN + "/mail_detail_panel ReplyMail");
+		TestGame.Run("type Message/WriteMessageWin/title_input Re: Hello");
+		TestGame.Run("click Message/WriteMessageWin SendMail");
+		Assert.Contains("Write the mail's text first.", TestGame.Run("show WarnWin"));
+		Assert.Empty(TestGame.Requests(GAME_MSG.GAMECMD_ADD_MAIL_BY_NAME));
+
+		TestGame.Run("type Message/WriteMessageWin/text_input See you soon");
+		TestGame.Run("click Message/WriteMessageWin SendMail");
+		CTS_GAMECMD_ADD_MAIL_BY_NAME_T sent = TestGame.Sent<CTS_GAMECMD_ADD_MAIL_BY_NAME_T>(GAME_MSG.GAMECMD_ADD_MAIL_BY_NAME);
+		Assert.Equal("Bob", DataConvert.BytesToStr(sent.szToCharName4));
+		Assert.Equal("Re: Hello", Encoding.UTF8.GetString(sent.szTitle6));
+		Assert.Equal("See you soon", Encoding.UTF8.GetString(sent.szText8));
+		Assert.True(TestGame.RunUntil(() => Engine.FindPath("Message/WriteMessageWin") == null));
+	}
+
+	[Fact]
+	public void AnEmptyReceiverSendsNothingAndARefusalKeepsTheWindow()
 	{
 		Open();
+		WriteMessageWin.OpenWindow();
+		TestGame.Run("type Message/WriteMessageWin/text_input Hi");
+		TestGame.Run("click Message/WriteMessageWin SendMail");
+		Assert.Contains("Enter the receiver's name.", TestGame.Run("show WarnWin"));
+		Assert.Empty(TestGame.Requests(GAME_MSG.GAMECMD_ADD_MAIL_BY_NAME));
+
+		STC_GAMECMD_ADD_MAIL_T rst = new STC_GAMECMD_ADD_MAIL_T();
+		rst.nRst1 = (int)STC_GAMECMD_ADD_MAIL_T.enum_rst.RST_RECEIVER_MAIL_FULL;
+		MessageManager.instance.ReqSendMailRst("Message/WriteMessageWin", TestGame.Bytes(rst));
+		TestGame.Run("frames 1");
+		Assert.NotNull(Engine.FindPath("Message/WriteMessageWin"));
+		Assert.Contains("The receiver's mailbox is full.", TestGame.Run("show WarnWin"));
+	}
+
+	[Fact]
+	public void ReplyFillsTheSenderAndAddFriendOpensSNSWinForHim()
+	{
+		STC_GAMECMD_ADD_GM_MAIL_T ok = new STC_GAMECMD_ADD_GM_MAIL_T();
+		Open(0, TestGame.Reply(GAME_MSG.GAMECMD_ADD_GM_MAIL, GAME_MSG.GAMECMD_ADD_GM_MAIL, ok));
 		Read(0);
 		TestGame.Run("click " + WIN + "/mail_detail_panel ReplyMail");
 		UIInput recv = Engine.FindPath("Message/WriteMessageWin").GetComponent<WriteMessageWin>().recv_input;
@@ -167,5 +238,11 @@ public class MailTests
 		Assert.Equal(WriteSpecialMessageWin.SpecialMailType.GM, gm.mail_type);
 		Assert.Equal("GM", gm.title_input.text);
 		Assert.False(gm.title_input.enabled);
+
+		// the GM form sends only its text
+		TestGame.Run("type Message/WriteSpecialMessageWin/text_input My troops vanished");
+		TestGame.Run("click Message/WriteSpecialMessageWin SendMail");
+		Assert.Equal("My troops vanished", Encoding.UTF8.GetString(TestGame.Sent<CTS_GAMECMD_ADD_GM_MAIL_T>(GAME_MSG.GAMECMD_ADD_GM_MAIL).szText4));
+		Assert.True(TestGame.RunUntil(() => Engine.FindPath("Message/WriteSpecialMessageWin") == null));
 	}
 }
