@@ -29,6 +29,7 @@ public class PlayerInfoManager : MonoBehaviour
 	public delegate void RefreshPlayerDataDelegate();
 	public RefreshPlayerDataDelegate RefreshPlayerDataCallBack;
 	public PlayerMode player_mode = new PlayerMode();
+	bool newbie_checked = false;
 
 	void Start()
 	{
@@ -67,6 +68,12 @@ public class PlayerInfoManager : MonoBehaviour
 		info.AddBuildNum = atb.nAddBuildNum24;
 		info.TotalBuildNum = atb.nTotalBuildNum30;
 		RefreshPlayerDataUI();
+		// the newbie guide's entry, once the attributes have come at the start
+		if (!newbie_checked)
+		{
+			newbie_checked = true;
+			TaskManager.instance.CheckNewbie();
+		}
 	}
 
 	public void RefreshPlayerDataUI()

@@ -135,6 +135,7 @@ public class QuestManager : MonoBehaviour
 		STC_GAMECMD_FINISH_CHAR_QUEST_T sub = DataConvert.ByteToStruct<STC_GAMECMD_FINISH_CHAR_QUEST_T>(buff);
 		if (ShowFail(sub.nRst1))
 			return;
+		ReqStocks();
 		CTS_GAMECMD_GET_CHAR_QUEST_T cmd;
 		cmd.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
 		cmd.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_CHAR_QUEST;
@@ -146,6 +147,7 @@ public class QuestManager : MonoBehaviour
 		STC_GAMECMD_FINISH_BUILDING_QUEST_T sub = DataConvert.ByteToStruct<STC_GAMECMD_FINISH_BUILDING_QUEST_T>(buff);
 		if (ShowFail(sub.nRst1))
 			return;
+		ReqStocks();
 		CTS_GAMECMD_GET_BUILDING_QUEST_T cmd;
 		cmd.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
 		cmd.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_BUILDING_QUEST;
@@ -155,8 +157,17 @@ public class QuestManager : MonoBehaviour
 	public void ClaimDailyQuestRst(byte[] buff)
 	{
 		STC_GAMECMD_FINISH_DAILY_QUEST_T sub = DataConvert.ByteToStruct<STC_GAMECMD_FINISH_DAILY_QUEST_T>(buff);
-		if (!ShowFail(sub.nRst1))
-			ReqDailyQuest();
+		if (ShowFail(sub.nRst1))
+			return;
+		ReqStocks();
+		ReqDailyQuest();
+	}
+
+	// A claim's reply carries no amounts: the resources, diamonds, experience and items are asked again
+	void ReqStocks()
+	{
+		PlayerInfoManager.instance.ReqCharAtb();
+		ItemsManager.instance.ReqItemList();
 	}
 
 	// a failed quest reply shows its code; true when it failed

@@ -3,7 +3,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// Quests, daily quests and the newbie guide (issue 11), run as the start runs them against the
+// Quests, daily quests and the newbie guide, run as the start runs them against the
 // server stand-in.
 public class QuestTests
 {
@@ -81,8 +81,21 @@ public class QuestTests
 	[Fact]
 	public void DetailShowsTextAndRewardGridAndClaimSendsTheClaim()
 	{
-		Start(0, new[] { Daily(1, 1, 0, 0) }, TestGame.Reply(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, new STC_GAMECMD_FINISH_CHAR_QUEST_T()));
+		STC_GAMECMD_GET_CHAR_ATB_T atb = new STC_GAMECMD_GET_CHAR_ATB_T();
+		atb.nDiamond11 = 120; atb.nExp14 = 500; atb.nGuideStep23 = 1;
+		STC_GAMECMD_GET_ITEM_T items = new STC_GAMECMD_GET_ITEM_T();
+		items.nNum2 = 1;
+		ItemUnit item = new ItemUnit();
+		item.nExcelID1 = 101; item.nNum2 = 2;
+		Start(0, new[] { Daily(1, 1, 0, 0) }, TestGame.Reply(GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, GAME_MSG.GAMECMD_FINISH_CHAR_QUEST, new STC_GAMECMD_FINISH_CHAR_QUEST_T()),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_CHAR_ATB, GAME_MSG.GAMECMD_GET_CHAR_ATB, atb),
+			TestGame.Reply(GAME_MSG.GAMECMD_GET_ITEM, GAME_MSG.GAMECMD_GET_ITEM, items, item));
 		QuestWin win = OpenQuestWin();
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Diamond == 120 && ItemsManager.instance.GetItem(101).nNum2 == 2));
+		// the stocks before the claim's reward
+		CommonData.player_online_info.Diamond = 20;
+		CommonData.player_online_info.Exp = 0;
+		ItemsManager.instance.SubItem(101, 2);
 		TestGame.Run("click Quest/QuestWin/char_grid/quest_item0 OpenQuestDetailPanel");
 		QuestDetailPanel detail = win.detail_panel.GetComponent<QuestDetailPanel>();
 		Assert.False(win.char_quest_panel.activeSelf);
@@ -102,6 +115,11 @@ public class QuestTests
 		Assert.True(win.char_quest_panel.activeSelf);
 		// the claimed quest's chain goes on: the list is asked for again
 		Assert.True(TestGame.RunUntil(() => TestGame.Requests(GAME_MSG.GAMECMD_GET_CHAR_QUEST).Count == 2));
+		// the reply carries no amounts: the new stocks are asked again
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Diamond == 120 && ItemsManager.instance.GetItem(101).nNum2 == 2));
+		Assert.Equal(500u, CommonData.player_online_info.Exp);
+		Assert.Equal(2, TestGame.Requests(GAME_MSG.GAMECMD_GET_CHAR_ATB).Count);
+		Assert.Equal(2, TestGame.Requests(GAME_MSG.GAMECMD_GET_ITEM).Count);
 	}
 
 	[Fact]
@@ -116,6 +134,7 @@ public class QuestTests
 		Assert.Equal(1u, TestGame.Sent<CTS_GAMECMD_FINISH_BUILDING_QUEST_T>(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST).nBuildingID3);
 		Assert.True(TestGame.RunUntil(() => Engine.FindPath("WarnWin") != null));
 		Assert.Contains("The quest request failed (-1).", TestGame.Run("show WarnWin"));
+		Assert.Single(TestGame.Requests(GAME_MSG.GAMECMD_GET_CHAR_ATB));
 	}
 
 	[Fact]
@@ -198,13 +217,33 @@ public class QuestTests
 		Assert.True(task.WhetherFinishNewbieQuest());
 	}
 
+	// the guide's entry runs once the attributes arrive at the start, and only then
 	[Fact]
-	public void UnfinishedGuideOpensTheDialogAndHidesTheNewbieIcon()
+	public void ANewCharacterGetsTheGuideDialogAtTheStart()
 	{
-		Start(0, new DailyQuest[0]);
-		TestGame.Run("call TaskManager.instance CheckNewbie");
-		Assert.False(TaskManager.instance.newbie_icon.activeSelf);
+		STC_GAMECMD_GET_CHAR_ATB_T atb = new STC_GAMECMD_GET_CHAR_ATB_T();
+		atb.nAccountID2 = 5;
+		Start(0, new DailyQuest[0], TestGame.Reply(GAME_MSG.GAMECMD_GET_CHAR_ATB, GAME_MSG.GAMECMD_GET_CHAR_ATB, atb));
+		Assert.True(TestGame.RunUntil(() => Engine.FindPath("NewbieGuideWin") != null));
 		Assert.Contains("Welcome, my lord!", TestGame.Run("show NewbieGuideWin"));
+		Assert.False(TaskManager.instance.newbie_icon.activeSelf);
+
+		Object.Destroy(Engine.FindPath("NewbieGuideWin"));
+		CommonData.player_online_info.Level = 9;
+		PlayerInfoManager.instance.ReqCharAtb();
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Level == 0));
+		Assert.Null(Engine.FindPath("NewbieGuideWin"));
+	}
+
+	[Fact]
+	public void ACharacterPastTheGuideGetsTheNewbieIconInstead()
+	{
+		STC_GAMECMD_GET_CHAR_ATB_T atb = new STC_GAMECMD_GET_CHAR_ATB_T();
+		atb.nGuideStep23 = 1;
+		Start(0, new DailyQuest[0], TestGame.Reply(GAME_MSG.GAMECMD_GET_CHAR_ATB, GAME_MSG.GAMECMD_GET_CHAR_ATB, atb));
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.NewbieGuideStep == 1));
+		Assert.True(TaskManager.instance.newbie_icon.activeSelf);
+		Assert.Null(Engine.FindPath("NewbieGuideWin"));
 	}
 
 	[Fact]
