@@ -15,6 +15,9 @@ internal static class TestGame
 	public static void Start(params string[] reply_lines)
 	{
 		TcpMsger.Close();
+		// the last test's requests still on their way are counted before the list is cleared
+		for (int i = 0; i < 500 && GameServer.Clients > 0; i++)
+			Thread.Sleep(1);
 		Engine.Reset();
 		CommonData.player_online_info = new PlayerOnlineInfo();
 		lock (GameServer.Requests)

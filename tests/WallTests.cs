@@ -42,6 +42,8 @@ public class WallTests
 		lines[0] = WallReply();
 		more.CopyTo(lines, 1);
 		TestGame.Start(lines);
+		// the wall asked at the start has come, so only the window's own request is in flight
+		Assert.True(TestGame.RunUntil(() => !LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_GET_WALL)));
 		TestGame.Run("click BuildingManager/CityWallObj OpenCityWallWin");
 		Assert.True(TestGame.RunUntil(() => GameObject.Find(WIN) != null));
 	}

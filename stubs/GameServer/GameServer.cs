@@ -14,6 +14,8 @@ public static class GameServer
 {
 	// Every request seen, as "CODE: HEX", for a caller in the same process (the tests)
 	public static readonly List<string> Requests = new List<string>();
+	// the connections still being read: a closed client's last requests are in Requests once it is 0
+	public static int Clients;
 
 	const byte MSG_EXCHANGE_KEY = 1;
 	const byte MSG_DATA = 4;
@@ -56,6 +58,7 @@ public static class GameServer
 		{
 			using (TcpClient client = listener.AcceptTcpClient())
 			{
+				Interlocked.Increment(ref Clients);
 				Console.WriteLine("client connected");
 				try
 				{
@@ -66,6 +69,7 @@ public static class GameServer
 					Console.WriteLine("connection error: " + e.Message);
 				}
 				Console.WriteLine("client gone");
+				Interlocked.Decrement(ref Clients);
 			}
 		}
 	}
