@@ -39,14 +39,6 @@ public class TechnologyManager : MonoBehaviour
 		ReqResearchTe();
 	}
 
-	static T Head<T>(GAME_MSG code) where T : struct
-	{
-		object req = new T();
-		typeof(T).GetField("nCmd1").SetValue(req, (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD);
-		typeof(T).GetField("nGameCmd2").SetValue(req, (uint)code);
-		return (T)req;
-	}
-
 	static int Now()
 	{
 		return DataConvert.DateTimeToInt(DateTime.Now);
@@ -96,7 +88,10 @@ public class TechnologyManager : MonoBehaviour
 
 	public void ReqTechnology()
 	{
-		TcpMsger.SendLogicData<CTS_GAMECMD_GET_TECHNOLOGY_T>(Head<CTS_GAMECMD_GET_TECHNOLOGY_T>(GAME_MSG.GAMECMD_GET_TECHNOLOGY));
+		CTS_GAMECMD_GET_TECHNOLOGY_T req = new CTS_GAMECMD_GET_TECHNOLOGY_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_TECHNOLOGY;
+		TcpMsger.SendLogicData<CTS_GAMECMD_GET_TECHNOLOGY_T>(req);
 	}
 
 	public void ReqTechnologyRst(byte[] buff)
@@ -112,7 +107,10 @@ public class TechnologyManager : MonoBehaviour
 
 	public void ReqResearchTe()
 	{
-		TcpMsger.SendLogicData<CTS_GAMECMD_GET_RESEARCH_TE_T>(Head<CTS_GAMECMD_GET_RESEARCH_TE_T>(GAME_MSG.GAMECMD_GET_RESEARCH_TE));
+		CTS_GAMECMD_GET_RESEARCH_TE_T req = new CTS_GAMECMD_GET_RESEARCH_TE_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_RESEARCH_TE;
+		TcpMsger.SendLogicData<CTS_GAMECMD_GET_RESEARCH_TE_T>(req);
 	}
 
 	// 研究中 then 等待; the time left becomes an end time
@@ -134,7 +132,9 @@ public class TechnologyManager : MonoBehaviour
 
 	public void ReqResearchTech(uint excel_id)
 	{
-		CTS_GAMECMD_RESEARCH_T req = Head<CTS_GAMECMD_RESEARCH_T>(GAME_MSG.GAMECMD_RESEARCH);
+		CTS_GAMECMD_RESEARCH_T req = new CTS_GAMECMD_RESEARCH_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_RESEARCH;
 		req.nExcelID3 = excel_id;
 		TcpMsger.SendLogicData<CTS_GAMECMD_RESEARCH_T>(req);
 		LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_RESEARCH);
@@ -183,7 +183,9 @@ public class TechnologyManager : MonoBehaviour
 
 	public void InstantResearchTech(uint excel_id)
 	{
-		CTS_GAMECMD_DIRECT_RESEARCH_T req = Head<CTS_GAMECMD_DIRECT_RESEARCH_T>(GAME_MSG.GAMECMD_DIRECT_RESEARCH);
+		CTS_GAMECMD_DIRECT_RESEARCH_T req = new CTS_GAMECMD_DIRECT_RESEARCH_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_DIRECT_RESEARCH;
 		req.nExcelID3 = excel_id;
 		TcpMsger.SendLogicData<CTS_GAMECMD_DIRECT_RESEARCH_T>(req);
 		LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_DIRECT_RESEARCH);
@@ -210,7 +212,9 @@ public class TechnologyManager : MonoBehaviour
 
 	public void CancelResearchTech(ulong event_id)
 	{
-		CTS_GAMECMD_CANCEL_TE_RESEARCH_T req = Head<CTS_GAMECMD_CANCEL_TE_RESEARCH_T>(GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH);
+		CTS_GAMECMD_CANCEL_TE_RESEARCH_T req = new CTS_GAMECMD_CANCEL_TE_RESEARCH_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH;
 		req.nEventID3 = event_id;
 		TcpMsger.SendLogicData<CTS_GAMECMD_CANCEL_TE_RESEARCH_T>(req);
 		LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_CANCEL_TE_RESEARCH);
@@ -229,7 +233,9 @@ public class TechnologyManager : MonoBehaviour
 
 	public void CancelWaitResearch(uint queue_id)
 	{
-		CTS_GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE_T req = Head<CTS_GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE_T>(GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE);
+		CTS_GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE_T req = new CTS_GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE_T();
+		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE;
 		req.nQueueID3 = queue_id;
 		TcpMsger.SendLogicData<CTS_GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE_T>(req);
 		LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_CANCEL_RESEARCH_WAIT_QUEUE);
