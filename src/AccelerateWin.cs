@@ -22,7 +22,7 @@ public class AccelerateWin : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	#region city issue
+	#region city
 	// 钻石加速: a paid speed-up ends the job, so all the time it had left is saved
 	public static void AccelerateRst(byte[] buff)
 	{
@@ -79,7 +79,7 @@ public class AccelerateWin : MonoBehaviour
 	}
 	#endregion
 
-	#region research issue
+	#region research
 	public UILabel time_label;
 	public UIGrid item_grid;
 	public GameObject item_item;

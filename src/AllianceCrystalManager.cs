@@ -21,7 +21,7 @@ public class AllianceCrystalManager : MonoBehaviour
     }
     private static AllianceCrystalManager mInst = null;
 
-	#region issue 4: battle results
+	#region battle results
 	// 刷新联盟水晶洞信息
 	public void GetCrystalCave(bool show_loading)
 	{
@@ -36,7 +36,7 @@ public class AllianceCrystalManager : MonoBehaviour
 	}
 	#endregion
 
-	#region issue 9: deploy window
+	#region deploy window
 	public uint occupy_cave_id = 0;		// 部队驻守的据点 (0: none)
 
 	// 攻击据点

@@ -21,7 +21,7 @@ public class ArenaManager : MonoBehaviour
     }
     private static ArenaManager mInst = null;
 
-	#region issue 4: battle results
+	#region battle results
 	// 刷新自己的竞技场信息 (挑战次数, 排名)
 	public void GetChallengeData()
 	{

@@ -23,7 +23,7 @@ public class BTManager : MonoBehaviour
     }
     private static BTManager mInst = null;
 
-	#region city issue
+	#region city
 	public void OpenBTStageWin()
 	{
 		GameObject go = U3dCmn.GetObjFromPrefab("BuriedTreasure/BTStageWin");
@@ -34,7 +34,7 @@ public class BTManager : MonoBehaviour
 	}
 	#endregion
 
-	#region issue 9: deploy window
+	#region deploy window
 	public GAMECMD.STC_GAMECMD_GET_BURIED_TREASURE_STATUS_T bt_status;	// 寻宝队伍状态
 
 	public void GetBTStatusRst(byte[] buff)

@@ -118,7 +118,7 @@ public class CityBuilding : MonoBehaviour
 		}
 	}
 
-	#region wall (issue 8)
+	#region wall
 	// the wall's window opens when its deployment arrives
 	public void OpenCityWallWin()
 	{

@@ -48,7 +48,7 @@ public static class CommonMB
 		return rows;
 	}
 
-	#region 任务 (issue 11): quest, newbie quest, item, equipment and soldier description tables
+	#region 任务: quest, newbie quest, item, equipment and soldier description tables
 	static System.Collections.Hashtable char_quest_map, build_quest_map, daily_quest_map, newbie_quest_map, item_map, equip_desc_map, soldier_desc_map;
 	static DailyQuestDescInfo[] daily_quest_desc;
 
@@ -136,7 +136,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region issue 12: equipment level table
+	#region equipment level table
 	static System.Collections.Hashtable equip_info_map;
 
 	// "ExcelID_Level" -> EquipInfo
@@ -146,7 +146,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region city issue
+	#region city
 	static Hashtable building_info_map, res_building_info_map, building_desc_map, castle_info_map;
 	static Hashtable warehouse_info_map, instance_info_map, common_define_map;
 	static List<Dictionary<string, string>> build_queue_list, total_buy_list;
@@ -247,7 +247,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region research issue
+	#region research
 	static List<TechDesc> tech_desc_list;
 	static Hashtable tech_info_map, university_info_map;
 	static List<uint> riseofempire_open_list;
@@ -277,7 +277,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region wall (issue 8)
+	#region wall
 	static List<SoldierMBInfo> soldier_mb_list;
 
 	public static List<SoldierMBInfo> SoldierMB_List
@@ -293,7 +293,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region skills (issue 3): skill level table
+	#region skills: skill level table
 	static System.Collections.Hashtable skill_info_map;
 	static List<SkillDesc> skill_desc_list;
 
@@ -310,7 +310,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region issue 4: battle
+	#region battle
 	static List<SoldierCounterData> soldier_counter_list;
 	static System.Collections.Hashtable guild_instance_info_map;
 	static VictorPathCfg[] victor_path_cfg;
@@ -333,7 +333,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region barracks and market (issue 6): server control and market tables
+	#region barracks and market: server control and market tables
 	static System.Collections.Hashtable server_control_map, market_info_map;
 
 	// "ID" -> ServerControl
@@ -349,7 +349,7 @@ public static class CommonMB
 	}
 	#endregion
 
-	#region issue 9: deploy window (VIP, command, Victor Path levels)
+	#region deploy window (VIP, command, Victor Path levels)
 	static System.Collections.Hashtable vip_info_map, victor_path_map;
 	static List<Dictionary<string, string>> command_list;
 

@@ -21,7 +21,7 @@ public class GuildInstanceManager : MonoBehaviour
     }
     private static GuildInstanceManager mInst = null;
 
-	#region issue 4: battle results
+	#region battle results
 	// 刷新军团副本信息
 	public void GetInstanceInfo(bool show_loading)
 	{
@@ -36,7 +36,7 @@ public class GuildInstanceManager : MonoBehaviour
 	}
 	#endregion
 
-	#region issue 9: deploy window
+	#region deploy window
 	// 挑战军团副本的一关
 	public void StartCombat(uint stage, ArmyDeploy[] army)
 	{

@@ -74,7 +74,7 @@ public class ItemsManager : MonoBehaviour
 		item_map[excel_id] = unit;
 	}
 
-	#region issue 12: equipment
+	#region equipment
 	public static System.Collections.Hashtable EquipMap = new System.Collections.Hashtable();	// equipment id -> EquipUnit: the spare items
 
 	// The spare item of the slot that EquipCompare puts first (best quality); top_quality 0 when there is none

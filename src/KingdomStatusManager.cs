@@ -25,7 +25,7 @@ public class KingdomStatusManager : MonoBehaviour
     }
     private static KingdomStatusManager mInst = null;
 
-	#region city issue
+	#region city
 	// excel id -> StatusUnit; nLeftTime3 is kept as an absolute end time
 	public Hashtable StatusMap = new Hashtable();
 
@@ -40,7 +40,7 @@ public class KingdomStatusManager : MonoBehaviour
 	}
 	#endregion
 
-	#region issue 9: deploy window
+	#region deploy window
 	void Start()
 	{
 		CTS_GAMECMD_GET_STATUS_T req;

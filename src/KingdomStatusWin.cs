@@ -12,7 +12,7 @@ public class KingdomStatusWin : MonoBehaviour
 	// Opens the window on its build panel
 	public static bool show_build_panel = false;
 
-	// issue 9: the deploy window opens it on the attack or defence buff panel
+	// the deploy window opens it on the attack or defence buff panel
 	public GameObject atk_status_panel;
 	public GameObject def_status_panel;
 	public static bool show_atk_status_panel = false;

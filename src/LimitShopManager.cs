@@ -25,7 +25,7 @@ public class LimitShopManager : MonoBehaviour
     }
     private static LimitShopManager mInst = null;
 
-	#region city issue
+	#region city
 	public List<TimedStoreUnit> item_list = new List<TimedStoreUnit>();
 
 	public void OpenLimitShopWin()

@@ -21,7 +21,7 @@ public class MarchManager : MonoBehaviour
     }
     private static MarchManager mInst = null;
 
-	#region issue 4: battle results
+	#region battle results
 	// 刷新被围攻情况 (来袭的敌方部队)
 	public void GetBesiegedSitutation()
 	{
@@ -32,7 +32,7 @@ public class MarchManager : MonoBehaviour
 	}
 	#endregion
 
-	#region issue 9: marches (deploy window)
+	#region marches (deploy window)
 	public System.Collections.Hashtable MarchMap = new System.Collections.Hashtable();		// 出征: nEventID1 -> AttackMarchStatus
 	public System.Collections.Hashtable CollectMap = new System.Collections.Hashtable();	// 采集: nEventID1 -> CollectMarchStatus
 	public System.Collections.Hashtable SentAssistMap = new System.Collections.Hashtable();	// 援助: nID2 -> SentAssistDefender

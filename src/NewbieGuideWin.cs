@@ -16,7 +16,7 @@ public class NewbieGuideWin : MonoBehaviour
 		dialog_label.text = U3dCmn.GetWarnErrTipFromMB(1102);
 	}
 
-	#region issue 4: battle
+	#region battle
 	// 新手战斗结束 (BattleManager.NewBieBattleResult): 引导进入下一步
 	void OnBattleEnd()
 	{

@@ -71,7 +71,7 @@ public class NewbieQuestManager : MonoBehaviour
 		ui_prompt_arrow.SetActive(false);
 	}
 
-	#region research issue
+	#region research
 	// 引导研究: the arrow points at the research button while the newbie quest asks for a research
 	public void GuideTechBtn()
 	{
@@ -82,7 +82,7 @@ public class NewbieQuestManager : MonoBehaviour
 	}
 	#endregion
 
-	#region barracks (issue 6)
+	#region barracks
 	// hides the arrow that points at a building (4: the barracks) once its window is open
 	public void HidePromptArrow(int building)
 	{
@@ -110,7 +110,7 @@ public class NewbieQuestManager : MonoBehaviour
 	}
 	#endregion
 
-	#region issue 9: deploy window
+	#region deploy window
 	// 引导出征: while the newbie quest asks for the Victor Path, the arrow points at max force, then
 	// at the march button
 	public void GuideMarchMaxForce()

@@ -19,7 +19,7 @@ public class SettingWin : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	#region market (issue 6)
+	#region market
 	public static bool OpenMarket = false;		// opens on the market's help
 	public UILabel help_label;
 

@@ -7,10 +7,10 @@ public struct SoldierMBInfo
 	public int Level;
 	public string Name;
 
-	// barracks (issue 6)
+	// barracks
 	public uint BarrackLevel;
 
-	// deploy window (issue 9)
+	// deploy window
 	public int Traffic;			// 负重
 	public int TreatGold;		// 治疗一个的金币
 	public float TreatDiamond;	// 治疗一个的钻石

@@ -26,7 +26,7 @@ public class SoldierManager : MonoBehaviour
     }
     private static SoldierManager mInst = null;
 
-	#region wall (issue 8)
+	#region wall
 	// 拥有的士兵: "<excel>_<level>" -> ArmyUnit
 	public System.Collections.Hashtable SoldierMap = new System.Collections.Hashtable();
 
@@ -74,7 +74,7 @@ public class SoldierManager : MonoBehaviour
 	}
 	#endregion
 
-	#region skills (issue 3)
+	#region skills
 	// 上传部队影子战力
 	public void UploadArmyShadow()
 	{
@@ -85,7 +85,7 @@ public class SoldierManager : MonoBehaviour
 	}
 	#endregion
 
-	#region barracks (issue 6)
+	#region barracks
 	public System.Collections.Generic.List<TrainUnit> TrainList = new System.Collections.Generic.List<TrainUnit>();
 	public System.Collections.Generic.List<WaitTrainUnit> WaitTrainList = new System.Collections.Generic.List<WaitTrainUnit>();
 
@@ -174,7 +174,7 @@ public class SoldierManager : MonoBehaviour
 	}
 	#endregion
 
-	#region issue 9: deploy window (wounded, max force, healing)
+	#region deploy window (wounded, max force, healing)
 	// 伤兵: "<excel>_<level>" -> HurtArmyUnit
 	public System.Collections.Hashtable HurtSoldierMap = new System.Collections.Hashtable();
 

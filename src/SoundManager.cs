@@ -4,13 +4,13 @@ using UnityEngine;
 // scene's music, the battle's music and the attack sounds (clips from Resources/Sound).
 public static class SoundManager
 {
-	#region city issue
+	#region city
 	public static void PlayLevelupMusic()
 	{
 	}
 	#endregion
 
-	#region issue 4: battle
+	#region battle
 	static AudioSource main_scene_source;
 	static AudioSource battle_source;
 	static AudioSource effect_source;

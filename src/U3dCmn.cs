@@ -164,7 +164,7 @@ public static class U3dCmn
 		return string.Format("{0:00}:{1:00}", sec / 60, sec % 60);
 	}
 
-	#region city issue
+	#region city
 	// A blank row (BeginID 0) when the table has no such level
 	public static BuildingInfo GetBuildingInfoFromMb(int excel_id, int level)
 	{
@@ -248,7 +248,7 @@ public static class U3dCmn
 	}
 	#endregion
 
-	#region 任务 (issue 11): quest rows, reward icons
+	#region 任务: quest rows, reward icons
 	// A missing row gives a blank info (empty texts, no rewards)
 	static T GetRow<T>(System.Collections.Hashtable map, params object[] keys) where T : struct
 	{
@@ -300,7 +300,7 @@ public static class U3dCmn
 	public static string GetDiamondIconName() { return "icon_diamond"; }
 	#endregion
 
-	#region research issue
+	#region research
 	public static TechDesc GetTechDescFromMb(uint excel_id)
 	{
 		foreach (TechDesc desc in CommonMB.TechDesc_List)
@@ -338,7 +338,7 @@ public static class U3dCmn
 	}
 	#endregion
 
-	#region issue 12: equipment
+	#region equipment
 	// ExcelID 0 when the table has no such row (e.g. the level after the last)
 	public static EquipInfo GetEquipInfo(uint excel_id, uint level)
 	{
@@ -372,7 +372,7 @@ public static class U3dCmn
 	}
 	#endregion
 
-	#region 邮件 (issue 10): mail
+	#region 邮件: mail
 	// How far a label's text reaches below its top: its lines times its scale (the font size)
 	public static float GetLabelOffsetY(UILabel label)
 	{
@@ -385,14 +385,14 @@ public static class U3dCmn
 	}
 	#endregion
 
-	#region wall (issue 8)
+	#region wall
 	public static SoldierMBInfo GetSoldierInfoFromMb(int excel_id, int level)
 	{
 		return CommonMB.SoldierMB_List.Find(info => info.ExcelID == excel_id && info.Level == level);
 	}
 	#endregion
 
-	#region skills (issue 3)
+	#region skills
 	// ExcelID 0 when the table has no such row (e.g. the level after the last)
 	public static SkillInfo GetSkillInfoFromMb(uint skill_id, uint level)
 	{
@@ -400,7 +400,7 @@ public static class U3dCmn
 	}
 	#endregion
 
-	#region issue 4: battle
+	#region battle
 	public static CMNCMD.IPHONE_TYPE GetIphoneType()
 	{
 		return CMNCMD.IPHONE_TYPE.IPHONE5;
@@ -433,7 +433,7 @@ public static class U3dCmn
 	}
 	#endregion
 
-	#region barracks and market (issue 6): server control, resources, market levels
+	#region barracks and market: server control, resources, market levels
 	public static ServerControl GetServerControl(int id)
 	{
 		return GetRow<ServerControl>(CommonMB.ServerControl_Map, id);
@@ -474,7 +474,7 @@ public static class U3dCmn
 	}
 	#endregion
 
-	#region issue 9: deploy window
+	#region deploy window
 	// 统帅: the command of the character's level
 	public static int GetComOfChar()
 	{

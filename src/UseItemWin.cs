@@ -27,7 +27,7 @@ public class UseItemWin : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	#region com skill (issue 3)
+	#region com skill
 	// 爵位附加: the item the next level of skill 100 needs
 	public void InitialComData()
 	{
@@ -41,7 +41,7 @@ public class UseItemWin : MonoBehaviour
 	}
 	#endregion
 
-	#region Victor Path (issue 4)
+	#region Victor Path
 	// 征服之路: 重置挑战次数, 用道具(8006)或钻石
 	public void InitialVPData()
 	{

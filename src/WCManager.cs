@@ -21,12 +21,12 @@ public class WCManager : MonoBehaviour
     }
     private static WCManager mInst = null;
 
-	#region issue 4: battle results
+	#region battle results
 	public STC_GAMECMD_GET_WORLD_CONQUEST_STATUS_T wc_status;	// 世界征服状态
 	public uint now_stage;	// 当前正在打的关卡
 	#endregion
 
-	#region issue 9: deploy window
+	#region deploy window
 	// 独自挑战一关 (no friend's shadow helps)
 	public void StartCombatSelf(uint stage, ArmyDeploy[] army)
 	{

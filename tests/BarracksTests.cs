@@ -4,7 +4,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// The barracks and the market (issue 6), opened from the city as the start runs it against the
+// The barracks and the market, opened from the city as the start runs it against the
 // server stand-in
 public class BarracksTests
 {

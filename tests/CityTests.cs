@@ -5,7 +5,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// The city (issue 5): the start creates BuildingManager's scene object, which loads the city
+// The city: the start creates BuildingManager's scene object, which loads the city
 // from the server stand-in's replies
 public class CityTests
 {

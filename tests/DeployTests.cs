@@ -5,7 +5,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// The deploy window (issue 9): opened as its callers open it, for a map target, a Victor Path stage
+// The deploy window: opened as its callers open it, for a map target, a Victor Path stage
 // and next to the wall, against the server stand-in
 public class DeployTests
 {

@@ -3,7 +3,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// Hero equipment (issue 12): the slots of CharInfoWin and OperateEquipPanel's put on, swap and
+// Hero equipment: the slots of CharInfoWin and OperateEquipPanel's put on, swap and
 // merge, run as the start runs them against the server stand-in.
 public class EquipTests
 {

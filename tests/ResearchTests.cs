@@ -4,7 +4,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// Research (issue 7): the university's tech list and research panel, run as the start runs them
+// Research: the university's tech list and research panel, run as the start runs them
 // against the server stand-in. University Lv2; Agriculture (1) at agri_level; Lumbering (2) Lv1
 // researching as event 77 with 300 s of 600 left; Masonry (6) Lv1 queued as 5; Swordsmanship
 // (100) needs university Lv3.

@@ -3,7 +3,7 @@ using GAMECMD;
 using UnityEngine;
 using Xunit;
 
-// The wall (issue 8): the wall's window, its slots, saving and auto-accept, against the server stand-in
+// The wall: the wall's window, its slots, saving and auto-accept, against the server stand-in
 public class WallTests
 {
 	const string WIN = "CityWall/CityWallWin";
