@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text;
 using GAMECMD;
 using UnityEngine;
@@ -43,6 +45,15 @@ public class CoreTests
 		Assert.Equal(new uint[] { 1000, 2000, 3000, 4000 }, new uint[] { info.Food, info.Wood, info.Ore, info.Gold });
 		Assert.Equal(77ul, PlayerInfoManager.instance.player_mode.playerAttribute.nAccountID);
 		Assert.Contains("CharName = Lord", TestGame.Run("call CommonData.player_online_info"));
+	}
+
+	[Fact]
+	public void TheStartsReplyFileAnswersEveryLoadingRequest()
+	{
+		TestGame.Start(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/GameServer/replies.txt")));
+		Assert.True(LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_GET_WALL));
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Level == 5 && !LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_GET_WALL)));
+		Assert.Contains("LoadingWin (inactive)", TestGame.Run("show LoadingWin"));
 	}
 
 	[Fact]
