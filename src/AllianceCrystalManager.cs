@@ -34,6 +34,17 @@ public class AllianceCrystalManager : MonoBehaviour
 			LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_GLOBAL_MINE_GET_STATUS);
 		}
 	}
+
+	// 战斗结果: the head, then the combat log; with a reason no fight took place and there is no log
+	public void CombatResultRst(byte[] buff)
+	{
+		STC_GAMECMD_COMBAT_RESULT_GLOBAL_MINE_T sub_msg = DataConvert.ByteToStruct<STC_GAMECMD_COMBAT_RESULT_GLOBAL_MINE_T>(buff);
+		if (sub_msg.nNoCombatReason1 != (uint)STC_GAMECMD_COMBAT_RESULT_GLOBAL_MINE_T.enum_rst.reason_none)
+			return;
+		CombatData combat_data = BattleManager.Instance.CombatDataConvert(U3dCmn.GetBodyAfter<STC_GAMECMD_COMBAT_RESULT_GLOBAL_MINE_T>(buff));
+		if (combat_data.AttackArmyArray != null)
+			BattleManager.Instance.LaunchAllianceCrystalBattleWin(combat_data);
+	}
 	#endregion
 
 	#region deploy window

@@ -22,6 +22,16 @@ public class GuildInstanceManager : MonoBehaviour
     private static GuildInstanceManager mInst = null;
 
 	#region battle results
+	public uint now_stage;	// 当前正在打的关卡
+
+	// 战斗结果: the whole body is the combat log (no head struct)
+	public void CombatResultRst(byte[] buff)
+	{
+		CombatData combat_data = BattleManager.Instance.CombatDataConvert(buff);
+		if (combat_data.AttackArmyArray != null)
+			BattleManager.Instance.LaunchGIBattleWin(combat_data, now_stage);
+	}
+
 	// 刷新军团副本信息
 	public void GetInstanceInfo(bool show_loading)
 	{
@@ -40,6 +50,7 @@ public class GuildInstanceManager : MonoBehaviour
 	// 挑战军团副本的一关
 	public void StartCombat(uint stage, ArmyDeploy[] army)
 	{
+		now_stage = stage;
 		CTS_GAMECMD_START_COMBAT_GUILDWAR_T req;
 		req.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
 		req.nGameCmd2 = (uint)GAME_MSG.GAMECMD_START_COMBAT_GUILDWAR;

@@ -96,6 +96,9 @@ public class MsgDispatcher : MonoBehaviour
 		Register(GAME_MSG.GAMECMD_START_COMBAT_GUILDWAR, b => MarchManager.instance.StartMarchRst(BitConverter.ToInt32(b, 0)));
 		Register(GAME_MSG.GAMECMD_BURIED_TREASURE_CONFIG_ARMY, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_BURIED_TREASURE_CONFIG_ARMY_T>(b).nRst1));
 		Register(GAME_MSG.GAMECMD_START_COMBAT_GLOBAL_MINE, b => MarchManager.instance.StartMarchRst(DataConvert.ByteToStruct<STC_GAMECMD_START_COMBAT_GLOBAL_MINE_T>(b).nRst1));
+		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_WORLDCONQUEST, b => WCManager.instance.CombatResultRst(b));
+		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_GUILDWAR, b => GuildInstanceManager.Instance.CombatResultRst(b));
+		Register(GAME_MSG.GAMECMD_COMBAT_RESULT_GLOBAL_MINE, b => AllianceCrystalManager.Instance.CombatResultRst(b));
 		Register(GAME_MSG.GAMECMD_DEFEND_GLOBAL_MINE, b => AllianceCrystalManager.Instance.DefendArmyRst(b));
 		Register(GAME_MSG.GAMECMD_GET_BURIED_TREASURE_STATUS, b => BTManager.instance.GetBTStatusRst(b));
 		Register(GAME_MSG.GAMECMD_GET_STATUS, b => KingdomStatusManager.Instance.GetStatusRst(b));

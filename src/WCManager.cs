@@ -24,6 +24,14 @@ public class WCManager : MonoBehaviour
 	#region battle results
 	public STC_GAMECMD_GET_WORLD_CONQUEST_STATUS_T wc_status;	// 世界征服状态
 	public uint now_stage;	// 当前正在打的关卡
+
+	// 战斗结果: the head, then the combat log that the replay plays
+	public void CombatResultRst(byte[] buff)
+	{
+		CombatData combat_data = BattleManager.Instance.CombatDataConvert(U3dCmn.GetBodyAfter<STC_GAMECMD_COMBAT_RESULT_WORLDCONQUEST_T>(buff));
+		if (combat_data.AttackArmyArray != null)
+			BattleManager.Instance.LaunchWCBattleWin(combat_data);
+	}
 	#endregion
 
 	#region deploy window

@@ -30,7 +30,7 @@ public class BattleTests
 	}
 
 	// The player (account 77) attacks with a swordsman that kills the savages' five in one blow
-	static byte[] Log(uint result)
+	internal static byte[] Log(uint result)
 	{
 		CombatLog log = new CombatLog();
 		log.nRand1 = 7;
@@ -346,6 +346,21 @@ public class BattleTests
 			Assert.Equal(3u, WCManager.instance.wc_status.nLeftNum6);
 		if (kind == "GI")
 			Assert.Equal("20", Win<GIBattleLogWin>("GuildInstance/GIBattleLogWin").dev_label.text);
+	}
+
+	[Fact]
+	public void ACavePushPlaysItsFightOnlyWhenOneTookPlace()
+	{
+		StartAs77();
+		STC_GAMECMD_COMBAT_RESULT_GLOBAL_MINE_T head = new STC_GAMECMD_COMBAT_RESULT_GLOBAL_MINE_T();
+		head.nNoCombatReason1 = (uint)STC_GAMECMD_COMBAT_RESULT_GLOBAL_MINE_T.enum_rst.reason_obj_not_exists;
+		AllianceCrystalManager.Instance.CombatResultRst(TestGame.Bytes(head));
+		Assert.Null(GameObject.Find("Battle/BattleScene"));
+		head.nNoCombatReason1 = 0;
+		AllianceCrystalManager.Instance.CombatResultRst(Concat(TestGame.Bytes(head), Log(1)));
+		Engine.RunFrame(0.1f);
+		TestGame.Run("click Battle/BattleScene SkipBattle");
+		Assert.NotNull(GameObject.Find("Battle/BattleResultWin"));
 	}
 
 	[Fact]

@@ -362,4 +362,34 @@ public class DeployTests
 		Assert.True(TestGame.RunUntil(() => GameObject.Find("WarnWin") != null));
 		Assert.Equal("The march failed (-10).", Label("WarnWin/Text"));
 	}
+
+	// The start's reply (nRst1 0 and the rest of its struct), then the fight that the server pushes
+	// after it, won by account 77
+	static void StartFight(GAME_MSG start, GAME_MSG result, byte[] head, Action<SoldierDeployWin> initial)
+	{
+		Start(0, TestGame.Reply(start, start, new byte[16]), TestGame.Reply(start, result, head, BattleTests.Log(1)));
+		CommonData.player_online_info.AccountID = 77;
+		Open(initial).MaxForce();
+		TestGame.Run("click " + WIN + " StartBattle");
+		Assert.True(TestGame.RunUntil(() => GameObject.Find("Battle/BattleScene") != null));
+		TestGame.Run("click Battle/BattleScene SkipBattle");
+	}
+
+	[Fact]
+	public void AWorldConquestStartPlaysThePushedFightToItsResultWindow()
+	{
+		WCManager.instance.wc_status.nMaxStage2 = 1;
+		StartFight(GAME_MSG.GAMECMD_START_COMBAT_WORLDCONQUEST, GAME_MSG.GAMECMD_COMBAT_RESULT_WORLDCONQUEST,
+			TestGame.Bytes(new STC_GAMECMD_COMBAT_RESULT_WORLDCONQUEST_T()), w => w.InitialWCData(3, (uint)COMMAND.BATTLE_WC_STATUS));
+		Assert.NotNull(GameObject.Find("WC/WCBattleResultWin"));
+		Assert.Equal(3u, WCManager.instance.wc_status.nMaxStage2);
+	}
+
+	[Fact]
+	public void AGuildFightsResultWindowShowsTheStageThatWasStarted()
+	{
+		StartFight(GAME_MSG.GAMECMD_START_COMBAT_GUILDWAR, GAME_MSG.GAMECMD_COMBAT_RESULT_GUILDWAR, new byte[0],
+			w => w.InitialGuildInstanceData(3, (uint)COMMAND.BATTLE_GUILD_INSTANCE));
+		Assert.Equal("30", Engine.FindPath("GuildInstance/GIBattleLogWin").GetComponent<GIBattleLogWin>().dev_label.text);
+	}
 }
