@@ -51,8 +51,8 @@ public class CoreTests
 	public void TheStartsReplyFileAnswersEveryLoadingRequest()
 	{
 		TestGame.Start(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/GameServer/replies.txt")));
-		Assert.True(LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_GET_WALL));
-		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Level == 5 && !LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_GET_WALL)));
+		Assert.True(TestGame.RunUntil(() => CommonData.player_online_info.Level == 5 && TestGame.Requests(GAME_MSG.GAMECMD_GET_WALL).Count > 0
+			&& !LoadingManager.instance.IsLoading((int)GAME_MSG.GAMECMD_GET_WALL)));
 		Assert.Contains("LoadingWin (inactive)", TestGame.Run("show LoadingWin"));
 	}
 
