@@ -1765,7 +1765,8 @@ public class BuildingManager : MonoBehaviour
     {
         if (show)
         {
-            // Starting it again without stopping first can run two box loops at once.
+            // A loop already running is stopped first, so only one box loop runs.
+            StopCoroutine("BoxCutDown");
             StartCoroutine("BoxCutDown");
         }
         else

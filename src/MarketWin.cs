@@ -74,11 +74,11 @@ public class MarketWin : MonoBehaviour
 		trade_obj.SetActive(false);
 		caravan_obj.SetActive(false);
 		buidling_obj.SetActive(false);
-		// What the prefab wires: the tabs are one group, each showing its panel and rebuilding when
+		// What the prefab wires: the tabs are one group, each hiding its panel and rebuilding when
 		// ticked ("my offers" too); the resource menus' items pick a filter; the detail panel's script.
 		building_info_panel = buidling_obj.GetComponent<BuildingInfoPanel>();
 		detail_tab.radioButtonRoot = trade_tab.radioButtonRoot = caravan_tab.radioButtonRoot = transform;
-		detail_tab.onStateChange = delegate(bool state) { buidling_obj.SetActive(state); if (state) ChangePanel(); };
+		detail_tab.onStateChange = delegate(bool state) { buidling_obj.SetActive(false); if (state) ChangePanel(); };
 		trade_tab.onStateChange = delegate(bool state) { trade_obj.SetActive(false); if (state) ChangePanel(); };
 		caravan_tab.onStateChange = delegate(bool state) { caravan_obj.SetActive(false); if (state) ChangePanel(); };
 		check_my_offer.onStateChange = delegate(bool state) { ChangePanel(); };
@@ -154,6 +154,7 @@ public class MarketWin : MonoBehaviour
 		if (detail_tab.isChecked == true) //详细界面
 		{	
 			resource_obj.SetActive(true);
+			buidling_obj.SetActive(true);
 			BuildingManager.BuildFinishCallBack = BuildFinish;
 			BuildingInfoPanel.UpgradeCallBack        	= UpgradeBuilding;
 			BuildingInfoPanel.InstantUpgradeCallBack 	= InstantUpgradeBuilding;
