@@ -400,12 +400,12 @@ public class BuildingManager : MonoBehaviour
     void OpenWC()
     {
         
-        int ccc = U3dCmn.GetCmnDefNum((uint)CommonDefineID.CD_OPEN_SXT_LEVEL);
+        int open_level = U3dCmn.GetCmnDefNum((uint)CommonDefineID.CD_OPEN_SXT_LEVEL);
         // The feature opens only from the level in CD_OPEN_SXT_LEVEL. The player's level is
         // widened to long so it compares with the int setting.
-        if ((long)CommonData.player_online_info.Level < ccc)
+        if (CommonData.player_online_info.Level < open_level)
         {
-            U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_OPEN_SXT_LEVEL), ccc));
+            U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_OPEN_SXT_LEVEL), open_level));
             return;
         }
         
@@ -444,11 +444,11 @@ public class BuildingManager : MonoBehaviour
 
     public void OpenArenaWin()
     {
-        int ccc = U3dCmn.GetCmnDefNum((uint)CommonDefineID.CD_OPEN_ARENA_LEVEL);
+        int open_level = U3dCmn.GetCmnDefNum((uint)CommonDefineID.CD_OPEN_ARENA_LEVEL);
         // The same level gate, using CD_OPEN_ARENA_LEVEL.
-        if ((long)CommonData.player_online_info.Level < ccc)
+        if (CommonData.player_online_info.Level < open_level)
         {
-            U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_OPEN_ARENA_LEVEL), ccc));
+            U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_OPEN_ARENA_LEVEL), open_level));
             return;
         }
         
