@@ -477,38 +477,38 @@ public class BuildingManager : MonoBehaviour
             // is skipped and the rest is read as the array.
             int SizeofSimple = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_BUILDING_LIST_T>();
             int lenOfStructure = buff.Length - SizeofSimple;
-            byte[] bufferOfresr = new byte[lenOfStructure];
-            Array.Copy(buff, SizeofSimple, bufferOfresr, 0, lenOfStructure);
+            byte[] bufferOfUnits = new byte[lenOfStructure];
+            Array.Copy(buff, SizeofSimple, bufferOfUnits, 0, lenOfStructure);
             // The header's count is trusted. Whether bytes short of it are checked is up to
             // DataConvert.
-            BuildingUnit[] resr = DataConvert.ByteToStructArray<BuildingUnit>(bufferOfresr, (int)STCBuildingListT.nNum2);
-            for (int i = 0; i < resr.Length; i++)
+            BuildingUnit[] units = DataConvert.ByteToStructArray<BuildingUnit>(bufferOfUnits, STCBuildingListT.nNum2);
+            for (int i = 0; i < units.Length; i++)
             {
-                switch (resr[i].nExcelID2)
+                switch (units[i].nExcelID2)
                 {
                     case 1:
-                        CastleObj.GetComponent<CityBuilding>().InitialData(resr[i]);
+                        CastleObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         // The castle record also triggers the tile unlock, using the level from
                         // this record.
-                        InitialResTile((int)resr[i].nLevel3);
+                        InitialResTile((int)units[i].nLevel3);
                         break;
                     case 2:
-                        UniversityObj.GetComponent<CityBuilding>().InitialData(resr[i]);
+                        UniversityObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
                     case 4:
-                        BarrackObj.GetComponent<CityBuilding>().InitialData(resr[i]);
+                        BarrackObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
                     case 3:
-                        WareHouseObj.GetComponent<CityBuilding>().InitialData(resr[i]);
+                        WareHouseObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
                     case 6:
-                        WorkShopObj.GetComponent<CityBuilding>().InitialData(resr[i]);
+                        WorkShopObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
                     case 8:
-                        CityWallObj.GetComponent<CityBuilding>().InitialData(resr[i]);
+                        CityWallObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
                     case 7:
-                        MarketObj.GetComponent<CityBuilding>().InitialData(resr[i]);
+                        MarketObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
                     case 100: 
                     case 101: 
@@ -516,19 +516,19 @@ public class BuildingManager : MonoBehaviour
                         {
                             // A Hashtable indexer returns null for a missing key, so an auto id
                             // with no tile is skipped rather than throwing.
-                            GameObject go = (GameObject)Res_Map[(int)resr[i].nAutoID1];
+                            GameObject go = (GameObject)Res_Map[(int)units[i].nAutoID1];
                             if (go != null)
                             {
-                                go.GetComponent<ResBuilding>().InitialBuilding(resr[i]);
+                                go.GetComponent<ResBuilding>().InitialBuilding(units[i]);
                             }
                             break;
                         }
                     case 200:
                         {
-                            GameObject go = (GameObject)Mint_Map[(int)resr[i].nAutoID1];
+                            GameObject go = (GameObject)Mint_Map[(int)units[i].nAutoID1];
                             if (go != null)
                             {
-                                go.GetComponent<ResBuilding>().InitialBuilding(resr[i]);
+                                go.GetComponent<ResBuilding>().InitialBuilding(units[i]);
                             }
                             break;
                         }
@@ -577,95 +577,95 @@ public class BuildingManager : MonoBehaviour
             // Same layout as the building list: a header, then nNum2 BuildingTEUnit records.
             int SizeofSimple = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_BUILDING_TE_LIST_T>();
             int lenOfStructure = buff.Length - SizeofSimple;
-            byte[] bufferOfresr = new byte[lenOfStructure];
-            Array.Copy(buff, SizeofSimple, bufferOfresr, 0, lenOfStructure);
-            BuildingTEUnit[] resr = DataConvert.ByteToStructArray<BuildingTEUnit>(bufferOfresr, (int)BuildingTEList.nNum2);
-            for (int i = 0; i < resr.Length; i++)
+            byte[] bufferOfUnits = new byte[lenOfStructure];
+            Array.Copy(buff, SizeofSimple, bufferOfUnits, 0, lenOfStructure);
+            BuildingTEUnit[] units = DataConvert.ByteToStructArray<BuildingTEUnit>(bufferOfUnits, BuildingTEList.nNum2);
+            for (int i = 0; i < units.Length; i++)
             {
 
-                switch (resr[i].nExcelID5)
+                switch (units[i].nExcelID5)
                 {
                     case 1:
                         {
                             TimeTeUnit TimeObj;
-                            TimeObj.BuildState = resr[i].nType7;
-                            TimeObj.LeftTime = resr[i].nLeftTime2;
-                            TimeObj.TotalTime = resr[i].nTotalTime3;
-                            TimeObj.ExcelID = resr[i].nExcelID5;
-                            TimeObj.EventID = resr[i].nEventID1;
-                            TimeObj.AutoID = resr[i].nAutoID4;
+                            TimeObj.BuildState = units[i].nType7;
+                            TimeObj.LeftTime = units[i].nLeftTime2;
+                            TimeObj.TotalTime = units[i].nTotalTime3;
+                            TimeObj.ExcelID = units[i].nExcelID5;
+                            TimeObj.EventID = units[i].nEventID1;
+                            TimeObj.AutoID = units[i].nAutoID4;
                             CastleObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);               
                             break;
                         }
                     case 2:
                         {
                             TimeTeUnit TimeObj;
-                            TimeObj.BuildState = resr[i].nType7;
-                            TimeObj.LeftTime = resr[i].nLeftTime2;
-                            TimeObj.TotalTime = resr[i].nTotalTime3;
-                            TimeObj.ExcelID = resr[i].nExcelID5;
-                            TimeObj.EventID = resr[i].nEventID1;
-                            TimeObj.AutoID = resr[i].nAutoID4;
+                            TimeObj.BuildState = units[i].nType7;
+                            TimeObj.LeftTime = units[i].nLeftTime2;
+                            TimeObj.TotalTime = units[i].nTotalTime3;
+                            TimeObj.ExcelID = units[i].nExcelID5;
+                            TimeObj.EventID = units[i].nEventID1;
+                            TimeObj.AutoID = units[i].nAutoID4;
                             UniversityObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                             break;
                         }
                     case 3:
                         {
                             TimeTeUnit TimeObj;
-                            TimeObj.BuildState = resr[i].nType7;
-                            TimeObj.LeftTime = resr[i].nLeftTime2;
-                            TimeObj.TotalTime = resr[i].nTotalTime3;
-                            TimeObj.ExcelID = resr[i].nExcelID5;
-                            TimeObj.EventID = resr[i].nEventID1;
-                            TimeObj.AutoID = resr[i].nAutoID4;
+                            TimeObj.BuildState = units[i].nType7;
+                            TimeObj.LeftTime = units[i].nLeftTime2;
+                            TimeObj.TotalTime = units[i].nTotalTime3;
+                            TimeObj.ExcelID = units[i].nExcelID5;
+                            TimeObj.EventID = units[i].nEventID1;
+                            TimeObj.AutoID = units[i].nAutoID4;
                             WareHouseObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);               
                             break;
                         }
                     case 6:
                         {
                             TimeTeUnit TimeObj;
-                            TimeObj.BuildState = resr[i].nType7;
-                            TimeObj.LeftTime = resr[i].nLeftTime2;
-                            TimeObj.TotalTime = resr[i].nTotalTime3;
-                            TimeObj.ExcelID = resr[i].nExcelID5;
-                            TimeObj.EventID = resr[i].nEventID1;
-                            TimeObj.AutoID = resr[i].nAutoID4;
+                            TimeObj.BuildState = units[i].nType7;
+                            TimeObj.LeftTime = units[i].nLeftTime2;
+                            TimeObj.TotalTime = units[i].nTotalTime3;
+                            TimeObj.ExcelID = units[i].nExcelID5;
+                            TimeObj.EventID = units[i].nEventID1;
+                            TimeObj.AutoID = units[i].nAutoID4;
                             WorkShopObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                             break;
                         }
                     case 4:
                         {
                             TimeTeUnit TimeObj;
-                            TimeObj.BuildState = resr[i].nType7;
-                            TimeObj.LeftTime = resr[i].nLeftTime2;
-                            TimeObj.TotalTime = resr[i].nTotalTime3;
-                            TimeObj.ExcelID = resr[i].nExcelID5;
-                            TimeObj.EventID = resr[i].nEventID1;
-                            TimeObj.AutoID = resr[i].nAutoID4;
+                            TimeObj.BuildState = units[i].nType7;
+                            TimeObj.LeftTime = units[i].nLeftTime2;
+                            TimeObj.TotalTime = units[i].nTotalTime3;
+                            TimeObj.ExcelID = units[i].nExcelID5;
+                            TimeObj.EventID = units[i].nEventID1;
+                            TimeObj.AutoID = units[i].nAutoID4;
                             BarrackObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);               
                             break;
                         }
                     case 8:
                         {
                             TimeTeUnit TimeObj;
-                            TimeObj.BuildState = resr[i].nType7;
-                            TimeObj.LeftTime = resr[i].nLeftTime2;
-                            TimeObj.TotalTime = resr[i].nTotalTime3;
-                            TimeObj.ExcelID = resr[i].nExcelID5;
-                            TimeObj.EventID = resr[i].nEventID1;
-                            TimeObj.AutoID = resr[i].nAutoID4;
+                            TimeObj.BuildState = units[i].nType7;
+                            TimeObj.LeftTime = units[i].nLeftTime2;
+                            TimeObj.TotalTime = units[i].nTotalTime3;
+                            TimeObj.ExcelID = units[i].nExcelID5;
+                            TimeObj.EventID = units[i].nEventID1;
+                            TimeObj.AutoID = units[i].nAutoID4;
                             CityWallObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);              
                             break;
                         }
                     case 7:
                         {
                             TimeTeUnit TimeObj;
-                            TimeObj.BuildState = resr[i].nType7;
-                            TimeObj.LeftTime = resr[i].nLeftTime2;
-                            TimeObj.TotalTime = resr[i].nTotalTime3;
-                            TimeObj.ExcelID = resr[i].nExcelID5;
-                            TimeObj.EventID = resr[i].nEventID1;
-                            TimeObj.AutoID = resr[i].nAutoID4;
+                            TimeObj.BuildState = units[i].nType7;
+                            TimeObj.LeftTime = units[i].nLeftTime2;
+                            TimeObj.TotalTime = units[i].nTotalTime3;
+                            TimeObj.ExcelID = units[i].nExcelID5;
+                            TimeObj.EventID = units[i].nEventID1;
+                            TimeObj.AutoID = units[i].nAutoID4;
                             MarketObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);                
                             break;
                         }
@@ -673,32 +673,32 @@ public class BuildingManager : MonoBehaviour
                     case 102:
                     case 100:
                         {
-                            GameObject go = (GameObject)Res_Map[(int)resr[i].nAutoID4];
+                            GameObject go = (GameObject)Res_Map[(int)units[i].nAutoID4];
                             if (go != null)
                             {
                                 TimeTeUnit TimeObj;
-                                TimeObj.BuildState = resr[i].nType7;
-                                TimeObj.LeftTime = resr[i].nLeftTime2;
-                                TimeObj.TotalTime = resr[i].nTotalTime3;
-                                TimeObj.ExcelID = resr[i].nExcelID5;
-                                TimeObj.EventID = resr[i].nEventID1;
-                                TimeObj.AutoID = resr[i].nAutoID4;
+                                TimeObj.BuildState = units[i].nType7;
+                                TimeObj.LeftTime = units[i].nLeftTime2;
+                                TimeObj.TotalTime = units[i].nTotalTime3;
+                                TimeObj.ExcelID = units[i].nExcelID5;
+                                TimeObj.EventID = units[i].nEventID1;
+                                TimeObj.AutoID = units[i].nAutoID4;
                                 go.GetComponent<ResBuilding>().InitialTimeTe(TimeObj);
                             }
                             break;
                         }
                     case 200:
                         {
-                            GameObject go = (GameObject)Mint_Map[(int)resr[i].nAutoID4];
+                            GameObject go = (GameObject)Mint_Map[(int)units[i].nAutoID4];
                             if (go != null)
                             {
                                 TimeTeUnit TimeObj;
-                                TimeObj.BuildState = resr[i].nType7;
-                                TimeObj.LeftTime = resr[i].nLeftTime2;
-                                TimeObj.TotalTime = resr[i].nTotalTime3;
-                                TimeObj.ExcelID = resr[i].nExcelID5;
-                                TimeObj.EventID = resr[i].nEventID1;
-                                TimeObj.AutoID = resr[i].nAutoID4;
+                                TimeObj.BuildState = units[i].nType7;
+                                TimeObj.LeftTime = units[i].nLeftTime2;
+                                TimeObj.TotalTime = units[i].nTotalTime3;
+                                TimeObj.ExcelID = units[i].nExcelID5;
+                                TimeObj.EventID = units[i].nEventID1;
+                                TimeObj.AutoID = units[i].nAutoID4;
                                 go.GetComponent<ResBuilding>().InitialTimeTe(TimeObj);
                             }
                             break;
@@ -707,16 +707,16 @@ public class BuildingManager : MonoBehaviour
                         break;
                 }
 
-                BuildingTEUnit dwdd = resr[i];
+                BuildingTEUnit dwdd = units[i];
                 // BuildingTeMap stores each queue entry with its left time turned into an absolute
                 // end time: seconds remaining plus the local clock now. A left time of 120 read at
                 // local time 1000 is stored as 1120, so later readers subtract the current clock
                 // to get what is left.
-                dwdd.nLeftTime2 = resr[i].nLeftTime2 + (uint)DataConvert.DateTimeToInt(DateTime.Now);
+                dwdd.nLeftTime2 = units[i].nLeftTime2 + (uint)DataConvert.DateTimeToInt(DateTime.Now);
                 // Hashtable.Add throws if the event id is already a key, so this method expects
                 // BuildingTeMap to be empty or free of the same events. Start clears the map
                 // before it asks for this list.
-                BuildingTeMap.Add(resr[i].nEventID1, dwdd);
+                BuildingTeMap.Add(units[i].nEventID1, dwdd);
             }
 
             // The queue label shows the map count against TotalBuildNum, so it is refreshed only
