@@ -707,16 +707,16 @@ public class BuildingManager : MonoBehaviour
                         break;
                 }
 
-                BuildingTEUnit dwdd = units[i];
+                BuildingTEUnit te_unit = units[i];
                 // BuildingTeMap stores each queue entry with its left time turned into an absolute
                 // end time: seconds remaining plus the local clock now. A left time of 120 read at
                 // local time 1000 is stored as 1120, so later readers subtract the current clock
                 // to get what is left.
-                dwdd.nLeftTime2 = units[i].nLeftTime2 + (uint)DataConvert.DateTimeToInt(DateTime.Now);
+                te_unit.nLeftTime2 = units[i].nLeftTime2 + (uint)DataConvert.DateTimeToInt(DateTime.Now);
                 // Hashtable.Add throws if the event id is already a key, so this method expects
                 // BuildingTeMap to be empty or free of the same events. Start clears the map
                 // before it asks for this list.
-                BuildingTeMap.Add(units[i].nEventID1, dwdd);
+                BuildingTeMap.Add(units[i].nEventID1, te_unit);
             }
 
             // The queue label shows the map count against TotalBuildNum, so it is refreshed only
@@ -792,21 +792,21 @@ public class BuildingManager : MonoBehaviour
                 }
                 // A queue entry is made from the build reply so the queue count and speed-up
                 // handling see the new job without asking the server for the list again.
-                BuildingTEUnit dwdd = new BuildingTEUnit();
-                dwdd.nEventID1 = STCBuildingT.nEventID2;
+                BuildingTEUnit te_unit = new BuildingTEUnit();
+                te_unit.nEventID1 = STCBuildingT.nEventID2;
                 // The same absolute end-time rule applies here: nUseTime3 is a duration, and local
                 // time now is added to it before it is stored, matching the entries loaded from
                 // the queue list.
-                dwdd.nLeftTime2 = STCBuildingT.nUseTime3 + (uint)DataConvert.DateTimeToInt(DateTime.Now);
-                dwdd.nTotalTime3 = STCBuildingT.nUseTime3;
-                dwdd.nAutoID4 = STCBuildingT.nAutoID5;
-                dwdd.nExcelID5 = STCBuildingT.nExcelID4;
-                dwdd.nLevel6 = STCBuildingT.nLevel6;
-                dwdd.nType7 = STCBuildingT.nType7;
+                te_unit.nLeftTime2 = STCBuildingT.nUseTime3 + (uint)DataConvert.DateTimeToInt(DateTime.Now);
+                te_unit.nTotalTime3 = STCBuildingT.nUseTime3;
+                te_unit.nAutoID4 = STCBuildingT.nAutoID5;
+                te_unit.nExcelID5 = STCBuildingT.nExcelID4;
+                te_unit.nLevel6 = STCBuildingT.nLevel6;
+                te_unit.nType7 = STCBuildingT.nType7;
 
                 // Add throws on a duplicate event id, so a build reply whose event is already
                 // queued would raise here after the building has already started its countdown.
-                BuildingTeMap.Add(dwdd.nEventID1, dwdd);
+                BuildingTeMap.Add(te_unit.nEventID1, te_unit);
 
                 U3dCmn.SendMessage("KingdomStatus/KingdomStatusWin", "InitialData", null);
 
@@ -1166,35 +1166,35 @@ public class BuildingManager : MonoBehaviour
         // window is refreshed.
         if (BuildingTeMap.Contains(event_id))
         {
-            BuildingTEUnit dedede = (BuildingTEUnit)BuildingTeMap[event_id];
+            BuildingTEUnit te_unit = (BuildingTEUnit)BuildingTeMap[event_id];
             // nLeftTime2 holds an absolute end time here, so taking away the saved seconds moves
             // the finish earlier. An end of 1120 sped up by 100 becomes 1020.
-            dedede.nLeftTime2 -= acc_time;
-            BuildingTeMap[event_id] = dedede;
+            te_unit.nLeftTime2 -= acc_time;
+            BuildingTeMap[event_id] = te_unit;
 
             TimeTeUnit TimeObj = new TimeTeUnit();
-            TimeObj.BuildState = dedede.nType7;
+            TimeObj.BuildState = te_unit.nType7;
             // Convert the end time back to seconds remaining. If the speed-up pushes the end into
             // the past, the value is clamped to 0 so the uint cast cannot wrap around to a huge
             // number.
-            int left_time = (int)dedede.nLeftTime2 - DataConvert.DateTimeToInt(DateTime.Now);
+            int left_time = (int)te_unit.nLeftTime2 - DataConvert.DateTimeToInt(DateTime.Now);
             TimeObj.LeftTime = (uint)(left_time > 0 ? left_time : 0);
-            TimeObj.TotalTime = dedede.nTotalTime3;
-            TimeObj.ExcelID = dedede.nExcelID5;
-            TimeObj.EventID = dedede.nEventID1;
+            TimeObj.TotalTime = te_unit.nTotalTime3;
+            TimeObj.ExcelID = te_unit.nExcelID5;
+            TimeObj.EventID = te_unit.nEventID1;
 
             BuildingStateInfo STCBuild;
-            STCBuild.ExcelID = dedede.nExcelID5;
-            STCBuild.AutoID = dedede.nAutoID4;
-            STCBuild.Level = dedede.nLevel6;
-            STCBuild.BuildState = dedede.nType7;
+            STCBuild.ExcelID = te_unit.nExcelID5;
+            STCBuild.AutoID = te_unit.nAutoID4;
+            STCBuild.Level = te_unit.nLevel6;
+            STCBuild.BuildState = te_unit.nType7;
             // BuildEndTime carries the absolute end time, not the remaining seconds that
             // TimeObj.LeftTime carries, so the two receivers get the same job in different forms.
-            STCBuild.BuildEndTime = (int)dedede.nLeftTime2;
-            STCBuild.BuildTotalTime = (int)dedede.nTotalTime3;
-            STCBuild.EventID = dedede.nEventID1;
+            STCBuild.BuildEndTime = (int)te_unit.nLeftTime2;
+            STCBuild.BuildTotalTime = (int)te_unit.nTotalTime3;
+            STCBuild.EventID = te_unit.nEventID1;
 
-            switch (dedede.nExcelID5)
+            switch (te_unit.nExcelID5)
             {
                 case 1:
                     CastleObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
