@@ -1183,75 +1183,75 @@ public class BuildingManager : MonoBehaviour
             TimeObj.ExcelID = te_unit.nExcelID5;
             TimeObj.EventID = te_unit.nEventID1;
 
-            BuildingStateInfo STCBuild;
-            STCBuild.ExcelID = te_unit.nExcelID5;
-            STCBuild.AutoID = te_unit.nAutoID4;
-            STCBuild.Level = te_unit.nLevel6;
-            STCBuild.BuildState = te_unit.nType7;
+            BuildingStateInfo state_info;
+            state_info.ExcelID = te_unit.nExcelID5;
+            state_info.AutoID = te_unit.nAutoID4;
+            state_info.Level = te_unit.nLevel6;
+            state_info.BuildState = te_unit.nType7;
             // BuildEndTime carries the absolute end time, not the remaining seconds that
             // TimeObj.LeftTime carries, so the two receivers get the same job in different forms.
-            STCBuild.BuildEndTime = (int)te_unit.nLeftTime2;
-            STCBuild.BuildTotalTime = (int)te_unit.nTotalTime3;
-            STCBuild.EventID = te_unit.nEventID1;
+            state_info.BuildEndTime = (int)te_unit.nLeftTime2;
+            state_info.BuildTotalTime = (int)te_unit.nTotalTime3;
+            state_info.EventID = te_unit.nEventID1;
 
             switch (te_unit.nExcelID5)
             {
                 case 1:
                     CastleObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
-                    U3dCmn.SendMessage("Building/CastleInfoWin", "InitialData", STCBuild);
+                    U3dCmn.SendMessage("Building/CastleInfoWin", "InitialData", state_info);
                     break;
                 case 4:
                     BarrackObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
-                    U3dCmn.SendMessage("Army/BarrackWin", "InitialData", STCBuild);
+                    U3dCmn.SendMessage("Army/BarrackWin", "InitialData", state_info);
                     break;
                 case 2:
                     UniversityObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
-                    U3dCmn.SendMessage("Technology/UniversityWin", "InitialData", STCBuild);
+                    U3dCmn.SendMessage("Technology/UniversityWin", "InitialData", state_info);
                     break;
                 case 3:
                     WareHouseObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
-                    U3dCmn.SendMessage("Building/WareHouseInfoWin", "InitialData", STCBuild);
+                    U3dCmn.SendMessage("Building/WareHouseInfoWin", "InitialData", state_info);
                     break;
                 case 6:
                     WorkShopObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
-                    U3dCmn.SendMessage("Workshop/WorkshopWin", "InitialData", STCBuild);
+                    U3dCmn.SendMessage("Workshop/WorkshopWin", "InitialData", state_info);
                     break;
                 case 7:
                     MarketObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
-                    U3dCmn.SendMessage("Market/MarketWin", "InitialData", STCBuild);
+                    U3dCmn.SendMessage("Market/MarketWin", "InitialData", state_info);
                     break;
                 case 200:
                     {
-                        GameObject go = (GameObject)Mint_Map[(int)STCBuild.AutoID];
+                        GameObject go = (GameObject)Mint_Map[(int)state_info.AutoID];
                         if (go != null)
                         {
                             go.GetComponent<ResBuilding>().InitialTimeTe(TimeObj);
-                            U3dCmn.SendMessage("Building/ResBuildingInfoWin", "InitialData", STCBuild);
+                            U3dCmn.SendMessage("Building/ResBuildingInfoWin", "InitialData", state_info);
                         }
                         break;
                     }
                 case 8:
                     CityWallObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
-                    U3dCmn.SendMessage("CityWall/CityWallWin", "InitialData", STCBuild);
+                    U3dCmn.SendMessage("CityWall/CityWallWin", "InitialData", state_info);
                     break;
                 case 100:
                     {
-                        GameObject go = (GameObject)Res_Map[(int)STCBuild.AutoID];
+                        GameObject go = (GameObject)Res_Map[(int)state_info.AutoID];
                         if (go != null)
                         {
                             go.GetComponent<ResBuilding>().InitialTimeTe(TimeObj);
-                            U3dCmn.SendMessage("Building/ResBuildingInfoWin", "InitialData", STCBuild);
+                            U3dCmn.SendMessage("Building/ResBuildingInfoWin", "InitialData", state_info);
                         }
                         break;
                     }
                 case 101:
                 case 102:
                     {
-                        GameObject go = (GameObject)Res_Map[(int)STCBuild.AutoID];
+                        GameObject go = (GameObject)Res_Map[(int)state_info.AutoID];
                         if (go != null)
                         {
                             go.GetComponent<ResBuilding>().InitialTimeTe(TimeObj);
-                            U3dCmn.SendMessage("Building/ResBuildingInfoWin", "InitialData", STCBuild);
+                            U3dCmn.SendMessage("Building/ResBuildingInfoWin", "InitialData", state_info);
                         }
                         break;
                     }
