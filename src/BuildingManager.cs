@@ -158,11 +158,11 @@ public class BuildingManager : MonoBehaviour
     // 向服务器发送获取建筑队列
     public void GetBuildingTEList()
     {
-        CTS_GAMECMD_GET_BUILDING_TE_LIST_T LackWoodUpgrade;
-        LackWoodUpgrade.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-        LackWoodUpgrade.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST;
+        CTS_GAMECMD_GET_BUILDING_TE_LIST_T BuildTeListMsg;
+        BuildTeListMsg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        BuildTeListMsg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_GET_BUILDING_TE_LIST;
 
-        TcpMsger.SendLogicData<CTS_GAMECMD_GET_BUILDING_TE_LIST_T>(LackWoodUpgrade);
+        TcpMsger.SendLogicData<CTS_GAMECMD_GET_BUILDING_TE_LIST_T>(BuildTeListMsg);
     }
 
 
@@ -728,12 +728,12 @@ public class BuildingManager : MonoBehaviour
     // 建造请求
     public void ReqBuild(uint building_type, uint auto_id)
     {
-        CTS_GAMECMD_BUILD_BUILDING_T LackWoodUpgrade;
-        LackWoodUpgrade.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-        LackWoodUpgrade.nGameCmd2 = (uint)GAME_MSG.GAMECMD_BUILD_BUILDING;
-        LackWoodUpgrade.nExcelID3 = building_type;
-        LackWoodUpgrade.nAutoID4 = auto_id;
-        TcpMsger.SendLogicData<CTS_GAMECMD_BUILD_BUILDING_T>(LackWoodUpgrade);
+        CTS_GAMECMD_BUILD_BUILDING_T BuildMsg;
+        BuildMsg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        BuildMsg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_BUILD_BUILDING;
+        BuildMsg.nExcelID3 = building_type;
+        BuildMsg.nAutoID4 = auto_id;
+        TcpMsger.SendLogicData<CTS_GAMECMD_BUILD_BUILDING_T>(BuildMsg);
         LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_BUILD_BUILDING);
     }
     // 建造请求返回
@@ -947,11 +947,11 @@ public class BuildingManager : MonoBehaviour
     // 取消建造消息
     public void CancelBuild(ulong event_id)
     {
-        CTS_GAMECMD_CANCEL_BUILD_BUILDING_T LackWoodUpgrade;
-        LackWoodUpgrade.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-        LackWoodUpgrade.nGameCmd2 = (uint)GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING;
-        LackWoodUpgrade.nEventID3 = event_id;
-        TcpMsger.SendLogicData<CTS_GAMECMD_CANCEL_BUILD_BUILDING_T>(LackWoodUpgrade);
+        CTS_GAMECMD_CANCEL_BUILD_BUILDING_T CancelMsg;
+        CancelMsg.nCmd1 = (byte)HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        CancelMsg.nGameCmd2 = (uint)GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING;
+        CancelMsg.nEventID3 = event_id;
+        TcpMsger.SendLogicData<CTS_GAMECMD_CANCEL_BUILD_BUILDING_T>(CancelMsg);
         LoadingManager.instance.AddLoadingCmd((int)GAME_MSG.GAMECMD_CANCEL_BUILD_BUILDING);
     }
      public void CancelBuildRst(byte[] buff)
