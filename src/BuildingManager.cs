@@ -283,9 +283,9 @@ public class BuildingManager : MonoBehaviour
     {
         foreach (DictionaryEntry de in Res_Map)
         {
-            GameObject mint_go = (GameObject)de.Value;
-            ResBuilding mint = mint_go.GetComponent<ResBuilding>();
-            mint.build_state = (uint)BuildingState.EMPTY;
+            GameObject res_go = (GameObject)de.Value;
+            ResBuilding res = res_go.GetComponent<ResBuilding>();
+            res.build_state = (uint)BuildingState.EMPTY;
         }
     }
 
@@ -312,8 +312,8 @@ public class BuildingManager : MonoBehaviour
         {
             foreach (DictionaryEntry de in Res_Map)
             {
-                GameObject mint_go = (GameObject)de.Value;
-                ResBuilding resBuild = mint_go.GetComponent<ResBuilding>();
+                GameObject res_go = (GameObject)de.Value;
+                ResBuilding resBuild = res_go.GetComponent<ResBuilding>();
                 if (resBuild.excel_id == building_sort && resBuild.now_level > 0)
                 {
                     num++;
@@ -1357,11 +1357,11 @@ public class BuildingManager : MonoBehaviour
         // 统计资源地
         foreach (DictionaryEntry de in Res_Map)
         {
-            GameObject mint_go = (GameObject)de.Value;
-            ResBuilding mint = mint_go.GetComponent<ResBuilding>();
-            if (mint.excel_id == type)
+            GameObject res_go = (GameObject)de.Value;
+            ResBuilding res = res_go.GetComponent<ResBuilding>();
+            if (res.excel_id == type)
             {
-                pro += mint.production;
+                pro += res.production;
             }
         }
         // 统计铜钱地
@@ -1412,11 +1412,11 @@ public class BuildingManager : MonoBehaviour
         // 统计资源地
         foreach (DictionaryEntry de in Res_Map)
         {
-            GameObject mint_go = (GameObject)de.Value;
-            ResBuilding mint = mint_go.GetComponent<ResBuilding>();
-            if (mint.excel_id == type)
+            GameObject res_go = (GameObject)de.Value;
+            ResBuilding res = res_go.GetComponent<ResBuilding>();
+            if (res.excel_id == type)
             {
-                capacity += mint.capacity;
+                capacity += res.capacity;
             }
         }
         // 统计铜钱地
