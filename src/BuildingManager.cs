@@ -1507,38 +1507,38 @@ public class BuildingManager : MonoBehaviour
     {
         // All checks are against the next level's table row, which is why level+1 is used.
         BuildingInfo next_build = U3dCmn.GetBuildingInfoFromMb((int)excel_id, (int)level + 1);
-        uint test1 = 0;
-        uint test2 = 0;
+        uint have = 0;
+        uint need = 0;
 
         // 城堡等级判断
         if (next_build.BeginID != 1)
         {
-            test1 = CastleLevel;
-            test2 = level + 1;
-            if (test1 < test2)
+            have = CastleLevel;
+            need = level + 1;
+            if (have < need)
             {
                 return false;
             }
         }
 
         // 资源量判断
-        test1 = CommonData.player_online_info.Food;
-        test2 = (uint)next_build.Food;
-        if (test1 < test2)
+        have = CommonData.player_online_info.Food;
+        need = (uint)next_build.Food;
+        if (have < need)
         {
             return false;
         }
 
-        test1 = CommonData.player_online_info.Wood;
-        test2 = (uint)next_build.Wood;
-        if (test1 < test2)
+        have = CommonData.player_online_info.Wood;
+        need = (uint)next_build.Wood;
+        if (have < need)
         {
             return false;
         }
 
-        test1 = CommonData.player_online_info.Ore;
-        test2 = (uint)next_build.Ore;
-        if (test1 < test2)
+        have = CommonData.player_online_info.Ore;
+        need = (uint)next_build.Ore;
+        if (have < need)
         {
             return false;
         }
