@@ -380,7 +380,7 @@ public class BuildingManager : MonoBehaviour
 
     void OpenFreeGemWin() 
     {
-        GameObject go = FreeGemWin.OpenWindow();
+        FreeGemWin.OpenWindow();
     }
    
     void OpenEventWin() 
@@ -391,9 +391,7 @@ public class BuildingManager : MonoBehaviour
     void OpenVP()
     {
         GameObject go = VPLaunchWin.OpenWindow();
-        VPLaunchWin ss = go.GetComponent<VPLaunchWin>();
-
-        ss.InitialData();
+        go.GetComponent<VPLaunchWin>().InitialData();
 
     }
 
