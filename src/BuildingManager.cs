@@ -913,7 +913,7 @@ public class BuildingManager : MonoBehaviour
                 // only the auto id.
                 if (BuildFinishCallBack != null)
                 {
-                    BuildFinishCallBack((uint)STCDirectBuild.nAutoID3);
+                    BuildFinishCallBack(STCDirectBuild.nAutoID3);
                 }
 
                 BuildingDesc building_desc = U3dCmn.GetBuildingDescFromMb((int)STCDirectBuild.nExcelID2);
