@@ -817,10 +817,10 @@ public class BuildingManager : MonoBehaviour
                 break;
             case -11:
                 {
-                    GameObject bulletin = LackBuildQueueWin.OpenWindow();
-                    if (bulletin != null)
+                    GameObject win = LackBuildQueueWin.OpenWindow();
+                    if (win != null)
                     {
-                        bulletin.GetComponent<LackBuildQueueWin>().InitialData(STCBuildingT.nExcelID4, STCBuildingT.nLevel6, STCBuildingT.nAutoID5);
+                        win.GetComponent<LackBuildQueueWin>().InitialData(STCBuildingT.nExcelID4, STCBuildingT.nLevel6, STCBuildingT.nAutoID5);
                     }
                     
                     break;
