@@ -815,7 +815,7 @@ public class BuildingManager : MonoBehaviour
             case -5:
                 U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_NO_RESOURCE));
                 break;
-            case -11:
+            case (int)STC_GAMECMD_BUILD_BUILDING_T.enum_rst.RST_BUILD_QUEUE_FULL:
                 {
                     GameObject win = LackBuildQueueWin.OpenWindow();
                     if (win != null)
@@ -930,7 +930,7 @@ public class BuildingManager : MonoBehaviour
                     U3dCmn.ShowPromptWindow(true, string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_BUILD_FINISH_FULL), building_desc.Name));
                 }
                 break;
-            case -11:
+            case (int)STC_GAMECMD_DIRECT_BUILD_BUILDING_T.enum_rst.RST_DIAMOND_NOT_ENOUGH:
                 U3dCmn.ShowRechargePromptWindow();
                 break;
             case -10:
@@ -1632,11 +1632,11 @@ public class BuildingManager : MonoBehaviour
             CommonData.player_online_info.TotalBuildNum = BuyQueueRst.nBuildQueue2;
             U3dCmn.ShowPromptWindow(false, string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_DIAMOND_BUY_BUILDQUEUE), BuyQueueRst.nBuildQueue2));
         }
-        else if (BuyQueueRst.nRst1 == -11)
+        else if (BuyQueueRst.nRst1 == (int)STC_GAMECMD_BUY_BUILD_QUEUE_T.enum_rst.DIAMOND_NOT_ENOUGH)
         {
             U3dCmn.ShowRechargePromptWindow();
         }
-        else if (BuyQueueRst.nRst1 == -10)
+        else if (BuyQueueRst.nRst1 == (int)STC_GAMECMD_BUY_BUILD_QUEUE_T.enum_rst.CANNOT_BUY)
         {
             U3dCmn.ShowLackVipWin(string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_BUILDING_QUEUE_FAIL), U3dCmn.GetNextVipBuyBuildQueue((int)CommonData.player_online_info.Vip)));
         }
@@ -1678,7 +1678,7 @@ public class BuildingManager : MonoBehaviour
 
             U3dCmn.ShowPromptWindow(true, U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_TRANSFER_RESOURCE_BUILDING));
         }
-        else if( ChangeResBuilding.nRst1 == -10)
+        else if( ChangeResBuilding.nRst1 == (int)STC_GAMECMD_TRANSFER_RESOURCE_BUILDING_T.enum_rst.DIAMOND_NOT_ENOUGH)
         {
             U3dCmn.ShowRechargePromptWindow();
         }
