@@ -70,7 +70,7 @@ public class BuildingWin : MonoBehaviour
 
 	void CancelUpgrade()
 	{
-		PopConfirmWin.instance.ShowPopWin(U3dCmn.GetWarnErrTipFromMB(136), SureCancelUpgrade);
+		PopConfirmWin.instance.ShowPopWin(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SURE_CANCEL_BUILDING), SureCancelUpgrade);
 	}
 
 	void SureCancelUpgrade(GameObject obj)
