@@ -521,7 +521,7 @@ public class BuildingManager : MonoBehaviour
                             }
                             break;
                         }
-                    case 200:
+                    case EXCEL_ID.RES_MINT:
                         {
                             GameObject go = (GameObject)Mint_Map[(int)units[i].nAutoID1];
                             if (go != null)
@@ -685,7 +685,7 @@ public class BuildingManager : MonoBehaviour
                             }
                             break;
                         }
-                    case 200:
+                    case EXCEL_ID.RES_MINT:
                         {
                             GameObject go = (GameObject)Mint_Map[(int)units[i].nAutoID4];
                             if (go != null)
@@ -767,7 +767,7 @@ public class BuildingManager : MonoBehaviour
                     case 7:
                         MarketObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
-                    case 200:
+                    case EXCEL_ID.RES_MINT:
                         {
                             GameObject go = (GameObject)Mint_Map[(int)STCBuildingT.nAutoID5];
                             if (go != null)
@@ -877,7 +877,7 @@ public class BuildingManager : MonoBehaviour
                     case 7:
                         MarketObj.GetComponent<CityBuilding>().BuildFinish();
                         break;
-                    case 200:
+                    case EXCEL_ID.RES_MINT:
                         {
                             GameObject go = (GameObject)Mint_Map[(int)STCDirectBuild.nAutoID3];
                             if (go != null)
@@ -981,7 +981,7 @@ public class BuildingManager : MonoBehaviour
                     case 7:
                         MarketObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
-                    case 200:
+                    case EXCEL_ID.RES_MINT:
                         {
                             GameObject go = (GameObject)Mint_Map[(int)CancelBuildT.nAutoID4];
                             if (go != null)
@@ -1104,7 +1104,7 @@ public class BuildingManager : MonoBehaviour
             case 7:
                 MarketObj.GetComponent<CityBuilding>().BuildFinish();
                 break;
-            case 200:
+            case EXCEL_ID.RES_MINT:
                 {
                     GameObject go = (GameObject)Mint_Map[(int)BuildingFinish.nAutoID2];
                     if (go != null)
@@ -1218,7 +1218,7 @@ public class BuildingManager : MonoBehaviour
                     MarketObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("Market/MarketWin", "InitialData", state_info);
                     break;
-                case 200:
+                case EXCEL_ID.RES_MINT:
                     {
                         GameObject go = (GameObject)Mint_Map[(int)state_info.AutoID];
                         if (go != null)
