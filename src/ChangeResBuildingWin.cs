@@ -21,17 +21,17 @@ public class ChangeResBuildingWin : MonoBehaviour
 
 	void Awake()
 	{
-		UIEventListener.Get(food_btn).onClick = delegate { ChangeTo(100); };
-		UIEventListener.Get(wood_btn).onClick = delegate { ChangeTo(101); };
-		UIEventListener.Get(ore_btn).onClick = delegate { ChangeTo(102); };
+		UIEventListener.Get(food_btn).onClick = delegate { ChangeTo((uint)CMNCMD.BuildingSort.FARM); };
+		UIEventListener.Get(wood_btn).onClick = delegate { ChangeTo((uint)CMNCMD.BuildingSort.SAWMILL); };
+		UIEventListener.Get(ore_btn).onClick = delegate { ChangeTo((uint)CMNCMD.BuildingSort.SMELTER); };
 	}
 
 	public void InitialData(BuildingManager.BuildingStateInfo unit)
 	{
 		auto_id = unit.AutoID;
-		food_btn.SetActive(unit.ExcelID != 100);
-		wood_btn.SetActive(unit.ExcelID != 101);
-		ore_btn.SetActive(unit.ExcelID != 102);
+		food_btn.SetActive(unit.ExcelID != (uint)CMNCMD.BuildingSort.FARM);
+		wood_btn.SetActive(unit.ExcelID != (uint)CMNCMD.BuildingSort.SAWMILL);
+		ore_btn.SetActive(unit.ExcelID != (uint)CMNCMD.BuildingSort.SMELTER);
 	}
 
 	void ChangeTo(uint res_type)
