@@ -136,7 +136,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		now_posx = PosX;
 		now_posy = PosY;
 		now_combat_type = CombatType;
-		march_btn.text =U3dCmn.GetWarnErrTipFromMB(415);
+		march_btn.text =U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.BESIEGE_TITLE);
 	}
 	
 	public void InitialRescueData(uint PosX,uint PosY,ulong AccountID,uint CombatType)
@@ -145,7 +145,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		now_posy = PosY;
 		now_account_id = AccountID;
 		now_combat_type = CombatType;
-		march_btn.text = U3dCmn.GetWarnErrTipFromMB(420);
+		march_btn.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.RESCUE_TITLE);
 	}
 	
 	public void InitialBeatBackSiegeData(uint PosX,uint PosY,uint CombatType)
@@ -161,7 +161,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		now_posy = PosY;
 		now_account_id = AccountID;
 		now_combat_type = CombatType;
-		march_btn.text = U3dCmn.GetWarnErrTipFromMB(385);
+		march_btn.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ASSIST_TITLE);
 	}
 	
 	public void InitialVPData(uint stage,uint level,uint CombatType)
@@ -220,7 +220,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		formation_obj.transform.localPosition = new Vector3(113,-74,0);
 		max_force_obj.transform.localPosition = new Vector3(113,-109,0);
 		march_obj.transform.localPosition = new Vector3(113,-144,0);
-		march_btn.text =U3dCmn.GetWarnErrTipFromMB(306);
+		march_btn.text =U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.DEPLOY_TITLE);
 		
 		select_soldier_map.Clear();
 		for(int i=0;i<army_array.Length;i++)
@@ -252,7 +252,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		alliance_crystal_cave_id = CaveID;
 		alliance_crystal_postion_id = Position;
 		now_combat_type = CombatType;
-		march_btn.text =U3dCmn.GetWarnErrTipFromMB(306);
+		march_btn.text =U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.DEPLOY_TITLE);
 		formation_obj.transform.localPosition = new Vector3(113,-74,0);
 		max_force_obj.transform.localPosition = new Vector3(113,-109,0);
 		march_obj.transform.localPosition = new Vector3(113,-144,0);
@@ -263,7 +263,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		alliance_crystal_cave_id = CaveID;
 		alliance_crystal_postion_id = Position;
 		now_combat_type = CombatType;
-		march_btn.text =U3dCmn.GetWarnErrTipFromMB(306);
+		march_btn.text =U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.DEPLOY_TITLE);
 		formation_obj.transform.localPosition = new Vector3(113,-74,0);
 		max_force_obj.transform.localPosition = new Vector3(113,-109,0);
 		march_obj.transform.localPosition = new Vector3(113,-144,0);
@@ -311,7 +311,7 @@ public class SoldierDeployWin : MonoBehaviour {
 				
 				if(now_combat_type==(uint)CMNCMD.COMMAND.ATTACK_WILDERNESS||now_combat_type==(uint)CMNCMD.COMMAND.ATTACK_RESOURCE||now_combat_type==(uint)CMNCMD.COMMAND.OCCUPY_CASTLE)
 				{
-					transport_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB(121),U3dCmn.GetNumStr((uint)traffic_sum));
+					transport_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.TRANSPORT),U3dCmn.GetNumStr((uint)traffic_sum));
 				}
 			}
 			
@@ -329,7 +329,7 @@ public class SoldierDeployWin : MonoBehaviour {
 			// The count covers marches, gathering and sent assists; sieges listed below are left
 			// out of it.
 			int line_num =MarchManager.instance.MarchMap.Count+MarchManager.instance.CollectMap.Count+MarchManager.instance.SentAssistMap.Count;
-			march_label.text=string.Format(U3dCmn.GetWarnErrTipFromMB(98),line_num ,U3dCmn.GetVipInfo((int)CommonData.player_online_info.Vip).MarchNum);
+			march_label.text=string.Format(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.MARCH_QUEUE),line_num ,U3dCmn.GetVipInfo((int)CommonData.player_online_info.Vip).MarchNum);
 			
 			// Old rows are deleted first so each refresh rebuilds the list rather than appending.
 			U3dCmn.DeleteChildObj(situation_grid.gameObject);
@@ -520,7 +520,7 @@ public class SoldierDeployWin : MonoBehaviour {
 	{
 		if(!CheckMarchTroops())
 		{
-			U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB(219));
+			U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.NO_ARMY_SELECT));
 			return;
 		}
 		
@@ -528,7 +528,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		// asked first; otherwise the march goes out at once.
 		if(KingdomStatusManager.Instance.GetProtectStatus()>0&&CheckPvp())
 		{
-			string warn_content = U3dCmn.GetWarnErrTipFromMB(434);
+			string warn_content = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SURE_MARCH_REMOVE_SHIELD);
 			PopConfirmWin.instance.ShowPopWin(warn_content,SureStartBattle);//将启动新手保护
 		}
 		else
@@ -695,7 +695,7 @@ public class SoldierDeployWin : MonoBehaviour {
 			// troops.
 			if(select_soldier_map.Count<=0)
 			{
-				U3dCmn.ShowPromptWindow(false,U3dCmn.GetWarnErrTipFromMB(270));
+				U3dCmn.ShowPromptWindow(false,U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.NOT_ENOUGH_SOLDIER_DEPLOY));
 			}
 			
 			InitialData();
@@ -762,7 +762,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		
 		if(isError)
 		{
-			U3dCmn.ShowPromptWindow(false,U3dCmn.GetWarnErrTipFromMB(397));
+			U3dCmn.ShowPromptWindow(false,U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.FORMATION_NOT_ENOUGH_TROOPS));
 		}
 		
 		InitialData();
