@@ -233,7 +233,7 @@ public class SoldierDeployWin : MonoBehaviour {
 			
 			// Slot key is row*3+col, so the grid is three columns wide: row 1, col 2 gives key 5.
 			// Hashtable.Add throws if two entries share a row and column.
-			int position = (int)army_array[i].nRow1*3+(int)army_array[i].nCol2;
+			int position = army_array[i].nRow1*3+army_array[i].nCol2;
 			select_soldier_map.Add(position,temp_army);
 		}
 	}
@@ -279,7 +279,7 @@ public class SoldierDeployWin : MonoBehaviour {
 			
 			// Same row*3+col slot key as the battle-team setup; a repeated row and column makes
 			// Add throw.
-			int position = (int)army_array[i].nRow1*3+(int)army_array[i].nCol2;
+			int position = army_array[i].nRow1*3+army_array[i].nCol2;
 			select_soldier_map.Add(position,temp_army);
 		}
 	}
