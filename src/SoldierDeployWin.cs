@@ -718,7 +718,6 @@ public class SoldierDeployWin : MonoBehaviour {
 		// Iterates a clone because slots in select_soldier_map are rewritten inside the loop,
 		// which would break enumeration of the live map.
 		Hashtable load_formation = (Hashtable)select_soldier_map.Clone();
-		int i = 0;						
 		foreach(DictionaryEntry temppair in load_formation)
         {	
 			int key=(int)temppair.Key;
@@ -756,8 +755,6 @@ public class SoldierDeployWin : MonoBehaviour {
 				value.nNum3 = 0;
 				select_soldier_map[key] = value;
 			}
-			
-			i++;
 		}
 		
 		if(isError)
