@@ -63,7 +63,7 @@ public class BattleMatrix : MonoBehaviour {
             soldier_num_label.text = data.Num.ToString();
 			// A type 4 unit at level 100 or more shows only the centre sprite, index 4, scaled
 			// down, in place of nine soldiers.
-			if (data.SoldierID == 4 && data.SoldierLevel >= 100)
+			if (data.SoldierID == (int)SoldierType.CATAPULT && data.SoldierLevel >= 100)
             {
 
                 AnimationArray[0].gameObject.SetActive(false);
@@ -93,7 +93,7 @@ public class BattleMatrix : MonoBehaviour {
 
 		// The fire effect plays only for type 4 below level 100; at 100 and above the "dragon"
 		// defense clip is used instead.
-		if(matrix_data.SoldierID == 4 && matrix_data.SoldierLevel < 100)
+		if(matrix_data.SoldierID == (int)SoldierType.CATAPULT && matrix_data.SoldierLevel < 100)
 		{
 			fire_anim.Play();
 		}
@@ -167,16 +167,16 @@ public class BattleMatrix : MonoBehaviour {
         string anim_name = string.Empty;
         switch (soldier_type)
         {
-		case 1:
+		case (int)SoldierType.SWORDSMAN:
             anim_name += "bu/";
             break;
-		case 2:
+		case (int)SoldierType.ARCHER:
             anim_name += "gong/";
             break;
-		case 3:
+		case (int)SoldierType.CAVALRY:
             anim_name += "qi/";
             break;
-		case 4:
+		case (int)SoldierType.CATAPULT:
             anim_name += "xie/";
             break;
         default:
@@ -202,7 +202,7 @@ public class BattleMatrix : MonoBehaviour {
      
 		// Every type 4 level from 100 up plays the same "level110" clip set; other units need a
 		// clip for each exact level.
-		if(soldier_type == 4 && level >= 100)
+		if(soldier_type == (int)SoldierType.CATAPULT && level >= 100)
 		{
 			anim_name += "level" + 110;
 		}
@@ -219,16 +219,16 @@ public class BattleMatrix : MonoBehaviour {
         string anim_name = string.Empty;
         switch (soldier_type)
         {
-		case 1:
+		case (int)SoldierType.SWORDSMAN:
             anim_name = "bu/defense";
             break;
-		case 2:
+		case (int)SoldierType.ARCHER:
             anim_name = "gong/defense";
             break;
-		case 3:
+		case (int)SoldierType.CAVALRY:
             anim_name = "qi/defense";
             break;
-		case 4:
+		case (int)SoldierType.CATAPULT:
 			if(level >= 100)
 			{
 				anim_name = "dragon/defense";
