@@ -1,6 +1,3 @@
-/// <summary>
-/// Values start at 1, so a zero-initialised SoldierType field matches no named type.
-/// </summary>
 public struct ServerBattleParam
 {
     public int RandomSeed1;
