@@ -64,7 +64,7 @@ public class SoldierDeployWin : MonoBehaviour {
 		march_icon.gameObject.SetActive(false);
 		treat_icon.gameObject.SetActive(false);
 		
-		// What the missing prefab holds: the panel, and the three tabs as one group that opens on
+		// What the prefab holds: the panel, and the three tabs as one group that opens on
 		// the deploy tab and rebuilds on a change
 		if(deploy_panel==null) deploy_panel = transform.Find("deploy_panel").GetComponent<SoldierDeployPanel>();
 		deploy_tab.radioButtonRoot = situation_tab.radioButtonRoot = treat_tab.radioButtonRoot = transform;
