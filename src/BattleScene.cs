@@ -440,7 +440,7 @@ public class BattleScene : MonoBehaviour
 			// Each side's turn adds one to its own counter, so a full round is two turns. For
 			// example, AttackRound 3 and DefenseRound 2 give 5/2+1 = 3.
 			int now_battle_round = (BattleLogicManager.AttackRound + BattleLogicManager.DefenseRound)/2 + 1;
-			battle_round.text = string.Format(U3dCmn.GetWarnErrTipFromMB(279),now_battle_round,BattleLogicManager.max_tick);
+			battle_round.text = string.Format(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ROUND_TITLE),now_battle_round,BattleLogicManager.max_tick);
 			
 			StartCoroutine ("ColseCountdown");
 		}
@@ -471,7 +471,7 @@ public class BattleScene : MonoBehaviour
 		}
 		
 		int now_battle_round = (BattleLogicManager.AttackRound + BattleLogicManager.DefenseRound)/2 + 1;
-		battle_round.text = string.Format(U3dCmn.GetWarnErrTipFromMB(279),now_battle_round,BattleLogicManager.max_tick);
+		battle_round.text = string.Format(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ROUND_TITLE),now_battle_round,BattleLogicManager.max_tick);
 		
 		logic_manager.ShowAnimationCallBack=null;
 	}
