@@ -255,7 +255,7 @@ public class BattleScene : MonoBehaviour
 		//把資料打入伺服器
 		for(int i=0;i<3;i++)
 		{
-			int error_code=logic_manager.InitialServerData(total_data,counter_data);
+			logic_manager.InitialServerData(total_data,counter_data);
             logic_manager.StartBattle();
 		}
 	}
