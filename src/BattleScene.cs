@@ -319,7 +319,7 @@ public class BattleScene : MonoBehaviour
 			GameObject obj = SelfObjs[attack_matrix[i].PosX,attack_matrix[i].PosY];
 			obj.SetActive(true);
 			BattleMatrix matrix=obj.GetComponent<BattleMatrix>();
-			if(attack_matrix[i].SoldierID == 4)
+			if(attack_matrix[i].SoldierID == (int)SoldierType.CATAPULT)
 			{
 				if(attack_matrix[i].SoldierLevel==1)
 				{
@@ -351,11 +351,11 @@ public class BattleScene : MonoBehaviour
 					obj.transform.localPosition = obj.transform.localPosition+new Vector3(22f,-5f,0f);
 				}
 			}
-			else if(attack_matrix[i].SoldierID == 3)
+			else if(attack_matrix[i].SoldierID == (int)SoldierType.CAVALRY)
 			{
 				obj.transform.localPosition = obj.transform.localPosition+new Vector3(0f,-3f,0f);
 			}
-			else if(attack_matrix[i].SoldierID == 2)
+			else if(attack_matrix[i].SoldierID == (int)SoldierType.ARCHER)
 			{
 				if(attack_matrix[i].SoldierLevel==4)
 				{
@@ -374,7 +374,7 @@ public class BattleScene : MonoBehaviour
 			GameObject obj = EnemyObjs[defense_matrix[i].PosX,defense_matrix[i].PosY];
 			obj.SetActive(true);
 			BattleMatrix matrix=obj.GetComponent<BattleMatrix>();
-			if(defense_matrix[i].SoldierID == 4)
+			if(defense_matrix[i].SoldierID == (int)SoldierType.CATAPULT)
 			{
 				if(defense_matrix[i].SoldierLevel==1)
 				{
@@ -401,11 +401,11 @@ public class BattleScene : MonoBehaviour
 					obj.transform.localPosition = obj.transform.localPosition+new Vector3(-22f,-5f,0f);
 				}
 			}
-			else if(defense_matrix[i].SoldierID == 3)
+			else if(defense_matrix[i].SoldierID == (int)SoldierType.CAVALRY)
 			{
 				obj.transform.localPosition = obj.transform.localPosition+new Vector3(0f,-3f,0f);
 			}
-			else if(defense_matrix[i].SoldierID == 2)
+			else if(defense_matrix[i].SoldierID == (int)SoldierType.ARCHER)
 			{
 				if(defense_matrix[i].SoldierLevel==4)
 				{
@@ -546,19 +546,19 @@ public class BattleScene : MonoBehaviour
 	{
 		switch (soldier_type) 
 		{
-		case 1:
+		case (int)SoldierType.SWORDSMAN:
 			SoundManager.PlaySwordSound();
 			break;
 		
-		case 2:
+		case (int)SoldierType.ARCHER:
 			SoundManager.PlayArcherSound();
 			break;
 		
-		case 3:
+		case (int)SoldierType.CAVALRY:
 			SoundManager.PlayCavalrySound();
 			break;
 		
-		case 4:
+		case (int)SoldierType.CATAPULT:
 			// Levels below 100 use the catapult sound, and levels of 100 and above use the dragon
 			// sound.
 			if(level<100)
