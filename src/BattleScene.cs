@@ -137,15 +137,15 @@ public class BattleScene : MonoBehaviour
 		matrix_data.Clear();
 		for(int i=0;i<now_combat_data.AttackArmyArray.Length;i++)
 		{
-			GAMECMD.CombatLogArmyUnit temp_data=now_combat_data.AttackArmyArray[i];
+			GAMECMD.CombatLogArmyUnit army_unit=now_combat_data.AttackArmyArray[i];
 			BattleMatrixData battle_data=new BattleMatrixData();
-			battle_data.PosX=(int)temp_data.nRow1;
-			battle_data.PosY=(int)temp_data.nCol2;
-			battle_data.SoldierID=(int)temp_data.nExcelID3;
-			battle_data.SoldierLevel=(int)temp_data.nLevel4;
-			battle_data.Num=battle_data.OriginalNum=(int)temp_data.nNum7;
-			battle_data.Atk=temp_data.fAtk5;
-			battle_data.Def=temp_data.fDef6;
+			battle_data.PosX=(int)army_unit.nRow1;
+			battle_data.PosY=(int)army_unit.nCol2;
+			battle_data.SoldierID=(int)army_unit.nExcelID3;
+			battle_data.SoldierLevel=(int)army_unit.nLevel4;
+			battle_data.Num=battle_data.OriginalNum=(int)army_unit.nNum7;
+			battle_data.Atk=army_unit.fAtk5;
+			battle_data.Def=army_unit.fDef6;
 			// Convert.ToInt32 rounds to the nearest integer and sends halves to the even
 			// neighbour. So 0.25 becomes 25, and 0.125*100 = 12.5 becomes 12.
 			battle_data.Crit=System.Convert.ToInt32(now_combat_data.fAttackerCrit*100f);
@@ -160,15 +160,15 @@ public class BattleScene : MonoBehaviour
 		enemy_data.Clear();
 		for(int i=0;i<now_combat_data.DefenderArmyArray.Length;i++)
 		{
-			GAMECMD.CombatLogArmyUnit temp_data=now_combat_data.DefenderArmyArray[i];
+			GAMECMD.CombatLogArmyUnit army_unit=now_combat_data.DefenderArmyArray[i];
 			BattleMatrixData battle_data=new BattleMatrixData();
-			battle_data.PosX=(int)temp_data.nRow1;
-			battle_data.PosY=(int)temp_data.nCol2;
-			battle_data.SoldierID=(int)temp_data.nExcelID3;
-			battle_data.SoldierLevel=(int)temp_data.nLevel4;
-			battle_data.Num=battle_data.OriginalNum=(int)temp_data.nNum7;
-			battle_data.Atk=temp_data.fAtk5;
-			battle_data.Def=temp_data.fDef6;
+			battle_data.PosX=(int)army_unit.nRow1;
+			battle_data.PosY=(int)army_unit.nCol2;
+			battle_data.SoldierID=(int)army_unit.nExcelID3;
+			battle_data.SoldierLevel=(int)army_unit.nLevel4;
+			battle_data.Num=battle_data.OriginalNum=(int)army_unit.nNum7;
+			battle_data.Atk=army_unit.fAtk5;
+			battle_data.Def=army_unit.fDef6;
 			battle_data.Crit=System.Convert.ToInt32(now_combat_data.fDefenderCrit*100f);
 			battle_data.Resistance=System.Convert.ToInt32(now_combat_data.fDefenderResist*100f);
 			battle_data.Accurate=System.Convert.ToInt32(now_combat_data.fDefenderAccurate*100f);
