@@ -257,7 +257,7 @@ public class BattleManager : MonoBehaviour {
 		// A normal battle shows a window only on a loss.
 		if(!CheckBattleRst(combat_data))
 		{
-			GameObject battle_window = BattleResultLose.OpenWindow();
+			BattleResultLose.OpenWindow();
 		}
 	}
 
