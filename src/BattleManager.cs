@@ -376,7 +376,7 @@ public class BattleManager : MonoBehaviour {
 	{
 		bool is_win = true;
 		// Only 1 means the attacker won; any other value counts as a loss.
-		if(combat_data.nCombatResult == 1)
+		if(combat_data.nCombatResult == (uint)CombatData.enum_rst.combat_result_win)
 		{
 			is_win = true;
 		}
@@ -390,7 +390,7 @@ public class BattleManager : MonoBehaviour {
 	public bool CheckBattleRst(CombatData combat_data)
 	{
 		bool is_win = true;
-		if(combat_data.nCombatResult == 1)
+		if(combat_data.nCombatResult == (uint)CombatData.enum_rst.combat_result_win)
 		{
 			is_win = true;
 		}
@@ -419,7 +419,7 @@ public class BattleManager : MonoBehaviour {
 	public bool CheckBTBattleRst(CombatData combat_data)
 	{
 		bool is_win = true;
-		if(combat_data.nCombatResult == 1)
+		if(combat_data.nCombatResult == (uint)CombatData.enum_rst.combat_result_win)
 		{
 			is_win = true;
 		}
