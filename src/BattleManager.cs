@@ -401,7 +401,7 @@ public class BattleManager : MonoBehaviour {
 
 		// Combat type 109 whose target name is the local player reports the result from the
 		// player's view as it stands, so it is not flipped below.
-		if(combat_data.nCombatType == 109 && combat_data.szObjName == CommonData.player_online_info.CharName)
+		if(combat_data.nCombatType == (uint)CMNCMD.COMBAT_TYPE.combat_type_rescue && combat_data.szObjName == CommonData.player_online_info.CharName)
 		{
 			return is_win;
 		}
