@@ -78,21 +78,21 @@ public class QuestDetailPanel : MonoBehaviour {
 		quest_detail_panel.gameObject.SetActive(true);	
 		quest_detail_panel.GetComponent <UITweener>().Play (true);
 		build_quest_panel.SetActive (false);
-		BuildQuestInfo char_quest_info = U3dCmn.GetBuildingQuestFromMb((int)build_quest.nBuildingID1,(int)build_quest.nVal2);
-			quest_title_label.text = char_quest_info.Desc;
-			quest_icon.spriteName = char_quest_info.IconName;
+		BuildQuestInfo build_quest_info = U3dCmn.GetBuildingQuestFromMb((int)build_quest.nBuildingID1,(int)build_quest.nVal2);
+			quest_title_label.text = build_quest_info.Desc;
+			quest_icon.spriteName = build_quest_info.IconName;
 			// The icon background is shown only for building quests. The other two quest kinds
 			// hide it, so each RevealPanel must set it explicitly or the previous state carries
 			// over.
 			quest_icon_bg.SetActive (true);
 			QuestReward quest_info = new QuestReward();
-			quest_info.CharExp = char_quest_info.CharExp;
-			quest_info.Food = char_quest_info.Food;
-			quest_info.Wood = char_quest_info.Wood;
-			quest_info.Ore = char_quest_info.Ore;
-			quest_info.Gold = char_quest_info.Gold;
-			quest_info.Diamond = char_quest_info.Diamond;
-			quest_info.ItemStr = char_quest_info.ItemStr;
+			quest_info.CharExp = build_quest_info.CharExp;
+			quest_info.Food = build_quest_info.Food;
+			quest_info.Wood = build_quest_info.Wood;
+			quest_info.Ore = build_quest_info.Ore;
+			quest_info.Gold = build_quest_info.Gold;
+			quest_info.Diamond = build_quest_info.Diamond;
+			quest_info.ItemStr = build_quest_info.ItemStr;
 		InitialCharQuestAwardUI(quest_info);
 		if(build_quest.bFinished3 == 1){
 			claim_btn.SetActive (true);
@@ -436,11 +436,11 @@ public class QuestItem : MonoBehaviour
 			claim_btn.gameObject.SetActive(false);
 		}
 		
-		BuildQuestInfo char_quest_info = U3dCmn.GetBuildingQuestFromMb((int)quest.nBuildingID1,(int)quest.nVal2);
+		BuildQuestInfo build_quest_info = U3dCmn.GetBuildingQuestFromMb((int)quest.nBuildingID1,(int)quest.nVal2);
 		
-		desc_label.text = char_quest_info.Desc;
+		desc_label.text = build_quest_info.Desc;
 		
-		quest_icon.spriteName = char_quest_info.IconName;
+		quest_icon.spriteName = build_quest_info.IconName;
 	}
 	
 	public void InitialDailyQuest(GAMECMD.DailyQuest quest){
