@@ -311,7 +311,7 @@ public class QuestDetailPanel : MonoBehaviour {
 				
 				GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
 				award_item.transform.localPosition = new Vector3 (x_index, y, 0);
-				SoldierDescInfo soldier_info = U3dCmn.GetSoldierDescFromMb((int)soldier_type,(int)soldier_level);
+				U3dCmn.GetSoldierDescFromMb((int)soldier_type,(int)soldier_level);
 				award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetIconFromSoldierID ((int)soldier_type,(int)soldier_level);
 				U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr(soldier_num);
 				index++;
