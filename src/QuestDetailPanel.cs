@@ -516,7 +516,7 @@ public class QuestItem : MonoBehaviour
 		// Once today's accept count reaches the per-day limit, accepting is replaced by an offer
 		// to pay diamonds to reset the limit.
 		if (QuestManager.Instance.DailyUsedNumToday >= CommonMB.DailyQuestDesc_Info.DailyQuestNumPerDay) {
-			string str = string.Format(U3dCmn.GetWarnErrTipFromMB (168),CommonMB.DailyQuestDesc_Info.ResetDailyQuestCost);
+			string str = string.Format(U3dCmn.GetWarnErrTipFromMB ((int)MB_TEXT.DAILY_QUEST_USEDUP_SPEND_RESET),CommonMB.DailyQuestDesc_Info.ResetDailyQuestCost);
 			PopConfirmWin.instance.ShowPopWin (str, SureResetDailyQuest);
 		} else {
 			QuestManager.Instance.AcceptDailyQuest (daily_quest);
@@ -539,7 +539,7 @@ public class QuestItem : MonoBehaviour
 		// QuestManager, not of this entry. For example, a base cost of 10 for a 3-star quest gives
 		// 30 diamonds.
 		int cost_num = CommonMB.DailyQuestDesc_Info.FinishDailyQuestCost * (int)QuestManager.Instance.AcceptedDailyQuest.nStar2;
-		string str = string.Format (U3dCmn.GetWarnErrTipFromMB (164), cost_num);
+		string str = string.Format (U3dCmn.GetWarnErrTipFromMB ((int)MB_TEXT.SPEND_DIAMOND_FINISH_QUEST), cost_num);
 		PopConfirmWin.instance.ShowPopWin (str, SrueInstantFinish);
 	}
 	
