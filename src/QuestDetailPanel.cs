@@ -150,7 +150,7 @@ public class QuestDetailPanel : MonoBehaviour {
 		// height moves later rows below earlier ones.
 		int grid_width = 70;
 		int grid_height = -40;
-		int x_index = 0;
+		int x = 0;
 		int y = 0;
 		int index = 0;
 		// Zero amounts get no cell, and index only advances when a cell is placed. Rewards
@@ -160,14 +160,14 @@ public class QuestDetailPanel : MonoBehaviour {
 			// Five cells per row: column is index % 5 and row is index / 5. For example, the
 			// seventh reward (index 6) lands at column 1, row 1, which is local position (70,
 			// -40).
-			int q = index % 5;
-			int p = index / 5;
+			int column = index % 5;
+			int row = index / 5;
 			
-			x_index = q * grid_width;
-			y = p * grid_height;
+			x = column * grid_width;
+			y = row * grid_height;
 			
 			GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-			award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+			award_item.transform.localPosition = new Vector3 (x, y, 0);
 			
 			award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetExpIconName();
 			U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr((uint)quest_info.CharExp);
@@ -178,14 +178,14 @@ public class QuestDetailPanel : MonoBehaviour {
 		if (quest_info.Food != 0) {
 			
 			
-			int q = index % 5;
-			int p = index / 5;
+			int column = index % 5;
+			int row = index / 5;
 			
-			x_index = q * grid_width;
-			y = p * grid_height;
+			x = column * grid_width;
+			y = row * grid_height;
 			
 			GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-			award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+			award_item.transform.localPosition = new Vector3 (x, y, 0);
 			
 			award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetFoodIconName();
 			U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr((uint)quest_info.Food);
@@ -196,14 +196,14 @@ public class QuestDetailPanel : MonoBehaviour {
 		if (quest_info.Wood != 0) {
 			
 			
-			int q = index % 5;
-			int p = index / 5;
+			int column = index % 5;
+			int row = index / 5;
 			
-			x_index = q * grid_width;
-			y = p * grid_height;
+			x = column * grid_width;
+			y = row * grid_height;
 			
 			GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-			award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+			award_item.transform.localPosition = new Vector3 (x, y, 0);
 			
 			award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetWoodIconName();
 			U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr((uint)quest_info.Wood);
@@ -214,14 +214,14 @@ public class QuestDetailPanel : MonoBehaviour {
 		if (quest_info.Ore != 0) {
 			
 			
-			int q = index % 5;
-			int p = index / 5;
+			int column = index % 5;
+			int row = index / 5;
 			
-			x_index = q * grid_width;
-			y = p * grid_height;
+			x = column * grid_width;
+			y = row * grid_height;
 			
 			GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-			award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+			award_item.transform.localPosition = new Vector3 (x, y, 0);
 			
 			award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetOreIconName();
 			U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr((uint)quest_info.Ore);
@@ -232,14 +232,14 @@ public class QuestDetailPanel : MonoBehaviour {
 		if (quest_info.Gold != 0) {
 			
 			
-			int q = index % 5;
-			int p = index / 5;
+			int column = index % 5;
+			int row = index / 5;
 			
-			x_index = q * grid_width;
-			y = p * grid_height;
+			x = column * grid_width;
+			y = row * grid_height;
 			
 			GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-			award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+			award_item.transform.localPosition = new Vector3 (x, y, 0);
 			
 			award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetGoldIconName();
 			U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr((uint)quest_info.Gold);
@@ -250,14 +250,14 @@ public class QuestDetailPanel : MonoBehaviour {
 		if (quest_info.Diamond != 0) {
 			
 			
-			int q = index % 5;
-			int p = index / 5;
+			int column = index % 5;
+			int row = index / 5;
 			
-			x_index = q * grid_width;
-			y = p * grid_height;
+			x = column * grid_width;
+			y = row * grid_height;
 			
 			GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-			award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+			award_item.transform.localPosition = new Vector3 (x, y, 0);
 			
 			award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetDiamondIconName();
 			U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr((uint)quest_info.Diamond);
@@ -276,14 +276,14 @@ public class QuestDetailPanel : MonoBehaviour {
 				uint item_id = uint.Parse (item_info_str [i * 2]);
 				uint item_num = uint.Parse (item_info_str [i * 2 + 1]);
 				
-				int q = index % 5;
-				int p = index / 5;
+				int column = index % 5;
+				int row = index / 5;
 				
-				x_index = q * grid_width;
-				y = p * grid_height;
+				x = column * grid_width;
+				y = row * grid_height;
 				
 				GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-				award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+				award_item.transform.localPosition = new Vector3 (x, y, 0);
 				ItemInfo item_info = U3dCmn.GetItemInfo(item_id);
 				award_item.GetComponentInChildren <UISprite> ().spriteName = item_info.IconName;
 				U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr(item_num);
@@ -303,14 +303,14 @@ public class QuestDetailPanel : MonoBehaviour {
 				uint soldier_level = uint.Parse (soldier_info_str [i * 3 + 1]);
 				uint soldier_num = uint.Parse (soldier_info_str [i * 3 + 2]);
 				
-				int q = index % 5;
-				int p = index / 5;
+				int column = index % 5;
+				int row = index / 5;
 				
-				x_index = q * grid_width;
-				y = p * grid_height;
+				x = column * grid_width;
+				y = row * grid_height;
 				
 				GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-				award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+				award_item.transform.localPosition = new Vector3 (x, y, 0);
 				U3dCmn.GetSoldierDescFromMb((int)soldier_type,(int)soldier_level);
 				award_item.GetComponentInChildren <UISprite> ().spriteName = U3dCmn.GetIconFromSoldierID ((int)soldier_type,(int)soldier_level);
 				U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr(soldier_num);
@@ -327,14 +327,14 @@ public class QuestDetailPanel : MonoBehaviour {
 				uint item_id = uint.Parse (item_info_str [i * 2]);
 				uint item_num = uint.Parse (item_info_str [i * 2 + 1]);
 
-				int q = index % 5;
-				int p = index / 5;
+				int column = index % 5;
+				int row = index / 5;
 				
-				x_index = q * grid_width;
-				y = p * grid_height;
+				x = column * grid_width;
+				y = row * grid_height;
 				
 				GameObject award_item = NGUITools.AddChild (reward_obj, reward_item);
-				award_item.transform.localPosition = new Vector3 (x_index, y, 0);
+				award_item.transform.localPosition = new Vector3 (x, y, 0);
 				EquipDescInfo equip_info = U3dCmn.GetEquipDesc(item_id);
 				award_item.GetComponentInChildren <UISprite> ().spriteName = equip_info.IconName;
 				U3dCmn.GetChildObjByName (award_item, "Num").GetComponent <UILabel> ().text = "+"+U3dCmn.GetNumStr(item_num);
