@@ -65,7 +65,7 @@ public class TaskManager : MonoBehaviour
         if (WhetherFinishNewbieGuide() == false)
         {
             //弹出对白窗口
-            GameObject win = (GameObject)U3dCmn.GetObjFromPrefab("NewbieGuideWin");
+            GameObject win = U3dCmn.GetObjFromPrefab("NewbieGuideWin");
             NewbieGuideWin newbieWin = win.GetComponent<NewbieGuideWin>();
             if (newbieWin!=null)
 	        {
