@@ -155,7 +155,7 @@ public class TaskManager : MonoBehaviour
     public void OpenNewbieQuestWin()
     {
         StopCoroutine("DelayCheck");
-        GameObject newbieQuestWin = (GameObject)U3dCmn.GetObjFromPrefab("NewbieQuestWin");
+        U3dCmn.GetObjFromPrefab("NewbieQuestWin");
     }
 
     //检测没有被遮盖则打开新手任务窗口
