@@ -148,7 +148,7 @@ public class MarketWin : MonoBehaviour
 	#region 切换panel
 	private void ChangePanel()
 	{	
-		title_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB(67),now_unit.Level);
+		title_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.MARKET_TITLE),now_unit.Level);
 		// Static callbacks are wired only while the details tab is active. DismissPanel clears
 		// them.
 		if (detail_tab.isChecked == true) //详细界面
@@ -295,7 +295,7 @@ public class MarketWin : MonoBehaviour
 		// offer window is not opened.
 		if (MarketManager.Instance.left_caravan_num <= 0)
 		{
-			U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB(402));
+			U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.NOT_ENOUGH_CARAVAN));
 			return;
 		}
 		MarketOfferWin.OpenWindow();
@@ -337,7 +337,7 @@ public class MarketWin : MonoBehaviour
 	#region 取消建造回调
 	private void CancelUpgrade()
 	{
-		string warn_str = U3dCmn.GetWarnErrTipFromMB(136);
+		string warn_str = U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.SURE_CANCEL_BUILDING);
 		PopConfirmWin.instance.ShowPopWin(warn_str, SureCancelUpgrade);
 	}
 	
@@ -442,7 +442,7 @@ public class MarketWin : MonoBehaviour
 	
 	private void ShowCavaranHelp()
 	{
-		U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(401),U3dCmn.GetNextMarketLevelForCaravan(now_unit.Level, MarketManager.Instance.now_market_info.CaravanNum)));	
+		U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.CARAVAN_NEXT_MARKET_LEVEL),U3dCmn.GetNextMarketLevelForCaravan(now_unit.Level, MarketManager.Instance.now_market_info.CaravanNum)));	
 	}
 	#endregion
 	
