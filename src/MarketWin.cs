@@ -196,11 +196,11 @@ public class MarketWin : MonoBehaviour
 		// page index sent is zero-based.
 		if (check_my_offer.isChecked == true)
 		{
-			MarketManager.Instance.GetTradeResourceData((uint)offering_res_type, (uint)lookingfor_res_type, (uint)(now_page_num - 1), 10,    1);
+			MarketManager.Instance.GetTradeResourceData((uint)offering_res_type, (uint)lookingfor_res_type, (uint)(now_page_num - 1), item_num_max,    1);
 		}
 		else
 		{
-			MarketManager.Instance.GetTradeResourceData((uint)offering_res_type, (uint)lookingfor_res_type, (uint)(now_page_num - 1), 10,    0);
+			MarketManager.Instance.GetTradeResourceData((uint)offering_res_type, (uint)lookingfor_res_type, (uint)(now_page_num - 1), item_num_max,    0);
 		}
 	}
 	#endregion
