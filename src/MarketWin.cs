@@ -250,9 +250,9 @@ public class MarketWin : MonoBehaviour
 			{	
 				// item00, item01…: the zero-padded names keep the row order when children are
 				// sorted by name. This holds up to 99 rows.
-				string temp = string.Format("item{0:D2}",i);
+				string name = string.Format("item{0:D2}",i);
 				GameObject ui_item = NGUITools.AddChild(trade_grid.gameObject,trade_item);
-				ui_item.name = temp;
+				ui_item.name = name;
 				ui_item.GetComponent<ResourceTradeItem>().InitialData(MarketManager.Instance.resource_deal_list[i]); 
 			}
 			trade_grid.Reposition();
@@ -268,7 +268,7 @@ public class MarketWin : MonoBehaviour
 			ArrayList rsKeys = new ArrayList(MarketManager.Instance.resource_trading_map.Keys); 
 			rsKeys.Sort();                                        //升序排序
 			
-			int temp_num = 0;
+			int shown_num = 0;
 			for (int i = 0, max = rsKeys.Count; i < max; i++)
 			{
 				ResourceTradingData info = (ResourceTradingData)MarketManager.Instance.resource_trading_map[rsKeys[i]];
@@ -276,11 +276,11 @@ public class MarketWin : MonoBehaviour
 				// added, not i, so names stay consecutive.
 				if (info.FromMarchType != 0)
 				{
-					string name = string.Format("item{0:D2}",temp_num);
+					string name = string.Format("item{0:D2}",shown_num);
 					GameObject ui_item = NGUITools.AddChild(caravan_grid.gameObject,caravan_item);
 					ui_item.name = name;
 					ui_item.GetComponent<CaravanItem>().InitialData(info);
-					temp_num++;
+					shown_num++;
 				}
 			}
 			caravan_grid.Reposition();
