@@ -82,7 +82,7 @@ public class ResourceTradeItem : MonoBehaviour
 		{
 			if (CommonData.player_online_info.Food < now_data.nRequireResNum7)
 			{
-				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.NOT_ENOUGH_RES_TRADE), U3dCmn.GetResName(now_data.nRequireResType6)));
 				return;
 			}
 		}
@@ -90,7 +90,7 @@ public class ResourceTradeItem : MonoBehaviour
 		{
 			if (CommonData.player_online_info.Wood < now_data.nRequireResNum7)
 			{
-				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.NOT_ENOUGH_RES_TRADE), U3dCmn.GetResName(now_data.nRequireResType6)));
 				return;
 			}
 		}
@@ -98,7 +98,7 @@ public class ResourceTradeItem : MonoBehaviour
 		{
 			if (CommonData.player_online_info.Ore < now_data.nRequireResNum7)
 			{
-				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.NOT_ENOUGH_RES_TRADE), U3dCmn.GetResName(now_data.nRequireResType6)));
 				return;
 			}
 		}
@@ -106,7 +106,7 @@ public class ResourceTradeItem : MonoBehaviour
 		{
 			if (CommonData.player_online_info.Gold < now_data.nRequireResNum7)
 			{
-				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(391), U3dCmn.GetResName(now_data.nRequireResType6)));
+				U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.NOT_ENOUGH_RES_TRADE), U3dCmn.GetResName(now_data.nRequireResType6)));
 				return;
 			}
 		}
@@ -118,7 +118,7 @@ public class ResourceTradeItem : MonoBehaviour
 	#region 取消交易
 	private void CancelDeal()
 	{
-		string warn_str = U3dCmn.GetWarnErrTipFromMB(389);
+		string warn_str = U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.SURE_CANCEL_MARKET_OFFER);
 		PopConfirmWin.instance.ShowPopWin(warn_str, SureCancelDeal);
 	}
 	
