@@ -484,7 +484,7 @@ public static class U3dCmn
 	// the command the title skill (爵位, skill 100) adds at its level
 	public static int GetAddCom()
 	{
-		return GetCommand(SkillManager.instance.GetSkillInfo(100).nLevel2, "AddCom");
+		return GetCommand(SkillManager.instance.GetSkillInfo((uint)CMNCMD.SKILL_TYPE.COM).nLevel2, "AddCom");
 	}
 
 	// the table's row of the highest level up to level (0 below its first row)
