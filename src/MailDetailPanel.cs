@@ -58,7 +58,7 @@ public class MailDetailPanel : MonoBehaviour
 		if (mail_unit.nType3 == 4)			//公告
 		{
 			sys_panel.gameObject.SetActive(false);
-			from_label.text= string.Format(U3dCmn.GetWarnErrTipFromMB(100),U3dCmn.GetWarnErrTipFromMB(101));
+			from_label.text= string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.MAIL_FROM),U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.SYSTEM));
 			if (mail_unit.nFlag4 != 4)
 			{
 				reply_obj.SetActive(false);
@@ -82,11 +82,11 @@ public class MailDetailPanel : MonoBehaviour
 			// An empty guild name gives just the sender. Otherwise the text is "sender(guild)".
 			if (guild_name == string.Empty)
 			{
-				from_label.text=string.Format(U3dCmn.GetWarnErrTipFromMB(100),DataConvert.BytesToStr(mail_unit.szSender8));
+				from_label.text=string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.MAIL_FROM),DataConvert.BytesToStr(mail_unit.szSender8));
 			}
 			else
 			{
-				from_label.text=string.Format(U3dCmn.GetWarnErrTipFromMB(100),DataConvert.BytesToStr(mail_unit.szSender8) + "(" + guild_name +")");
+				from_label.text=string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.MAIL_FROM),DataConvert.BytesToStr(mail_unit.szSender8) + "(" + guild_name +")");
 			}
 		}
 
@@ -122,7 +122,7 @@ public class MailDetailPanel : MonoBehaviour
 		turn_page_obj.SetActive(false);
 		turn_mail_obj.SetActive(false);
 		announce_panel.gameObject.SetActive(false);
-		from_label.text= string.Format(U3dCmn.GetWarnErrTipFromMB(100),U3dCmn.GetWarnErrTipFromMB(101));
+		from_label.text= string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.MAIL_FROM),U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.SYSTEM));
 		title_label.text = DataConvert.BytesToStr(mail_unit.pszTitle5);
 		date_label.text = DataConvert.TimeIntToStr(mail_unit.nTime3);
 		content_label.text = DataConvert.BytesToStr(mail_unit.pszContent7);
