@@ -59,7 +59,7 @@ public class MailDetailPanel : MonoBehaviour
 		{
 			sys_panel.gameObject.SetActive(false);
 			from_label.text= string.Format(U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.MAIL_FROM),U3dCmn.GetWarnErrTipFromMB((int)MB_TEXT.SYSTEM));
-			if (mail_unit.nFlag4 != 4)
+			if (mail_unit.nFlag4 != (int)MAIL_FLAG.MAIL_GM)
 			{
 				reply_obj.SetActive(false);
 			}
@@ -69,7 +69,7 @@ public class MailDetailPanel : MonoBehaviour
 			}
 			
 			// Reward notices cannot be deleted or answered with a friend request.
-			if (mail_unit.nFlag4 == 3)	//奖励系统通知
+			if (mail_unit.nFlag4 == (int)MAIL_FLAG.MAIL_FLAG_AWARD)	//奖励系统通知
 			{
 				delete_obj.SetActive(false);
 				add_friend_obj.SetActive(false);
@@ -96,12 +96,12 @@ public class MailDetailPanel : MonoBehaviour
 		U3dCmn.DeleteChildObj(award_obj);
 		// Flag 3 reads the extra data as a reward list, and flag 5 reads it as loot. The two lists
 		// use different type codes.
-		if (mail_unit.nFlag4 == 3)	//带奖励邮件
+		if (mail_unit.nFlag4 == (int)MAIL_FLAG.MAIL_FLAG_AWARD)	//带奖励邮件
 		{	
 			InitialAwardUI(DataConvert.BytesToStr(mail_unit.szExtData16));
 		}
 		
-		if (mail_unit.nFlag4 == 5)	//战报信件
+		if (mail_unit.nFlag4 == (int)MAIL_FLAG.MAIL_FLAG_SHOW_LOOT)	//战报信件
 		{	
 			InitialLootUnitUI(DataConvert.BytesToStr(mail_unit.szExtData16));
 			add_friend_obj.SetActive(false);
@@ -172,7 +172,7 @@ public class MailDetailPanel : MonoBehaviour
 		}
 		else //公告
 		{
-			if (now_unit.nFlag4 == 4) //GM回复
+			if (now_unit.nFlag4 == (int)MAIL_FLAG.MAIL_GM) //GM回复
 			{
 				GameObject obj = WriteSpecialMessageWin.OpenWindow();
 				if (obj != null)
