@@ -240,7 +240,7 @@ public class MailDetailPanel : MonoBehaviour
 				// Five icons per row, 70 apart, with rows 40 lower. For example, icon 7 goes to
 				// column 2, row 1: x = 37 + 140 = 177, y = start_y − 40.
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -253,7 +253,7 @@ public class MailDetailPanel : MonoBehaviour
 			else if (award_type == 2)
 			{	
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -267,7 +267,7 @@ public class MailDetailPanel : MonoBehaviour
 			else if (award_type == 3)
 			{	
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -281,7 +281,7 @@ public class MailDetailPanel : MonoBehaviour
 			else if (award_type == 5)
 			{	
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -295,7 +295,7 @@ public class MailDetailPanel : MonoBehaviour
 			else if (award_type == 4)
 			{
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -370,7 +370,7 @@ public class MailDetailPanel : MonoBehaviour
 			if (award_type == 5)
 			{
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -383,7 +383,7 @@ public class MailDetailPanel : MonoBehaviour
 			else if (award_type == 6)
 			{	
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -397,7 +397,7 @@ public class MailDetailPanel : MonoBehaviour
 			else if (award_type == 8)
 			{	
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -412,7 +412,7 @@ public class MailDetailPanel : MonoBehaviour
 			|| award_type == (uint)RESOURCE_TYPE.ORE || award_type == (uint)RESOURCE_TYPE.GOLD)
 			{	
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
@@ -445,7 +445,7 @@ public class MailDetailPanel : MonoBehaviour
 			else if (award_type == 11)
 			{	
 				int i_num = now_num%5;
-				int j_num = (int)now_num/5;
+				int j_num = now_num/5;
 				
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
