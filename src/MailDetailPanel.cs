@@ -302,28 +302,28 @@ public class MailDetailPanel : MonoBehaviour
 				
 				// A subtype that is none of the four resources leaves the sprite name empty, but
 				// the icon and count are still added.
-				string temp = string.Empty;
+				string icon_name = string.Empty;
 				
 				if (subtype == (uint)CMNCMD.RESOURCE_TYPE.FOOD)
 				{
-					temp = U3dCmn.GetFoodIconName();
+					icon_name = U3dCmn.GetFoodIconName();
 				}
 				else if (subtype == (uint)CMNCMD.RESOURCE_TYPE.WOOD)
 				{
-					temp = U3dCmn.GetWoodIconName();
+					icon_name = U3dCmn.GetWoodIconName();
 				}
 				else if (subtype == (uint)CMNCMD.RESOURCE_TYPE.ORE)
 				{
-					temp = U3dCmn.GetOreIconName();
+					icon_name = U3dCmn.GetOreIconName();
 				}
 				else if (subtype == (uint)CMNCMD.RESOURCE_TYPE.GOLD)
 				{
-					temp = U3dCmn.GetGoldIconName();
+					icon_name = U3dCmn.GetGoldIconName();
 				}
 				
 				GameObject award_item_temp = NGUITools.AddChild(award_obj,award_item);
 				award_item_temp.transform.localPosition = new Vector3(x,y,0);
-				award_item_temp.GetComponentInChildren<UISprite>().spriteName = temp;
+				award_item_temp.GetComponentInChildren<UISprite>().spriteName = icon_name;
 				award_item_temp.GetComponentInChildren<UILabel>().text = "+" + U3dCmn.GetNumStr(award_num);
 				now_num ++;
 			}
@@ -417,28 +417,28 @@ public class MailDetailPanel : MonoBehaviour
 				int x = start_x + i_num * x_offset;
 				int y = start_y + j_num * y_offset;
 				
-				string temp = string.Empty;
+				string icon_name = string.Empty;
 				
 				if (award_type == (uint)CMNCMD.RESOURCE_TYPE.FOOD)
 				{
-					temp = U3dCmn.GetFoodIconName();
+					icon_name = U3dCmn.GetFoodIconName();
 				}
 				else if (award_type == (uint)CMNCMD.RESOURCE_TYPE.WOOD)
 				{
-					temp = U3dCmn.GetWoodIconName();
+					icon_name = U3dCmn.GetWoodIconName();
 				}
 				else if (award_type == (uint)CMNCMD.RESOURCE_TYPE.ORE)
 				{
-					temp = U3dCmn.GetOreIconName();
+					icon_name = U3dCmn.GetOreIconName();
 				}
 				else if (award_type == (uint)CMNCMD.RESOURCE_TYPE.GOLD)
 				{
-					temp = U3dCmn.GetGoldIconName();
+					icon_name = U3dCmn.GetGoldIconName();
 				}
 				
 				GameObject award_item_temp = NGUITools.AddChild(award_obj,award_item);
 				award_item_temp.transform.localPosition = new Vector3(x,y,0);
-				award_item_temp.GetComponentInChildren<UISprite>().spriteName = temp;
+				award_item_temp.GetComponentInChildren<UISprite>().spriteName = icon_name;
 				award_item_temp.GetComponentInChildren<UILabel>().text = "+" + U3dCmn.GetNumStr(award_num);
 				now_num ++;
 			}
