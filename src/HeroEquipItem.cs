@@ -52,9 +52,9 @@ public class HeroEquipItem : MonoBehaviour
             icon.spriteName = U3dCmn.GetEquipDesc(equip_unit.nExcelID3).IconName;
 
             // No row for the next level means this item is at max level.
-            EquipInfo temp_equip_info = U3dCmn.GetEquipInfo(equip_unit.nExcelID3, equip_unit.nLevel4 + 1);
+            EquipInfo next_equip_info = U3dCmn.GetEquipInfo(equip_unit.nExcelID3, equip_unit.nLevel4 + 1);
 
-            if (temp_equip_info.ExcelID == 0)
+            if (next_equip_info.ExcelID == 0)
             {
                 max_icon.SetActive(true);
             }

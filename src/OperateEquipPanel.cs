@@ -180,20 +180,20 @@ public class OperateEquipPanel : MonoBehaviour
     /// </summary>
     public void InitialSelfEquip(GAMECMD.CharEquip equip_unit, GAMECMD.EquipUnit high_equip)
     {
-        EquipInfo temp_equip_info = U3dCmn.GetEquipInfo(equip_unit.nExcelID3, equip_unit.nLevel4);
+        EquipInfo equip_info = U3dCmn.GetEquipInfo(equip_unit.nExcelID3, equip_unit.nLevel4);
         EquipDescInfo equip_desc = U3dCmn.GetEquipDesc(equip_unit.nExcelID3);
 
         self_equip_icon.spriteName = equip_desc.IconName;
-        self_equip_name.text = temp_equip_info.Name;
+        self_equip_name.text = equip_info.Name;
 
         self_equip_exp_slider.gameObject.SetActive(true);
         self_equip_exp_slider.GetComponentInChildren<UILabel>().text = "Lv."+equip_unit.nLevel4;
 
-        U3dCmn.ShowEquipStar(self_equip_star, star_item, (int)temp_equip_info.Quality);
+        U3dCmn.ShowEquipStar(self_equip_star, star_item, (int)equip_info.Quality);
 
-        EquipInfo temp_equip_info2 = U3dCmn.GetEquipInfo(equip_unit.nExcelID3, equip_unit.nLevel4 + 1);
+        EquipInfo next_equip_info = U3dCmn.GetEquipInfo(equip_unit.nExcelID3, equip_unit.nLevel4 + 1);
 
-        List<CMNCMD.PropertyIconInfo> property_list = U3dCmn.GetEquipValidProperty(temp_equip_info);
+        List<CMNCMD.PropertyIconInfo> property_list = U3dCmn.GetEquipValidProperty(equip_info);
         // The three rows are filled by index 0 to 2, so they are shown only when exactly
         // PET_MAX_COUNT properties come back. Otherwise all three are hidden.
         if (property_list.Count == (int)EQUIP_VALID_PROPERTY.PET_MAX_COUNT)
@@ -223,7 +223,7 @@ public class OperateEquipPanel : MonoBehaviour
 
         // At max level the experience texts are cleared and the slider is hidden. The button stays
         // enabled only if a higher-quality replacement exists.
-        if (temp_equip_info2.ExcelID == 0)
+        if (next_equip_info.ExcelID == 0)
         {
             self_equip_upgrade_title.text = string.Empty;
             self_exp_label.text = string.Empty;
@@ -255,16 +255,16 @@ public class OperateEquipPanel : MonoBehaviour
 
             self_equip_exp_slider.gameObject.SetActive(true);
             // Progress toward the next level, e.g. 30 of 120 gives 0.25.
-            float exp_value = (float)equip_unit.nExp5 / (float)temp_equip_info2.Exp;
+            float exp_value = (float)equip_unit.nExp5 / (float)next_equip_info.Exp;
             self_equip_exp_slider.sliderValue = exp_value;
-            self_exp_label.text = equip_unit.nExp5 + "/" + temp_equip_info2.Exp;
+            self_exp_label.text = equip_unit.nExp5 + "/" + next_equip_info.Exp;
 
             max_level_label.text = string.Empty;
 
             operate_btn.collider.enabled = true;
             operate_btn.GetComponent<UIImageButton>().target.spriteName = "button1";
 
-            property_list = U3dCmn.GetEquipValidProperty(temp_equip_info2);
+            property_list = U3dCmn.GetEquipValidProperty(next_equip_info);
             if (property_list.Count == (int)EQUIP_VALID_PROPERTY.PET_MAX_COUNT)
             {
                 high_equip_item1.SetActive(true);
