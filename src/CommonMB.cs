@@ -181,7 +181,7 @@ public static class CommonMB
 	{
 		get
 		{
-			Hashtable loaded = BuildingInfo_Map;
+			_ = BuildingInfo_Map;
 			return res_building_info_map;
 		}
 	}
