@@ -46,7 +46,7 @@ public class UseItemWin : MonoBehaviour
 	public void InitialVPData()
 	{
 		title_label.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SURE_RESET_VP);
-		num_label.text = ItemsManager.instance.GetItem(8006).nNum2 + "/1";
+		num_label.text = ItemsManager.instance.GetItem((uint)CMNCMD.ItemExcelID.VP_RESET).nNum2 + "/1";
 		UIEventListener.Get(use_btn).onClick = delegate { VPManager.Instance.ResetTryNum(0); };
 		UIEventListener.Get(buy_use_btn).onClick = delegate { VPManager.Instance.ResetTryNum(1); };
 	}
