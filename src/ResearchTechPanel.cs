@@ -81,7 +81,7 @@ public class ResearchTechPanel : MonoBehaviour
 
         // This must run before RefreshResource, which reads university_info.ResearchAcc to compute
         // the displayed research time.
-        university_info = U3dCmn.GetUniversityInfo((uint)BuildingManager.UniversityLevel);
+        university_info = U3dCmn.GetUniversityInfo(BuildingManager.UniversityLevel);
 
         now_info = info;
 

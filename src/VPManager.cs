@@ -305,7 +305,7 @@ public class VPManager : MonoBehaviour
             Array.Copy(buff, offset, sourceArray1, 0, len);
             // nNum3 entries of star data follow the header. The window receives now_stage, not a
             // stage taken from the reply.
-            VictorPathLevelStar[] info = DataConvert.ByteToStructArray<VictorPathLevelStar>(sourceArray1, (int)message.nNum3);
+            VictorPathLevelStar[] info = DataConvert.ByteToStructArray<VictorPathLevelStar>(sourceArray1, message.nNum3);
 
             // An already open stage window is refreshed in place; otherwise a new one is opened
             // and filled.
