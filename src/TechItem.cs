@@ -65,7 +65,7 @@ public class TechItem : MonoBehaviour
         // 描述内容
         if (first_info.UniversityLevel > BuildingManager.UniversityLevel)
         {
-            unlock_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB(158), first_info.UniversityLevel);
+            unlock_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.UNLOCK_TECH_NEED_LEVEL), first_info.UniversityLevel);
             tech_desc.text = string.Empty;
         }
         else
@@ -106,7 +106,7 @@ public class TechItem : MonoBehaviour
         tech_icon.spriteName = U3dCmn.GetTechDescFromMb(time_event.nExcelID2).IconName;
         // The format receives the from and to levels. For example, nLevel3 4 yields 3 and 4.
         tech_name.text = string.Format(
-            U3dCmn.GetWarnErrTipFromMB(78),
+            U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.TECH_UPGRADE_DESC),
             desc.Name,
             time_event.nLevel3 - 1,
             time_event.nLevel3
@@ -147,7 +147,7 @@ public class TechItem : MonoBehaviour
 
         tech_icon.spriteName = U3dCmn.GetTechDescFromMb(wait_unit.nExcelID2).IconName;
         tech_name.text = string.Format(
-            U3dCmn.GetWarnErrTipFromMB(78),
+            U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.TECH_UPGRADE_DESC),
             desc.Name,
             wait_unit.nLevel3 - 1,
             wait_unit.nLevel3
@@ -159,7 +159,7 @@ public class TechItem : MonoBehaviour
 
         // 研究时间
         research_time_slider.sliderValue = 0f;
-        research_time_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB(41));
+        research_time_label.text = string.Format(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.WAITING));
         // 立即升级按钮
         speed_up_btn.collider.enabled = false;
         speed_up_btn.target.spriteName = "button_disable";
@@ -266,7 +266,7 @@ public class TechItem : MonoBehaviour
     /// <param name="obj"></param>
     void CancelResearch(GameObject obj)
     {
-        string warnning_str = U3dCmn.GetWarnErrTipFromMB(47);
+        string warnning_str = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SURE_CANCEL_WORK);
         // The cancel request is sent only from SureCancelResearch, after the player confirms.
         PopConfirmWin.instance.ShowPopWin(warnning_str, SureCancelResearch);
     }
@@ -278,7 +278,7 @@ public class TechItem : MonoBehaviour
 
     void CancelWaitResearch(GameObject obj)
     {
-        string warnning_str = U3dCmn.GetWarnErrTipFromMB(48);
+        string warnning_str = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SURE_CANCEL_WAIT_WORK);
         PopConfirmWin.instance.ShowPopWin(warnning_str, SureCancelWaitResearch);
     }
 
