@@ -300,7 +300,7 @@ public class TechItem : MonoBehaviour
                 now_time_event.nLeftTime4,
                 now_time_event.nTotalTime5,
                 now_time_event.nEventID1,
-                4u
+                (uint)CMNCMD.enum_accelerate_type.research
                 );
         }
     }
