@@ -145,7 +145,7 @@ public class SkillManager : MonoBehaviour
 			{
 				U3dCmn.SendMessage("Items/UseItemWin","DismissPanel",null);
 				
-                U3dCmn.ShowPromptWindow(true, U3dCmn.GetWarnErrTipFromMB(221));
+                U3dCmn.ShowPromptWindow(true, U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ADD_COM_OK));
 
 				// 刷新物品
 				U3dCmn.SendMessage("Items/ItemsWin","InitialData",null);
@@ -169,11 +169,11 @@ public class SkillManager : MonoBehaviour
 		else if (kCmd.nRst1 == -1 || kCmd.nRst1 == -3)		//等级满 || 配置ID错误
         {
             // Only -1, -3 and -21 show a warning; other failure codes show nothing.
-            U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB(222));
+            U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SKILL_LEVEL_TOP));
         }
 		else if (kCmd.nRst1 == -21)		// 道具不足
         {
-            U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB(223));
+            U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.LACK_ITEM));
         }
 	}
 
