@@ -141,7 +141,7 @@ public class SkillManager : MonoBehaviour
 
 			// Id 100 is the skill AddComWithItem upgrades and ClearSkill keeps. It closes the
 			// item-use window and refreshes the item, troop and arena windows.
-			if (kCmd.nExcelID2 == 100)
+			if (kCmd.nExcelID2 == (uint)CMNCMD.SKILL_TYPE.COM)
 			{
 				U3dCmn.SendMessage("Items/UseItemWin","DismissPanel",null);
 				
@@ -258,14 +258,14 @@ public class SkillManager : MonoBehaviour
 	public void AddComWithItem(byte buy_use)
 	{	
 		// excel_id
-		UpgradeSkill(100,buy_use);
+		UpgradeSkill((uint)CMNCMD.SKILL_TYPE.COM,buy_use);
 	}
 
 	// 清空科技
 	public void ClearSkill()
 	{
 		// with com skill
-		uint com_skill_excel_id = 100;
+		uint com_skill_excel_id = (uint)CMNCMD.SKILL_TYPE.COM;
 		// Read before Clear so skill 100 survives a reset.
 		SkillUnit com_skill_info = GetSkillInfo(com_skill_excel_id);
 		
