@@ -171,7 +171,7 @@ public class SkillManager : MonoBehaviour
             // Only -1, -3 and -21 show a warning; other failure codes show nothing.
             U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.SKILL_LEVEL_TOP));
         }
-		else if (kCmd.nRst1 == -21)		// 道具不足
+		else if (kCmd.nRst1 == (int)STC_GAMECMD_UPGRADE_SKILL_T.enum_rst.RST_LACK_ITEM)		// 道具不足
         {
             U3dCmn.ShowWarnWindow(U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.LACK_ITEM));
         }
@@ -221,7 +221,7 @@ public class SkillManager : MonoBehaviour
 			// 设置上传部队头像
 			SoldierManager.instance.UploadArmyShadow();
 		}
-        else if (kCmd.nRst1 == -10) // 钻石不够
+        else if (kCmd.nRst1 == (int)STC_GAMECMD_RESET_SKILL_T.enum_rst.DIAMOND_NOT_ENOUGH) // 钻石不够
         {
             // -10 opens the recharge prompt instead of a warning.
             U3dCmn.ShowRechargePromptWindow();
