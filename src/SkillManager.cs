@@ -126,17 +126,17 @@ public class SkillManager : MonoBehaviour
 			if (MySkillMap.Contains(kCmd.nExcelID2))
 			{
 				// The updated level is written back under the same key.
-				SkillUnit tmp = (SkillUnit)MySkillMap[kCmd.nExcelID2];
-				tmp.nLevel2 = kCmd.nLevel3;
-				MySkillMap[kCmd.nExcelID2] = tmp;
+				SkillUnit skill_unit = (SkillUnit)MySkillMap[kCmd.nExcelID2];
+				skill_unit.nLevel2 = kCmd.nLevel3;
+				MySkillMap[kCmd.nExcelID2] = skill_unit;
 			}
 			else
 			{
 				// A skill not seen before gets an entry carrying only its id and level.
-				SkillUnit tmp = new SkillUnit();
-				tmp.nExcelID1 = kCmd.nExcelID2;
-				tmp.nLevel2 = kCmd.nLevel3;
-				MySkillMap.Add(kCmd.nExcelID2, tmp);
+				SkillUnit skill_unit = new SkillUnit();
+				skill_unit.nExcelID1 = kCmd.nExcelID2;
+				skill_unit.nLevel2 = kCmd.nLevel3;
+				MySkillMap.Add(kCmd.nExcelID2, skill_unit);
 			}
 
 			// Id 100 is the skill AddComWithItem upgrades and ClearSkill keeps. It closes the
