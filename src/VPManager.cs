@@ -218,7 +218,7 @@ public class VPManager : MonoBehaviour
         {
             U3dCmn.ShowLackVipWin(U3dCmn.GetWarnErrTipFromMB((int)MSGWARN.MSGWARN_VIP_LEVEL_LACK));
         }
-        else if (message.nRst1 == -10)//重置征服之路需要的道具不足
+        else if (message.nRst1 == (int)STC_GAMECMD_RESET_VICTOR_PATH_T.enum_rst.ITEM_NOT_ENOUGH)//重置征服之路需要的道具不足
         {
             string itemname = U3dCmn.GetItemInfo(8006u).Name;
             U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB((int)MSGWARN.MSGWARN_VP_LACK_ITEM), itemname));
@@ -257,7 +257,7 @@ public class VPManager : MonoBehaviour
         if (message.nRst1 != 0)//战斗发起失败 0没有错误
         {
             LoadingManager.instance.HideLoading();
-            if (message.nRst1 == -3)//VP_NEED_RESET
+            if (message.nRst1 == (int)STC_GAMECMD_START_COMBAT_VICTORPATH_T.enum_rst.RST_NO_LEFT_NUM)//VP_NEED_RESET
             {
                 //没有挑战次数，提示购买挑战次数，并进入设置挑战窗口
                 string express = U3dCmn.GetWarnErrTipFromMB((int)MSGWARN.MSGWARN_VP_NEED_RESET);
