@@ -220,7 +220,7 @@ public class VPManager : MonoBehaviour
         }
         else if (message.nRst1 == (int)STC_GAMECMD_RESET_VICTOR_PATH_T.enum_rst.ITEM_NOT_ENOUGH)//重置征服之路需要的道具不足
         {
-            string itemname = U3dCmn.GetItemInfo(8006u).Name;
+            string itemname = U3dCmn.GetItemInfo((uint)CMNCMD.ItemExcelID.VP_RESET).Name;
             U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB((int)MSGWARN.MSGWARN_VP_LACK_ITEM), itemname));
         }
 
