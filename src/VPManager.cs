@@ -191,9 +191,9 @@ public class VPManager : MonoBehaviour
                 // entries to read from the remaining bytes.
                 int offset = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_RESET_VICTOR_PATH_T>();
                 int len = buff.Length - offset;
-                byte[] sourceArray1 = new byte[len];
-                Array.Copy(buff, offset, sourceArray1, 0, len);
-                ItemUnit[] unit = DataConvert.ByteToStructArray<ItemUnit>(sourceArray1, (int)message.nNum4);
+                byte[] body = new byte[len];
+                Array.Copy(buff, offset, body, 0, len);
+                ItemUnit[] unit = DataConvert.ByteToStructArray<ItemUnit>(body, (int)message.nNum4);
                 for (int i = 0; i < unit.Length; i++)
                 {
                     ItemsManager.instance.SubItem(unit[i].nExcelID1, unit[i].nNum2);
@@ -301,11 +301,11 @@ public class VPManager : MonoBehaviour
         {
             int offset = U3dCmn.GetSizeofSimpleStructure<STC_GAMECMD_GET_VICTOR_PATH_STAR_T>();
             int len = buff.Length - offset;
-            byte[] sourceArray1 = new byte[len];
-            Array.Copy(buff, offset, sourceArray1, 0, len);
+            byte[] body = new byte[len];
+            Array.Copy(buff, offset, body, 0, len);
             // nNum3 entries of star data follow the header. The window receives now_stage, not a
             // stage taken from the reply.
-            VictorPathLevelStar[] info = DataConvert.ByteToStructArray<VictorPathLevelStar>(sourceArray1, message.nNum3);
+            VictorPathLevelStar[] info = DataConvert.ByteToStructArray<VictorPathLevelStar>(body, message.nNum3);
 
             // An already open stage window is refreshed in place; otherwise a new one is opened
             // and filled.
