@@ -121,7 +121,7 @@ public class BarrackWin : MonoBehaviour
 
 	void RefreshData()
 	{
-		title_label.text = string.Format (U3dCmn.GetWarnErrTipFromMB (64), now_unit.Level);
+		title_label.text = string.Format (U3dCmn.GetWarnErrTipFromMB ((int)CMNCMD.MB_TEXT.BARRACK_TITLE), now_unit.Level);
 		// Only the checked tab is rebuilt; the other tabs keep their previous contents.
 		if (detail_tab.isChecked) 
 		{
@@ -235,7 +235,7 @@ public class BarrackWin : MonoBehaviour
 
 	void CancelUpgrade()
 	{
-		string msg = U3dCmn.GetWarnErrTipFromMB (136);
+		string msg = U3dCmn.GetWarnErrTipFromMB ((int)CMNCMD.MB_TEXT.SURE_CANCEL_BUILDING);
 		PopConfirmWin.instance.ShowPopWin (msg, SureCancelUpgrade);
 	}
 

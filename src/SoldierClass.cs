@@ -38,14 +38,14 @@ public class SoldierClass : MonoBehaviour
 			{
 				num = ((GAMECMD.ArmyUnit)SoldierManager.instance.SoldierMap[key]).nNum3;
 			}
-			soldier_num.text = string.Format (U3dCmn.GetWarnErrTipFromMB(35), num);
+			soldier_num.text = string.Format (U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.HAVE_NUMBER), num);
 		}
 		//判断训练场等级
 		if (soldier_info.BarrackLevel > BuildingManager.BarrackLevel)
 		{
 			lock_icon.SetActive (true);
 			can_train = false;
-			unlock_label.text = string.Format (U3dCmn.GetWarnErrTipFromMB (156), soldier_info.BarrackLevel);
+			unlock_label.text = string.Format (U3dCmn.GetWarnErrTipFromMB ((int)CMNCMD.MB_TEXT.UNLOCK_SOLDIER_NEED_LEVEL), soldier_info.BarrackLevel);
 			soldier_desc.text = string.Empty;
 		} 
 		else
