@@ -194,7 +194,7 @@ public class DefenseManager : MonoBehaviour
             U3dCmn.SendMessage("March/ArmyInfoWin", "InitialData");
 
         }
-        else if (retVal.nRst1 == -4)
+        else if (retVal.nRst1 == (int)GAMECMD.STC_GAMECMD_CONFIG_WALL_T.enum_rst.RST_ARMY_NOT_ENOUGH)
         {
             //参数错误   弹回重新加载
 
