@@ -73,10 +73,10 @@ public class DefenseManager : MonoBehaviour
     {
         show_march_ui = march_detail;
 
-        GAMECMD.CTS_GAMECMD_GET_WALL_T tempVar;
-        tempVar.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-        tempVar.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_GET_WALL;
-        TcpMsger.SendLogicData(tempVar);
+        GAMECMD.CTS_GAMECMD_GET_WALL_T req;
+        req.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        req.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_GET_WALL;
+        TcpMsger.SendLogicData(req);
 
         LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GAME_MSG.GAMECMD_GET_WALL);
 
@@ -167,14 +167,14 @@ public class DefenseManager : MonoBehaviour
 		// accepts it.
 		GAMECMD.ArmyDeploy[] deployArray = SoldierManager.instance.ArmyUnitToDeploy(select_soldier_map);
 
-        GAMECMD.CTS_GAMECMD_CONFIG_WALL_T tempVar;
-        tempVar.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-        tempVar.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_CONFIG_WALL;
-        tempVar.bAutoSupply3 = 0;        
-        byte[] tempBuf = DataConvert.StructArrayToByte(deployArray);
-        tempVar.nSize4 = tempBuf.Length;
-        tempVar.nArmyData5 = tempBuf;
-        TcpMsger.SendLogicData(tempVar);
+        GAMECMD.CTS_GAMECMD_CONFIG_WALL_T req;
+        req.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        req.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_CONFIG_WALL;
+        req.bAutoSupply3 = 0;        
+        byte[] armyData = DataConvert.StructArrayToByte(deployArray);
+        req.nSize4 = armyData.Length;
+        req.nArmyData5 = armyData;
+        TcpMsger.SendLogicData(req);
 
         LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GAME_MSG.GAMECMD_CONFIG_WALL);
     }
@@ -208,11 +208,11 @@ public class DefenseManager : MonoBehaviour
     public void SetAutoAcceptAssist(byte accept)
     {
 
-        GAMECMD.CTS_GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST_T tempVar;
-        tempVar.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
-        tempVar.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST;
-        tempVar.bAutoAssist3 = accept;
-        TcpMsger.SendLogicData(tempVar);
+        GAMECMD.CTS_GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST_T req;
+        req.nCmd1 = (byte)GAMECMD.HEAD_MSG.TTY_CLIENT_LPGAMEPLAY_GAME_CMD;
+        req.nGameCmd2 = (uint)GAMECMD.GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST;
+        req.bAutoAssist3 = accept;
+        TcpMsger.SendLogicData(req);
 
         LoadingManager.instance.AddLoadingCmd((int)GAMECMD.GAME_MSG.GAMECMD_ASSIST_DEFENDER_SET_AUTO_ASSIST);
 
