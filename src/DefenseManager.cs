@@ -123,8 +123,7 @@ public class DefenseManager : MonoBehaviour
         if (open_defense_win)
         {
             GameObject city_defense = CityWallWin.OpenWindow();
-            CityWallWin script = city_defense.GetComponent<CityWallWin>();
-            script.InitialData(building_unit);
+            city_defense.GetComponent<CityWallWin>().InitialData(building_unit);
             // The flag is reset so later refreshes of the data don't reopen the window.
             open_defense_win = false;
 
@@ -140,8 +139,7 @@ public class DefenseManager : MonoBehaviour
             GameObject winobj = MarchDetailWin.OpenWindow();
             if (winobj != null)
             {
-                MarchDetailWin script = winobj.GetComponent<MarchDetailWin>();
-                script.InitialData(deployArray);
+                winobj.GetComponent<MarchDetailWin>().InitialData(deployArray);
             }
 
         }
