@@ -8,7 +8,7 @@ public class ArmyFormationWin : MonoBehaviour
 	public const int FORMATION_NUM = 3;
 	public UILabel formation_label;
 
-	// The missing prefab's buttons: save0..2 and load0..2
+	// The prefab's buttons: save0..2 and load0..2
 	void Awake()
 	{
 		for (int i = 0; i < FORMATION_NUM; i++)
