@@ -128,7 +128,7 @@ public class QuestTests
 		STC_GAMECMD_FINISH_BUILDING_QUEST_T rst = new STC_GAMECMD_FINISH_BUILDING_QUEST_T();
 		rst.nRst1 = -1;
 		Start(0, new[] { Daily(1, 1, 0, 0) }, TestGame.Reply(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST, rst));
-		QuestWin win = OpenQuestWin();
+		OpenQuestWin();
 		TestGame.Run("check Quest/QuestWin/build_tab");
 		TestGame.Run("click Quest/QuestWin/build_grid/quest_item0 ClaimReward");
 		Assert.Equal(1u, TestGame.Sent<CTS_GAMECMD_FINISH_BUILDING_QUEST_T>(GAME_MSG.GAMECMD_FINISH_BUILDING_QUEST).nBuildingID3);
