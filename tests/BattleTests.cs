@@ -280,7 +280,7 @@ public class BattleTests
 		ItemsManager.instance.AddItem(8006, 2);
 		CommonData.player_online_info.Diamond = 100;
 		STC_GAMECMD_START_COMBAT_VICTORPATH_T no_attempts = new STC_GAMECMD_START_COMBAT_VICTORPATH_T();
-		no_attempts.nRst1 = -3;
+		no_attempts.nRst1 = (int)STC_GAMECMD_START_COMBAT_VICTORPATH_T.enum_rst.RST_NO_LEFT_NUM;
 		VPManager.Instance.StartBattleRst(TestGame.Bytes(no_attempts));
 		Assert.Equal("No attempts left. Reset them?", PopConfirmWin.instance.text_label.text);
 		TestGame.Run("click PopConfirmWin/ok_btn");

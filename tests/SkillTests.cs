@@ -151,7 +151,7 @@ public class SkillTests
 	[Fact]
 	public void AResetShortOfDiamondsOnlyOpensTheRechargePrompt()
 	{
-		Start(new uint[] { 1, 3 }, 0, Reset(-10, 0, 6));
+		Start(new uint[] { 1, 3 }, 0, Reset((int)STC_GAMECMD_RESET_SKILL_T.enum_rst.DIAMOND_NOT_ENOUGH, 0, 6));
 		SkillManager.instance.ResetTech();
 		Assert.True(TestGame.RunUntil(() => Engine.FindPath("RechargePromptWin") != null));
 		Assert.Equal(3u, SkillManager.instance.GetSkillInfo(1).nLevel2);
@@ -162,7 +162,7 @@ public class SkillTests
 	[Fact]
 	public void AnUpgradeShortOfItemsWarnsAndChangesNothing()
 	{
-		STC_GAMECMD_UPGRADE_SKILL_T rst = new STC_GAMECMD_UPGRADE_SKILL_T { nRst1 = -21, nExcelID2 = 1, nLevel3 = 2 };
+		STC_GAMECMD_UPGRADE_SKILL_T rst = new STC_GAMECMD_UPGRADE_SKILL_T { nRst1 = (int)STC_GAMECMD_UPGRADE_SKILL_T.enum_rst.RST_LACK_ITEM, nExcelID2 = 1, nLevel3 = 2 };
 		Start(new uint[] { 1, 1 }, 1, TestGame.Reply(GAME_MSG.GAMECMD_UPGRADE_SKILL, GAME_MSG.GAMECMD_UPGRADE_SKILL, rst));
 		SkillManager.instance.UpgradeSkill(1, 0);
 		Assert.True(TestGame.RunUntil(() => Engine.FindPath("WarnWin") != null));

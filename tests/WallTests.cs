@@ -120,7 +120,7 @@ public class WallTests
 	public void ATooLargeDeploymentKeepsTheOldOneAndReloadsTheSoldiers()
 	{
 		STC_GAMECMD_CONFIG_WALL_T lack = new STC_GAMECMD_CONFIG_WALL_T();
-		lack.nRst1 = -4;
+		lack.nRst1 = (int)STC_GAMECMD_CONFIG_WALL_T.enum_rst.RST_ARMY_NOT_ENOUGH;
 		STC_GAMECMD_GET_ARMY_T army = new STC_GAMECMD_GET_ARMY_T();
 		army.nNum2 = 1;
 		ArmyUnit swords = new ArmyUnit();
