@@ -35,7 +35,7 @@ public class BattleTests
 		CombatLog log = new CombatLog();
 		log.nRand1 = 7;
 		log.bAttackerFirst2 = 1;
-		log.nCombatType3 = 100;
+		log.nCombatType3 = (uint)CMNCMD.COMBAT_TYPE.combat_type_victor_path;
 		log.nCombatResult4 = result;
 		log.AttackerAccountID5 = 77;
 		log.AttackerName9 = Encoding.UTF8.GetBytes("Lord");
@@ -274,10 +274,10 @@ public class BattleTests
 	public void ResettingTheAttemptsSpendsAnItemOrDiamondsOrSaysWhyNot()
 	{
 		ItemUnit scroll = new ItemUnit();
-		scroll.nExcelID1 = 8006;
+		scroll.nExcelID1 = (uint)CMNCMD.ItemExcelID.VP_RESET;
 		scroll.nNum2 = 1;
 		TestGame.Start(TestGame.Reply(GAME_MSG.GAMECMD_RESET_VICTOR_PATH, GAME_MSG.GAMECMD_RESET_VICTOR_PATH, ResetReply(0, 0, scroll)));
-		ItemsManager.instance.AddItem(8006, 2);
+		ItemsManager.instance.AddItem((uint)CMNCMD.ItemExcelID.VP_RESET, 2);
 		CommonData.player_online_info.Diamond = 100;
 		STC_GAMECMD_START_COMBAT_VICTORPATH_T no_attempts = new STC_GAMECMD_START_COMBAT_VICTORPATH_T();
 		no_attempts.nRst1 = (int)STC_GAMECMD_START_COMBAT_VICTORPATH_T.enum_rst.RST_NO_LEFT_NUM;
@@ -289,7 +289,7 @@ public class BattleTests
 		TestGame.Run("click Items/UseItemWin/use_btn");
 		Assert.Equal(0, TestGame.Sent<CTS_GAMECMD_RESET_VICTOR_PATH_T>(GAME_MSG.GAMECMD_RESET_VICTOR_PATH).bUseDiamond3);
 		Assert.True(TestGame.RunUntil(() => GameObject.Find("Items/UseItemWin") == null));
-		Assert.Equal(1u, ItemsManager.instance.GetItem(8006).nNum2);
+		Assert.Equal(1u, ItemsManager.instance.GetItem((uint)CMNCMD.ItemExcelID.VP_RESET).nNum2);
 		Assert.Equal(5u, VPManager.Instance.try_num);
 		Assert.Equal("The attempts have been reset.", Text("PromptWin"));
 

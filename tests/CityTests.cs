@@ -239,7 +239,7 @@ public class CityTests
 		rst.nExcelID2 = 101;
 		rst.nNum3 = 1;
 		rst.nEventID4 = 7;
-		rst.nTEType5 = 1;
+		rst.nTEType5 = (uint)CMNCMD.enum_accelerate_type.building;
 		rst.nTime6 = 60;
 		Start(R(GAME_MSG.GAMECMD_GET_ITEM, GAME_MSG.GAMECMD_GET_ITEM, items, held),
 			R(GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, GAME_MSG.GAMECMD_USE_ITEM_ACCELERATE, rst));

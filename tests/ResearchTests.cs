@@ -226,7 +226,7 @@ public class ResearchTests
 	public void SpeedUpWithDiamondsAndTheFinishPushStartsTheNext()
 	{
 		STC_GAMECMD_ACCELERATE_T acce = new STC_GAMECMD_ACCELERATE_T();
-		acce.nEventID2 = 77; acce.nType3 = 4; acce.nDiamond4 = 25;
+		acce.nEventID2 = 77; acce.nType3 = (uint)CMNCMD.enum_accelerate_type.research; acce.nDiamond4 = 25;
 		STC_GAMECMD_RESEARCH_TE_T done = new STC_GAMECMD_RESEARCH_TE_T();
 		done.nEventID1 = 77; done.nExcelID2 = 2; done.nLevel3 = 1;
 		done.nNewEventID4 = 78; done.nNewQueueID5 = 5; done.nNewTime6 = (uint)(Now() + 1200); done.nNewExcelID7 = 6; done.nNewLevel8 = 1;
@@ -237,7 +237,7 @@ public class ResearchTests
 		TestGame.Run("click Items/AccelerateWin DiamondAccelerate");
 		CTS_GAMECMD_ACCELERATE_T req = TestGame.Sent<CTS_GAMECMD_ACCELERATE_T>(GAME_MSG.GAMECMD_ACCELERATE);
 		Assert.Equal(77ul, req.nEventID3);
-		Assert.Equal(4u, req.nType4);
+		Assert.Equal((uint)CMNCMD.enum_accelerate_type.research, req.nType4);
 		Assert.True(TestGame.RunUntil(() => TechnologyManager.instance.GetTopTech(2).nLevel2 == 1));
 		TestGame.Run("frames 1");
 		Assert.Equal(475u, CommonData.player_online_info.Diamond);
