@@ -1498,10 +1498,6 @@ namespace GAMECMD
 			RST_ARMY_NOT_ENOUGH = -10,
 			RST_SELF_CANNOT_ASSIST = -20,
 			RST_OBJ_CANNOT_ASSIST = -21,
-			/// <summary>
-			/// Order matters in every record: the numeric suffix on each field gives its position,
-			/// and reading fields out of order would shift every later value.
-			/// </summary>
 			RST_CITY_OCCUPIED = -99,
 		}
 

@@ -581,11 +581,6 @@ namespace GAMECMD
 			RST_OK						= 0,
 		}
 
-		/// <summary>
-		/// A header only. nNum3 entries of STC_GAMECMD_ARENA_PLAYER_UNIT follow it, while
-		/// nTotalNum2 is the size of the whole ranking. For example, a total of 200 with 20 entries
-		/// in this reply means one page of ten.
-		/// </summary>
 		public int nRst1;						// 结果处理
 		public uint nTotalNum2;					// 总账号个数
 		public uint nNum3;						// 账号个数

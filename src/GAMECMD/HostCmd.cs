@@ -616,9 +616,6 @@ namespace GAMECMD
 	internal struct CTS_GAMECMD_DESTROY_BUILDING_T
 	{
 		public byte nCmd1;
-		/// <summary>
-		/// Only the instance ID is sent here, the same value passed as nAutoID4 when building.
-		/// </summary>
 		public uint nGameCmd2;
 		public uint nAutoID3;
 	}

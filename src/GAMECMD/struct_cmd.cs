@@ -327,9 +327,6 @@ namespace GAMECMD {
 		public uint nID2;
 	}
 
-	/// <summary>
-	///玩家撤回全局矿上的军队信息STC_GAMECMD_GLOBALMINE_UPGRADE_ARMY_T 
-	/// </summary>
 	public struct STC_GAMECMD_GLOBALMINE_RESEARCH_STATUS_T {
 		//军种类型
 		public uint nType2;
