@@ -606,7 +606,7 @@ namespace CMNCMD {
     }
 
     /// <summary>
-    /// RESUIT stands as written; the states run 0 to 2 with 0 meaning not busy.
+    /// The states run 0 to 2 with 0 meaning not busy.
     /// </summary>
     internal enum ProduceState
     {

@@ -760,8 +760,7 @@ namespace GAMECMD
         public int nSize5;
 
         /// <summary>
-        /// Capitalised without the n prefix, like ArmyData7 in PVP and ArmyData6 in WORLDRES. Those
-        /// names stand as declared.
+        /// Capitalised without the n prefix, like ArmyData7 in PVP and ArmyData6 in WORLDRES.
         /// </summary>
         public byte[] ArmyData6;
     }
@@ -1712,7 +1711,7 @@ namespace GAMECMD
         public uint nDiamond3;
 
         /// <summary>
-        /// The only field here without the lowercase n or b prefix. It stands as declared.
+        /// The only field here without the lowercase n or b prefix.
         /// </summary>
         public byte CanFetch4;
     }

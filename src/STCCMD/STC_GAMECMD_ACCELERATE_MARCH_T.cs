@@ -13,9 +13,6 @@ namespace STCCMD {
 			RST_NO_NEED_ACCE = -2,
 			RST_CANNOT_ACCE = -3,
 			RST_DISCOUNT_ERR = -4,
-			/// <summary>
-			/// Keep the member name spelled ENOUTH as it is, since code that uses it must match.
-			/// </summary>
 			RST_DIAMOND_NOT_ENOUTH = -5,
 			RST_DB_ERR = -200,
 			RST_SQL_ERR = -201,
