@@ -255,9 +255,9 @@ public class BuildingManager : MonoBehaviour
         Res_Map.Clear();
         // Tiles are created only when the plot table row exists. Without it Res_Map stays empty
         // and every lookup by auto id returns null.
-        if (CommonMB.BuildingInfo_Map.Contains(100))
+        if (CommonMB.BuildingInfo_Map.Contains((int)CMNCMD.BuildingSort.FARM))
         {
-            BuildingInfo res_build = U3dCmn.GetBuildingInfoFromMb(100, 1);
+            BuildingInfo res_build = U3dCmn.GetBuildingInfoFromMb((int)CMNCMD.BuildingSort.FARM, 1);
             for (int num = 0; num < ResNum; num++)
             {
                 // Each call adds new tile children under ResObj. This runs from Awake, so it runs
@@ -308,7 +308,7 @@ public class BuildingManager : MonoBehaviour
                 }
             }
         }
-        else if (building_sort == 102 || building_sort == 101 || building_sort == 100)
+        else if (building_sort == (uint)CMNCMD.BuildingSort.SMELTER || building_sort == (uint)CMNCMD.BuildingSort.SAWMILL || building_sort == (uint)CMNCMD.BuildingSort.FARM)
         {
             foreach (DictionaryEntry de in Res_Map)
             {
@@ -399,8 +399,7 @@ public class BuildingManager : MonoBehaviour
     {
         
         int open_level = U3dCmn.GetCmnDefNum((uint)CommonDefineID.CD_OPEN_SXT_LEVEL);
-        // The feature opens only from the level in CD_OPEN_SXT_LEVEL. The player's level is
-        // widened to long so it compares with the int setting.
+        // The feature opens only from the level in CD_OPEN_SXT_LEVEL.
         if (CommonData.player_online_info.Level < open_level)
         {
             U3dCmn.ShowWarnWindow(string.Format(U3dCmn.GetWarnErrTipFromMB(WarnErrID.WEI_OPEN_SXT_LEVEL), open_level));
@@ -484,33 +483,33 @@ public class BuildingManager : MonoBehaviour
             {
                 switch (units[i].nExcelID2)
                 {
-                    case 1:
+                    case (uint)CMNCMD.BuildingSort.CASTLE:
                         CastleObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         // The castle record also triggers the tile unlock, using the level from
                         // this record.
                         InitialResTile((int)units[i].nLevel3);
                         break;
-                    case 2:
+                    case (uint)CMNCMD.BuildingSort.UNIVERSITY:
                         UniversityObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
-                    case 4:
+                    case (uint)CMNCMD.BuildingSort.BARRACK:
                         BarrackObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
-                    case 3:
+                    case (uint)CMNCMD.BuildingSort.WAREHOUSE:
                         WareHouseObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
-                    case 6:
+                    case (uint)CMNCMD.BuildingSort.WORKSHOP:
                         WorkShopObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
-                    case 8:
+                    case (uint)CMNCMD.BuildingSort.CITYWALL:
                         CityWallObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
-                    case 7:
+                    case (uint)CMNCMD.BuildingSort.MARKET:
                         MarketObj.GetComponent<CityBuilding>().InitialData(units[i]);
                         break;
-                    case 100: 
-                    case 101: 
-                    case 102:
+                    case (uint)CMNCMD.BuildingSort.FARM: 
+                    case (uint)CMNCMD.BuildingSort.SAWMILL: 
+                    case (uint)CMNCMD.BuildingSort.SMELTER:
                         {
                             // A Hashtable indexer returns null for a missing key, so an auto id
                             // with no tile is skipped rather than throwing.
@@ -558,10 +557,10 @@ public class BuildingManager : MonoBehaviour
 
             for (int i = 0; i < castle_mb.ResNum; i++)
             {
-                int auto_id = (int)U3dCmn.GetBuildingInfoFromMb(100, 1).BeginID + i;
+                int auto_id = (int)U3dCmn.GetBuildingInfoFromMb((int)CMNCMD.BuildingSort.FARM, 1).BeginID + i;
                 GameObject res_go = (GameObject)Res_Map[auto_id];
                 ResBuilding res_resbuilding = res_go.GetComponent<ResBuilding>();
-                res_resbuilding.InitialTile(100);
+                res_resbuilding.InitialTile((uint)CMNCMD.BuildingSort.FARM);
             }
         }
     }
@@ -583,7 +582,7 @@ public class BuildingManager : MonoBehaviour
 
                 switch (units[i].nExcelID5)
                 {
-                    case 1:
+                    case (uint)CMNCMD.BuildingSort.CASTLE:
                         {
                             TimeTeUnit TimeObj;
                             TimeObj.BuildState = units[i].nType7;
@@ -595,7 +594,7 @@ public class BuildingManager : MonoBehaviour
                             CastleObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);               
                             break;
                         }
-                    case 2:
+                    case (uint)CMNCMD.BuildingSort.UNIVERSITY:
                         {
                             TimeTeUnit TimeObj;
                             TimeObj.BuildState = units[i].nType7;
@@ -607,7 +606,7 @@ public class BuildingManager : MonoBehaviour
                             UniversityObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                             break;
                         }
-                    case 3:
+                    case (uint)CMNCMD.BuildingSort.WAREHOUSE:
                         {
                             TimeTeUnit TimeObj;
                             TimeObj.BuildState = units[i].nType7;
@@ -619,7 +618,7 @@ public class BuildingManager : MonoBehaviour
                             WareHouseObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);               
                             break;
                         }
-                    case 6:
+                    case (uint)CMNCMD.BuildingSort.WORKSHOP:
                         {
                             TimeTeUnit TimeObj;
                             TimeObj.BuildState = units[i].nType7;
@@ -631,7 +630,7 @@ public class BuildingManager : MonoBehaviour
                             WorkShopObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                             break;
                         }
-                    case 4:
+                    case (uint)CMNCMD.BuildingSort.BARRACK:
                         {
                             TimeTeUnit TimeObj;
                             TimeObj.BuildState = units[i].nType7;
@@ -643,7 +642,7 @@ public class BuildingManager : MonoBehaviour
                             BarrackObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);               
                             break;
                         }
-                    case 8:
+                    case (uint)CMNCMD.BuildingSort.CITYWALL:
                         {
                             TimeTeUnit TimeObj;
                             TimeObj.BuildState = units[i].nType7;
@@ -655,7 +654,7 @@ public class BuildingManager : MonoBehaviour
                             CityWallObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);              
                             break;
                         }
-                    case 7:
+                    case (uint)CMNCMD.BuildingSort.MARKET:
                         {
                             TimeTeUnit TimeObj;
                             TimeObj.BuildState = units[i].nType7;
@@ -667,9 +666,9 @@ public class BuildingManager : MonoBehaviour
                             MarketObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);                
                             break;
                         }
-                    case 101:
-                    case 102:
-                    case 100:
+                    case (uint)CMNCMD.BuildingSort.SAWMILL:
+                    case (uint)CMNCMD.BuildingSort.SMELTER:
+                    case (uint)CMNCMD.BuildingSort.FARM:
                         {
                             GameObject go = (GameObject)Res_Map[(int)units[i].nAutoID4];
                             if (go != null)
@@ -746,25 +745,25 @@ public class BuildingManager : MonoBehaviour
                 RefreshResource(STCBuildingT.nFood8, STCBuildingT.nWood9, STCBuildingT.nOre10);
                 switch (STCBuildingT.nExcelID4)
                 {
-                    case 1:
+                    case (uint)CMNCMD.BuildingSort.CASTLE:
                         CastleObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
-                    case 2:
+                    case (uint)CMNCMD.BuildingSort.UNIVERSITY:
                         UniversityObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
-                    case 3:
+                    case (uint)CMNCMD.BuildingSort.WAREHOUSE:
                         WareHouseObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
-                    case 6:
+                    case (uint)CMNCMD.BuildingSort.WORKSHOP:
                         WorkShopObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
-                    case 4:
+                    case (uint)CMNCMD.BuildingSort.BARRACK:
                         BarrackObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
-                    case 8:
+                    case (uint)CMNCMD.BuildingSort.CITYWALL:
                         CityWallObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
-                    case 7:
+                    case (uint)CMNCMD.BuildingSort.MARKET:
                         MarketObj.GetComponent<CityBuilding>().BuildBeginCountdown(STCBuildingT);
                         break;
                     case EXCEL_ID.RES_MINT:
@@ -776,9 +775,9 @@ public class BuildingManager : MonoBehaviour
                             }
                             break;
                         }
-                    case 100:
-                    case 101:
-                    case 102:
+                    case (uint)CMNCMD.BuildingSort.FARM:
+                    case (uint)CMNCMD.BuildingSort.SAWMILL:
+                    case (uint)CMNCMD.BuildingSort.SMELTER:
                         {
                             GameObject go = (GameObject)Res_Map[(int)STCBuildingT.nAutoID5];
                             if (go != null)
@@ -853,28 +852,28 @@ public class BuildingManager : MonoBehaviour
 
                 switch (STCDirectBuild.nExcelID2)
                 {
-                    case 1:
+                    case (uint)CMNCMD.BuildingSort.CASTLE:
                         CastleObj.GetComponent<CityBuilding>().BuildFinish();
                         // As with a timed finish, an instant castle upgrade unlocks plots from the
                         // new castle level, which is read after BuildFinish has run.
                         InitialResTile((int)CastleLevel);
                         break;
-                    case 2:
+                    case (uint)CMNCMD.BuildingSort.UNIVERSITY:
                         UniversityObj.GetComponent<CityBuilding>().BuildFinish();
                         break;
-                    case 4:
+                    case (uint)CMNCMD.BuildingSort.BARRACK:
                         BarrackObj.GetComponent<CityBuilding>().BuildFinish();
                         break;
-                    case 3:
+                    case (uint)CMNCMD.BuildingSort.WAREHOUSE:
                         WareHouseObj.GetComponent<CityBuilding>().BuildFinish();
                         break;
-                    case 6:
+                    case (uint)CMNCMD.BuildingSort.WORKSHOP:
                         WorkShopObj.GetComponent<CityBuilding>().BuildFinish();
                         break;
-                    case 8:
+                    case (uint)CMNCMD.BuildingSort.CITYWALL:
                         CityWallObj.GetComponent<CityBuilding>().BuildFinish();
                         break;
-                    case 7:
+                    case (uint)CMNCMD.BuildingSort.MARKET:
                         MarketObj.GetComponent<CityBuilding>().BuildFinish();
                         break;
                     case EXCEL_ID.RES_MINT:
@@ -886,7 +885,7 @@ public class BuildingManager : MonoBehaviour
                             }
                             break;
                         }
-                    case 100:
+                    case (uint)CMNCMD.BuildingSort.FARM:
                         {
                             GameObject go = (GameObject)Res_Map[(int)STCDirectBuild.nAutoID3];
                             if (go != null)
@@ -895,8 +894,8 @@ public class BuildingManager : MonoBehaviour
                             }
                             break;
                         }
-                    case 101:
-                    case 102:
+                    case (uint)CMNCMD.BuildingSort.SAWMILL:
+                    case (uint)CMNCMD.BuildingSort.SMELTER:
                         {
                             GameObject go = (GameObject)Res_Map[(int)STCDirectBuild.nAutoID3];
                             if (go != null)
@@ -960,25 +959,25 @@ public class BuildingManager : MonoBehaviour
             case 0:
                 switch (CancelBuildT.nExcelID3)
                 {
-                    case 1:
+                    case (uint)CMNCMD.BuildingSort.CASTLE:
                         CastleObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
-                    case 3:
+                    case (uint)CMNCMD.BuildingSort.WAREHOUSE:
                         WareHouseObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
-                    case 6:
+                    case (uint)CMNCMD.BuildingSort.WORKSHOP:
                         WorkShopObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
-                    case 4:
+                    case (uint)CMNCMD.BuildingSort.BARRACK:
                         BarrackObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
-                    case 2:
+                    case (uint)CMNCMD.BuildingSort.UNIVERSITY:
                         UniversityObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
-                    case 8:
+                    case (uint)CMNCMD.BuildingSort.CITYWALL:
                         CityWallObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
-                    case 7:
+                    case (uint)CMNCMD.BuildingSort.MARKET:
                         MarketObj.GetComponent<CityBuilding>().CancelBuildRst(CancelBuildT.nExcelID3);
                         break;
                     case EXCEL_ID.RES_MINT:
@@ -990,9 +989,9 @@ public class BuildingManager : MonoBehaviour
                             }
                             break;
                         }
-                    case 100:
-                    case 101:
-                    case 102:
+                    case (uint)CMNCMD.BuildingSort.FARM:
+                    case (uint)CMNCMD.BuildingSort.SAWMILL:
+                    case (uint)CMNCMD.BuildingSort.SMELTER:
                         {
                             GameObject go = (GameObject)Res_Map[(int)CancelBuildT.nAutoID4];
                             if (go != null)
@@ -1037,7 +1036,7 @@ public class BuildingManager : MonoBehaviour
             case 0:
                 switch (STCDestroy.nExcelID2)
                 {                   
-                    case 100:
+                    case (uint)CMNCMD.BuildingSort.FARM:
                         {
                             GameObject go = (GameObject)Res_Map[(int)STCDestroy.nAutoID3];
                             if (go != null)
@@ -1046,8 +1045,8 @@ public class BuildingManager : MonoBehaviour
                             }
                             break;
                         }
-                    case 101:
-                    case 102:
+                    case (uint)CMNCMD.BuildingSort.SAWMILL:
+                    case (uint)CMNCMD.BuildingSort.SMELTER:
                         {
                             GameObject go = (GameObject)Res_Map[(int)STCDestroy.nAutoID3];
                             if (go != null)
@@ -1079,29 +1078,29 @@ public class BuildingManager : MonoBehaviour
         {
             // Castle and city buildings are single objects. Resource plots are looked up by auto
             // id in Res_Map, and mints in Mint_Map.
-            case 1:
+            case (uint)CMNCMD.BuildingSort.CASTLE:
                 CastleObj.GetComponent<CityBuilding>().BuildFinish();
                 // A castle level-up can unlock more mint and resource plots, so the tiles are set
                 // up again from the castle level. CastleLevel is expected to have been updated by
                 // the BuildFinish call just above.
                 InitialResTile((int)CastleLevel);
                 break;
-            case 4:
+            case (uint)CMNCMD.BuildingSort.BARRACK:
                 BarrackObj.GetComponent<CityBuilding>().BuildFinish();
                 break;
-            case 2:
+            case (uint)CMNCMD.BuildingSort.UNIVERSITY:
                 UniversityObj.GetComponent<CityBuilding>().BuildFinish();
                 break;
-            case 3:
+            case (uint)CMNCMD.BuildingSort.WAREHOUSE:
                 WareHouseObj.GetComponent<CityBuilding>().BuildFinish();
                 break;
-            case 6:
+            case (uint)CMNCMD.BuildingSort.WORKSHOP:
                 WorkShopObj.GetComponent<CityBuilding>().BuildFinish();
                 break;
-            case 8:
+            case (uint)CMNCMD.BuildingSort.CITYWALL:
                 CityWallObj.GetComponent<CityBuilding>().BuildFinish();
                 break;
-            case 7:
+            case (uint)CMNCMD.BuildingSort.MARKET:
                 MarketObj.GetComponent<CityBuilding>().BuildFinish();
                 break;
             case EXCEL_ID.RES_MINT:
@@ -1113,7 +1112,7 @@ public class BuildingManager : MonoBehaviour
                     }
                     break;
                 }
-            case 100:
+            case (uint)CMNCMD.BuildingSort.FARM:
                 {
                     GameObject go = (GameObject)Res_Map[(int)BuildingFinish.nAutoID2];
                     if (go != null)
@@ -1122,8 +1121,8 @@ public class BuildingManager : MonoBehaviour
                     }
                     break;
                 }
-            case 101:
-            case 102:
+            case (uint)CMNCMD.BuildingSort.SAWMILL:
+            case (uint)CMNCMD.BuildingSort.SMELTER:
                 {
                     GameObject go = (GameObject)Res_Map[(int)BuildingFinish.nAutoID2];
                     if (go != null)
@@ -1194,27 +1193,27 @@ public class BuildingManager : MonoBehaviour
 
             switch (te_unit.nExcelID5)
             {
-                case 1:
+                case (uint)CMNCMD.BuildingSort.CASTLE:
                     CastleObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("Building/CastleInfoWin", "InitialData", state_info);
                     break;
-                case 4:
+                case (uint)CMNCMD.BuildingSort.BARRACK:
                     BarrackObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("Army/BarrackWin", "InitialData", state_info);
                     break;
-                case 2:
+                case (uint)CMNCMD.BuildingSort.UNIVERSITY:
                     UniversityObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("Technology/UniversityWin", "InitialData", state_info);
                     break;
-                case 3:
+                case (uint)CMNCMD.BuildingSort.WAREHOUSE:
                     WareHouseObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("Building/WareHouseInfoWin", "InitialData", state_info);
                     break;
-                case 6:
+                case (uint)CMNCMD.BuildingSort.WORKSHOP:
                     WorkShopObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("Workshop/WorkshopWin", "InitialData", state_info);
                     break;
-                case 7:
+                case (uint)CMNCMD.BuildingSort.MARKET:
                     MarketObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("Market/MarketWin", "InitialData", state_info);
                     break;
@@ -1228,11 +1227,11 @@ public class BuildingManager : MonoBehaviour
                         }
                         break;
                     }
-                case 8:
+                case (uint)CMNCMD.BuildingSort.CITYWALL:
                     CityWallObj.GetComponent<CityBuilding>().InitialTimeTe(TimeObj);
                     U3dCmn.SendMessage("CityWall/CityWallWin", "InitialData", state_info);
                     break;
-                case 100:
+                case (uint)CMNCMD.BuildingSort.FARM:
                     {
                         GameObject go = (GameObject)Res_Map[(int)state_info.AutoID];
                         if (go != null)
@@ -1242,8 +1241,8 @@ public class BuildingManager : MonoBehaviour
                         }
                         break;
                     }
-                case 101:
-                case 102:
+                case (uint)CMNCMD.BuildingSort.SAWMILL:
+                case (uint)CMNCMD.BuildingSort.SMELTER:
                     {
                         GameObject go = (GameObject)Res_Map[(int)state_info.AutoID];
                         if (go != null)
@@ -1378,17 +1377,17 @@ public class BuildingManager : MonoBehaviour
         if (CommonMB.CastleInfo_Map.Contains(castle_level))
         {
             CastleInfo castle_mb = (CastleInfo)CommonMB.CastleInfo_Map[castle_level];
-            if (type == 100)
+            if (type == (uint)CMNCMD.BuildingSort.FARM)
             {
                 // The castle table gives output per second, so it is multiplied by the seconds in
                 // a minute to match the per-minute plot figures.
                 pro += castle_mb.FoodProduce * (uint)DataTimer.CalTimer.SEC_ONE_MINUTE;
             }
-            else if (type == 101)
+            else if (type == (uint)CMNCMD.BuildingSort.SAWMILL)
             {
                 pro += castle_mb.WoodProduce * (uint)DataTimer.CalTimer.SEC_ONE_MINUTE;
             }
-            else if (type == 102)
+            else if (type == (uint)CMNCMD.BuildingSort.SMELTER)
             {
                 pro += castle_mb.OreProduce * (uint)DataTimer.CalTimer.SEC_ONE_MINUTE;
             }
@@ -1432,15 +1431,15 @@ public class BuildingManager : MonoBehaviour
         if (CommonMB.CastleInfo_Map.Contains(castle_level))
         {
             CastleInfo castle_mb = (CastleInfo)CommonMB.CastleInfo_Map[castle_level];
-            if (type == 100)
+            if (type == (uint)CMNCMD.BuildingSort.FARM)
             {
                 capacity += castle_mb.FoodCap;
             }
-            else if (type == 101)
+            else if (type == (uint)CMNCMD.BuildingSort.SAWMILL)
             {
                 capacity += castle_mb.WoodCap;
             }
-            else if (type == 102)
+            else if (type == (uint)CMNCMD.BuildingSort.SMELTER)
             {
                 capacity += castle_mb.OreCap;
             }

@@ -108,13 +108,13 @@ public class CityBuilding : MonoBehaviour
 	{
 		switch (excel_id)
 		{
-			case 1: BuildingManager.CastleLevel = now_level; break;
-			case 2: BuildingManager.UniversityLevel = now_level; break;
-			case 3: BuildingManager.WareHouseLevel = now_level; break;
-			case 4: BuildingManager.BarrackLevel = now_level; break;
-			case 6: BuildingManager.WorkShopLevel = now_level; break;
-			case 7: BuildingManager.MarketLevel = now_level; break;
-			case 8: BuildingManager.CityWallLevel = now_level; break;
+			case (uint)CMNCMD.BuildingSort.CASTLE: BuildingManager.CastleLevel = now_level; break;
+			case (uint)CMNCMD.BuildingSort.UNIVERSITY: BuildingManager.UniversityLevel = now_level; break;
+			case (uint)CMNCMD.BuildingSort.WAREHOUSE: BuildingManager.WareHouseLevel = now_level; break;
+			case (uint)CMNCMD.BuildingSort.BARRACK: BuildingManager.BarrackLevel = now_level; break;
+			case (uint)CMNCMD.BuildingSort.WORKSHOP: BuildingManager.WorkShopLevel = now_level; break;
+			case (uint)CMNCMD.BuildingSort.MARKET: BuildingManager.MarketLevel = now_level; break;
+			case (uint)CMNCMD.BuildingSort.CITYWALL: BuildingManager.CityWallLevel = now_level; break;
 		}
 	}
 
