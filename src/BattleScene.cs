@@ -345,7 +345,7 @@ public class BattleScene : MonoBehaviour
 				}
 				else if(attack_matrix[i].SoldierLevel>=100)
 				{
-					// Levels of 100 and above move right on the left side, and line 375 mirrors
+					// Levels of 100 and above move right on the left side, and the defender loop mirrors
 					// this with -22 on the right side. The same threshold picks the dragon sound
 					// in PlayAttackSound.
 					obj.transform.localPosition = obj.transform.localPosition+new Vector3(22f,-5f,0f);

@@ -145,7 +145,7 @@ public class TaskManager : MonoBehaviour
         string key = string.Format(NEWBIE_QUEST, CommonData.player_online_info.AccountName);
         PlayerPrefs.SetInt(key, 1);
         newbie_icon.transform.localPosition = new Vector3(-1000, 10, 0);
-        // Stopping by name only affects coroutines started by name, as at line 441.
+        // Stopping by name only affects coroutines started by name, as in OpenNewbieQuestWinIfNoCover.
         StopCoroutine("DelayCheck");
 
         QuestManager.Instance.GetGuideQuest();
