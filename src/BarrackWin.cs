@@ -251,7 +251,7 @@ public class BarrackWin : MonoBehaviour
 		GameObject win = AccelerateWin.OpenWindow ();
 		if (win != null) 
 		{
-			win.GetComponent<AccelerateWin>().InitialData((uint)now_unit.BuildEndTime, (uint)now_unit.BuildTotalTime, now_unit.EventID, 1);
+			win.GetComponent<AccelerateWin>().InitialData((uint)now_unit.BuildEndTime, (uint)now_unit.BuildTotalTime, now_unit.EventID, (uint)CMNCMD.enum_accelerate_type.building);
 		}
 	}
 

@@ -355,7 +355,7 @@ public class MarketWin : MonoBehaviour
 		
 		if (main != null)
 		{
-			main.GetComponent<AccelerateWin>().InitialData((uint)now_unit.BuildEndTime, (uint)now_unit.BuildTotalTime,now_unit.EventID, 1); 
+			main.GetComponent<AccelerateWin>().InitialData((uint)now_unit.BuildEndTime, (uint)now_unit.BuildTotalTime,now_unit.EventID, (uint)CMNCMD.enum_accelerate_type.building); 
 		}
 	}
 	#endregion

@@ -31,7 +31,7 @@ public class UseItemWin : MonoBehaviour
 	// 爵位附加: the item the next level of skill 100 needs
 	public void InitialComData()
 	{
-		uint com_skill_excel_id = 100;
+		uint com_skill_excel_id = (uint)CMNCMD.SKILL_TYPE.COM;
 		uint level = SkillManager.instance.GetSkillInfo(com_skill_excel_id).nLevel2;
 		SkillInfo next = U3dCmn.GetSkillInfoFromMb(com_skill_excel_id, level + 1);
 		title_label.text = U3dCmn.GetWarnErrTipFromMB((int)CMNCMD.MB_TEXT.ADD_COM_TITLE);
