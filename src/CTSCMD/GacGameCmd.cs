@@ -1355,7 +1355,7 @@ namespace CTSCMD
         /// This is the ID of the single mail to delete, unlike nMailType3 in the delete-all
         /// command.
         /// </summary>
-        public uint nMailI3;
+        public uint nMailID3;
     }
 
     unsafe internal struct CTS_GAMECMD_DISEQUIP_ITEM_T
