@@ -237,7 +237,7 @@ public class ResearchTests
 		TestGame.Run("click Items/AccelerateWin DiamondAccelerate");
 		CTS_GAMECMD_ACCELERATE_T req = TestGame.Sent<CTS_GAMECMD_ACCELERATE_T>(GAME_MSG.GAMECMD_ACCELERATE);
 		Assert.Equal(77ul, req.nEventID3);
-		Assert.Equal((uint)CMNCMD.enum_accelerate_type.research, req.nType4);
+		Assert.Equal(4u, req.nType4);
 		Assert.True(TestGame.RunUntil(() => TechnologyManager.instance.GetTopTech(2).nLevel2 == 1));
 		TestGame.Run("frames 1");
 		Assert.Equal(475u, CommonData.player_online_info.Diamond);
